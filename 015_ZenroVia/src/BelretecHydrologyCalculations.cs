@@ -169,7 +169,7 @@ namespace ZenroVia
                             TenMore = 85;
                             break;
                         case 15:
-                            FiveLess = 56;
+                            FiveLess = 57;
                             TenMore = 88;
                             break;
                         case 16:
