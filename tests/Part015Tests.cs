@@ -70,7 +70,7 @@ public class Part015Tests
     {
         UInt32 cn = 0;
         Assert.True(calc.CompositeCNFromConnectedImperviousArea(0.2, 70, ref cn, ref emsg));
-        Assert.Equal(54u, cn);
+        Assert.Equal(75u, cn);
     }
 
     [Theory]

@@ -224,9 +224,9 @@ namespace ZenroVia
         }
 
         /// <summary>
-        /// The composite CN is cut by a factor of 0.98 minus the impervious fraction, then
-        /// truncated to a whole number. For example, 0.2 impervious with CN 70 gives 0.78*70 =
-        /// 54.6, which becomes 54.
+        /// The connected impervious fraction counts with CN 98: CN + fraction*(98 - CN), then
+        /// truncated to a whole number. For example, 0.2 impervious with CN 70 gives 70+0.2*28 =
+        /// 75.6, which becomes 75.
         /// </summary>
         public bool CompositeCNFromConnectedImperviousArea(double PercentImperviousArea, UInt32 PerviousAreaCurveNumber, ref UInt32 CompositeCurveNumber, ref String Emsg)
         {
@@ -238,7 +238,7 @@ namespace ZenroVia
             {
                 if ((PerviousAreaCurveNumber >= 40) && (PerviousAreaCurveNumber <= 100))
                 {
-                        CompositeCurveNumber = (UInt32)(((double)(0.98 - PercentImperviousArea)/1.0) * PerviousAreaCurveNumber);
+                        CompositeCurveNumber = (UInt32)(PerviousAreaCurveNumber + PercentImperviousArea * (98.0 - PerviousAreaCurveNumber));
                         bOutputGenerated = true;                    
                 }
                 else
