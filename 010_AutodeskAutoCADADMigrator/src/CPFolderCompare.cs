@@ -201,7 +201,7 @@ namespace Autodesk.AutoCAD.ADMigrator
 						// Modified files are named by their path relative to the reference root.
 						string relativeFilePath = filePathRef.Substring(refRootFolder.Length);
 
-						if (CPCompare.GetInputType(baseFile) !=  CPCompare.E_InputType.INPUT_UNKNOWN)
+						if (CPCompare.GetInputType(baseFile) !=  CPCompare.CompareType.Invalid)
 						{
 							CPCompare fileCompare = new CPCompare(baseFile, filePathRef);
 							CPCompareResult result = fileCompare.Compare() as CPCompareResult;
