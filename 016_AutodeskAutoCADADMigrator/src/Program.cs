@@ -40,6 +40,7 @@ namespace Autodesk.AutoCAD.ADMigrator
                 {
                     xmlDoc.Save(args[2]);
                 }
+                return 0;
             }
             catch (Exception ex )
             {
