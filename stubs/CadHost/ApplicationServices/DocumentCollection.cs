@@ -1,0 +1,47 @@
+// Stand-in for the CAD host's document list (Autodesk.AutoCAD.ApplicationServices.DocumentCollection).
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.AutoCAD.ApplicationServices
+{
+    public sealed class DocumentCollection : IEnumerable
+    {
+        private readonly List<Document> documents = new List<Document>();
+        private Document active;
+
+        internal DocumentCollection() { }
+
+        public int Count => documents.Count;
+
+        public Document MdiActiveDocument
+        {
+            get => active;
+            set
+            {
+                active = value;
+                HostApplicationServices.WorkingDatabase = value?.Database;
+            }
+        }
+
+        public Document GetDocument(Database db) => documents.FirstOrDefault(d => d.Database == db);
+
+        public IEnumerator GetEnumerator() => documents.GetEnumerator();
+
+        /// Opens a document on db and makes it the active one (the host program's start).
+        internal Document Open(Database db, string name)
+        {
+            var doc = new Document(db, name);
+            documents.Add(doc);
+            MdiActiveDocument = doc;
+            return doc;
+        }
+
+        internal void CloseAll()
+        {
+            documents.Clear();
+            MdiActiveDocument = null;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the CAD host's layer table (Autodesk.AutoCAD.DatabaseServices.LayerTable).
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public class LayerTable : SymbolTable
+    {
+    }
+}

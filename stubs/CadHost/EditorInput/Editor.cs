@@ -1,0 +1,89 @@
+// Stand-in for the CAD host's command-line editor (Autodesk.AutoCAD.EditorInput.Editor): messages go
+// to standard output; each prompt prints its message and takes its answer from the next input line
+// (a point as x,y[,z], an entity as its handle, a string as the line; an empty line cancels).
+using System;
+using System.Globalization;
+using System.Linq;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using CadHost.Host;
+
+namespace Autodesk.AutoCAD.EditorInput
+{
+    public sealed class Editor
+    {
+        internal Editor(Document document) { Document = document; }
+
+        public Document Document { get; }
+
+        public void WriteMessage(string message, params object[] parameter)
+        {
+            Console.Out.Write(parameter == null || parameter.Length == 0 ? message : string.Format(message, parameter));
+            Console.Out.Flush();
+        }
+
+        public PromptEntityResult GetEntity(string message) => GetEntity(new PromptEntityOptions(message));
+
+        public PromptEntityResult GetEntity(PromptEntityOptions options)
+        {
+            while (true)
+            {
+                string answer = Ask(options.Message);
+                if (string.IsNullOrEmpty(answer))
+                    return new PromptEntityResult(PromptStatus.Cancel, ObjectId.Null);
+                ObjectId id = ObjectId.Null;
+                try
+                {
+                    Document.Database.TryGetObjectId(Handle.Parse(answer), out id);
+                }
+                catch (FormatException)
+                {
+                }
+                if (id.IsNull || id.IsErased || !(id.Target is Entity))
+                    WriteMessage("\n*Invalid selection*\n");
+                else if (!options.Allows(id.Target.GetType()))
+                    WriteMessage("\n" + options.RejectMessage + "\n");
+                else
+                    return new PromptEntityResult(PromptStatus.OK, id);
+            }
+        }
+
+        public PromptPointResult GetPoint(string message) => GetPoint(new PromptPointOptions(message));
+
+        public PromptPointResult GetPoint(PromptPointOptions options)
+        {
+            while (true)
+            {
+                string answer = Ask(options.Message);
+                if (string.IsNullOrEmpty(answer))
+                    return new PromptPointResult(PromptStatus.Cancel, Point3d.Origin);
+                string[] parts = answer.Split(',');
+                if ((parts.Length == 2 || parts.Length == 3)
+                    && parts.All(p => double.TryParse(p, NumberStyles.Float, CultureInfo.InvariantCulture, out _)))
+                {
+                    double[] v = parts.Select(p => double.Parse(p, CultureInfo.InvariantCulture)).ToArray();
+                    return new PromptPointResult(PromptStatus.OK, new Point3d(v[0], v[1], v.Length == 3 ? v[2] : 0));
+                }
+                WriteMessage("\nInvalid point.\n");
+            }
+        }
+
+        public PromptResult GetString(string message) => GetString(new PromptStringOptions(message));
+
+        public PromptResult GetString(PromptStringOptions options)
+        {
+            string answer = Ask(options.Message);
+            if (string.IsNullOrEmpty(answer))
+                return new PromptResult(PromptStatus.Cancel, null);
+            return new PromptResult(PromptStatus.OK, answer);
+        }
+
+        /// Prints the prompt and reads its answer; null at the end of input.
+        private string Ask(string message)
+        {
+            WriteMessage((message ?? string.Empty).TrimStart('\n') + "\n");
+            return CommandLine.ReadLine()?.Trim();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the CAD host's entity prompt result (Autodesk.AutoCAD.EditorInput.PromptEntityResult).
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+
+namespace Autodesk.AutoCAD.EditorInput
+{
+    public sealed class PromptEntityResult : PromptResult
+    {
+        internal PromptEntityResult(PromptStatus status, ObjectId id) : base(status, null) { ObjectId = id; }
+
+        public ObjectId ObjectId { get; }
+        public Point3d PickedPoint { get; }
+    }
+}

@@ -1,0 +1,71 @@
+// Stand-in for the CAD host's 3D vector (Autodesk.AutoCAD.Geometry.Vector3d).
+using System;
+using System.Globalization;
+
+namespace Autodesk.AutoCAD.Geometry
+{
+    public struct Vector3d
+    {
+        public Vector3d(double x, double y, double z) { X = x; Y = y; Z = z; }
+
+        public double X { get; }
+        public double Y { get; }
+        public double Z { get; }
+
+        public static Vector3d XAxis => new Vector3d(1, 0, 0);
+        public static Vector3d YAxis => new Vector3d(0, 1, 0);
+        public static Vector3d ZAxis => new Vector3d(0, 0, 1);
+
+        public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
+
+        public Vector3d GetNormal() { double l = Length; return new Vector3d(X / l, Y / l, Z / l); }
+        public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
+        public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
+        /// The unsigned angle between the two vectors, 0 to π.
+        public double GetAngleTo(Vector3d v) => Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / (Length * v.Length))));
+        /// The angle of the vector projected on the plane, counter-clockwise about its normal from its X direction.
+        public double AngleOnPlane(Plane plane)
+        {
+            Vector3d n = plane.Normal.GetNormal();
+            Vector3d u = plane.XDirection, w = n.CrossProduct(u);
+            Vector3d p = this - n * DotProduct(n);
+            double a = Math.Atan2(p.DotProduct(w), p.DotProduct(u));
+            return a < 0 ? a + 2 * Math.PI : a;
+        }
+        public Vector3d Negate() => new Vector3d(-X, -Y, -Z);
+        public Vector3d MultiplyBy(double s) => this * s;
+        public Vector3d DivideBy(double s) => this / s;
+        public Vector3d Add(Vector3d v) => this + v;
+        public Vector3d Subtract(Vector3d v) => this - v;
+        public Vector2d Convert2d(Plane plane) => new Vector2d(X, Y);
+        public bool IsEqualTo(Vector3d v) => (this - v).Length <= Tolerance.Global.EqualVector;
+        public bool IsParallelTo(Vector3d v) => CrossProduct(v).Length <= Tolerance.Global.EqualVector * Length * v.Length;
+        public bool IsPerpendicularTo(Vector3d v) => Math.Abs(DotProduct(v)) <= Tolerance.Global.EqualVector * Length * v.Length;
+        public Vector3d GetPerpendicularVector()
+        {
+            Vector3d a = Math.Abs(X) < 0.9 ? XAxis : YAxis;
+            return CrossProduct(a).GetNormal();
+        }
+        public Vector3d TransformBy(Matrix3d m)
+        {
+            return new Vector3d(
+                m[0, 0] * X + m[0, 1] * Y + m[0, 2] * Z,
+                m[1, 0] * X + m[1, 1] * Y + m[1, 2] * Z,
+                m[2, 0] * X + m[2, 1] * Y + m[2, 2] * Z);
+        }
+        public Vector3d RotateBy(double angle, Vector3d axis) => TransformBy(Matrix3d.Rotation(angle, axis, Point3d.Origin));
+
+        public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+        public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+        public static Vector3d operator -(Vector3d a) => a.Negate();
+        public static Vector3d operator *(Vector3d a, double s) => new Vector3d(a.X * s, a.Y * s, a.Z * s);
+        public static Vector3d operator *(double s, Vector3d a) => a * s;
+        public static Vector3d operator *(Matrix3d m, Vector3d v) => v.TransformBy(m);
+        public static Vector3d operator /(Vector3d a, double s) => new Vector3d(a.X / s, a.Y / s, a.Z / s);
+        public static bool operator ==(Vector3d a, Vector3d b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
+        public static bool operator !=(Vector3d a, Vector3d b) => !(a == b);
+        public override bool Equals(object obj) => obj is Vector3d v && v == this;
+        public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Z.GetHashCode() * 961);
+        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z);
+    }
+}
