@@ -211,11 +211,11 @@ namespace ObreRix
                             byte r = 0, g = 0, b = 0;
                             if (num == 7)
                             {
-                                // Colours are reduced modulo 255, so 255 maps to 0 and 300 maps to
-                                // 45.
-                                r = (Byte)((int.Parse(m_tokens[4]) % 255));
-                                g = (Byte)((int.Parse(m_tokens[5]) % 255));
-                                b = (Byte)((int.Parse(m_tokens[6])) % 255);
+                                // Colours are reduced modulo 256, so 0 to 255 stay as the file
+                                // gives them.
+                                r = (Byte)((int.Parse(m_tokens[4]) % 256));
+                                g = (Byte)((int.Parse(m_tokens[5]) % 256));
+                                b = (Byte)((int.Parse(m_tokens[6])) % 256);
                             }
 
                             if (m_fileType == FileType.kPTX)
