@@ -17,6 +17,7 @@ namespace Autodesk.AutoCAD.Geometry
         public static Vector3d ZAxis => new Vector3d(0, 0, 1);
 
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
+        public bool IsZeroLength() => Length <= Tolerance.Global.EqualVector;
 
         public Vector3d GetNormal() { double l = Length; return new Vector3d(X / l, Y / l, Z / l); }
         public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
