@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Reflection;
 
-namespace c
+namespace AeccCollaborationUtils
 {
-    class LocalAssemblyReslover
+    public class LocalAssemblyReslover
     {
         private static Assembly Myhandler(Object sender, ResolveEventArgs e)
         {
@@ -33,6 +33,11 @@ namespace c
             // Call this before any code that needs the local libraries, since the handler only
             // runs on a failed bind.
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(Myhandler);
+        }
+
+        public static void RemoveResolver()
+        {
+            AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(Myhandler);
         }
     }
 }
