@@ -32,7 +32,7 @@ namespace ZalvoTix
         {
             get
             {
-                return this.LockStatus.State;
+                return (FileLockState)this.LockStatus.State;
             }
         }
 
