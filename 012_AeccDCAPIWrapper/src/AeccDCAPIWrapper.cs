@@ -34,12 +34,10 @@ namespace AeccDCAPIWrapper
 
 		public static DesktopConnectorErrorCode ConvertErrorCode(ReturnCode errorCode)
 		{
-			// ReturnCode.Failed maps to eSuccess, so callers cannot tell a plain failure from
-			// success; unlisted codes become eGeneralFailure.
+			// Unlisted codes, ReturnCode.Failed among them, become eGeneralFailure.
 			switch (errorCode)
 			{
 			case ReturnCode.Success:
-			case ReturnCode.Failed:
 				return DesktopConnectorErrorCode.eSuccess;
 
 			case ReturnCode.ConnectionBroken:
@@ -116,7 +114,7 @@ namespace AeccDCAPIWrapper
 
 		/// <summary>
 		/// Uses a fresh drive so it works without an instance. Any exception leaves the result as
-		/// Failed, which also converts to eSuccess.
+		/// Failed, which converts to eGeneralFailure.
 		/// </summary>
 		public static DesktopConnectorErrorCode DCIsOnline()
 		{
