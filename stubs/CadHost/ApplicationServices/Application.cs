@@ -1,9 +1,14 @@
 // Stand-in for the CAD host's application object (Autodesk.AutoCAD.ApplicationServices.Application):
-// the open documents of the host program.
+// the open documents of the host program, its bound collections and its help.
 namespace Autodesk.AutoCAD.ApplicationServices
 {
     public sealed class Application
     {
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
+        public static Autodesk.AutoCAD.Windows.Data.DataBindings UIBindings { get; } = new Autodesk.AutoCAD.Windows.Data.DataBindings();
+
+        /// Shows a help topic; the command-line host names it on its output.
+        public static void InvokeHelp(string helpFile, string helpTopic) =>
+            System.Console.Out.WriteLine("Help: " + helpFile + (string.IsNullOrEmpty(helpTopic) ? "" : " " + helpTopic));
     }
 }

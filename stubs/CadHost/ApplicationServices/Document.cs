@@ -17,6 +17,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public Database Database { get; }
         public Editor Editor { get; }
         public string Name { get; }
+        public Autodesk.AutoCAD.DatabaseServices.TransactionManager TransactionManager => Database.TransactionManager;
+        public Autodesk.AutoCAD.GraphicsSystem.Manager GraphicsManager { get; } = new Autodesk.AutoCAD.GraphicsSystem.Manager();
+
+        public DocumentLock LockDocument() => new DocumentLock();
 
         /// Queues text for the command line, run as typed once the current command ends (a space or
         /// a line break ends each input).

@@ -9,6 +9,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal OpenMode OpenedAs = OpenMode.ForWrite;
 
         public ObjectId ObjectId => Database == null ? ObjectId.Null : new ObjectId(this);
+        public ObjectId Id => ObjectId;
         public Handle Handle { get; internal set; }
         public Database Database { get; internal set; }
         public ObjectId OwnerId { get; internal set; }

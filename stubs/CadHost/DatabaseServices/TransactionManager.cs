@@ -21,6 +21,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public DBObject GetObject(ObjectId id, OpenMode mode) => id.GetObject(mode, false);
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => id.GetObject(mode, openErased);
 
+        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayers) => id.GetObject(mode, openErased);
+
+        /// Adds obj to the top transaction, which erases it again if aborted.
+        public void AddNewlyCreatedDBObject(DBObject obj, bool add) => TopTransaction?.AddNewlyCreatedDBObject(obj, add);
+
+        public void Dispose() { }
+
         private Transaction Started(Transaction tr)
         {
             open.Add(tr);

@@ -69,6 +69,55 @@ namespace Autodesk.AutoCAD.EditorInput
             }
         }
 
+        /// An angle typed in degrees, counterclockwise from east; the result is in radians.
+        public PromptDoubleResult GetAngle(PromptAngleOptions options)
+        {
+            double? degrees = AskNumber(options.Message);
+            return degrees == null
+                ? new PromptDoubleResult(PromptStatus.Cancel, 0)
+                : new PromptDoubleResult(PromptStatus.OK, degrees.Value * Math.PI / 180);
+        }
+
+        /// A distance typed as a number.
+        public PromptDoubleResult GetDistance(PromptDistanceOptions options)
+        {
+            double? distance = AskNumber(options.Message);
+            return distance == null
+                ? new PromptDoubleResult(PromptStatus.Cancel, 0)
+                : new PromptDoubleResult(PromptStatus.OK, distance.Value);
+        }
+
+        /// The objects selected before the command (the pickfirst set); Error when there are none.
+        public PromptSelectionResult SelectImplied() =>
+            implied.Length == 0
+                ? new PromptSelectionResult(PromptStatus.Error, null)
+                : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(implied));
+
+        /// Sets the pickfirst set, as picking objects before a command does.
+        public void SetImpliedSelection(ObjectId[] selectedObjects) =>
+            SetImpliedSelection(selectedObjects.Select(id => new SelectedObject(id, IntPtr.Zero)).ToArray());
+
+        /// Sets the pickfirst set to objects picked on a part of them (their graphics markers).
+        public void SetImpliedSelection(SelectedObject[] selectedObjects)
+        {
+            implied = selectedObjects.ToArray();
+            if (Application.DocumentManager.MdiActiveDocument == Document)
+                Application.UIBindings.Collections.Selection.Changed();
+        }
+
+        /// The view shown; the command-line host only keeps it.
+        public ViewTableRecord GetCurrentView() =>
+            new ViewTableRecord { CenterPoint = view.CenterPoint, Height = view.Height, Width = view.Width };
+
+        public void SetCurrentView(ViewTableRecord value) =>
+            view = new ViewTableRecord { CenterPoint = value.CenterPoint, Height = value.Height, Width = value.Width };
+
+        /// The command-line host draws no viewports.
+        public ObjectId CurrentViewportObjectId => ObjectId.Null;
+
+        private SelectedObject[] implied = new SelectedObject[0];
+        private ViewTableRecord view = new ViewTableRecord();
+
         public PromptResult GetString(string message) => GetString(new PromptStringOptions(message));
 
         public PromptResult GetString(PromptStringOptions options)
@@ -77,6 +126,20 @@ namespace Autodesk.AutoCAD.EditorInput
             if (string.IsNullOrEmpty(answer))
                 return new PromptResult(PromptStatus.Cancel, null);
             return new PromptResult(PromptStatus.OK, answer);
+        }
+
+        /// Asks until a number is typed; null when cancelled.
+        private double? AskNumber(string message)
+        {
+            while (true)
+            {
+                string answer = Ask(message);
+                if (string.IsNullOrEmpty(answer))
+                    return null;
+                if (double.TryParse(answer, NumberStyles.Float, CultureInfo.InvariantCulture, out double value))
+                    return value;
+                WriteMessage("\nRequires a number.\n");
+            }
         }
 
         /// Prints the prompt and reads its answer; null at the end of input.
