@@ -9,6 +9,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.Civil;
 using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.Settings;
+using OpenMode = Autodesk.AutoCAD.DatabaseServices.OpenMode;
 namespace AeccCoGoEditor
 {
 
