@@ -4,6 +4,8 @@ using AcadApp = Autodesk.AutoCAD.ApplicationServices.Application;
 using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.Roadway.DatabaseServices;
 using Autodesk.Civil.Land.DatabaseServices;
+using Alignment = Autodesk.Civil.DatabaseServices.Alignment;
+using Profile = Autodesk.Civil.DatabaseServices.Profile;
 
 namespace Autodesk.Civil.Windows
 {

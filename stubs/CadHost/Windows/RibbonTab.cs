@@ -1,0 +1,10 @@
+// Stand-in for a ribbon tab (Autodesk.Windows.RibbonTab).
+namespace Autodesk.Windows
+{
+    public class RibbonTab
+    {
+        public string Title { get; set; }
+        public string Id { get; set; }
+        public bool IsVisible { get; set; } = true;
+    }
+}
