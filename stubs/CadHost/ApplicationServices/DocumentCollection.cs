@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's document list (Autodesk.AutoCAD.ApplicationServices.DocumentCollection).
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 
@@ -15,6 +16,8 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public int Count => documents.Count;
 
+        public event DocumentCollectionEventHandler DocumentActivated;
+
         public Document MdiActiveDocument
         {
             get => active;
@@ -22,7 +25,17 @@ namespace Autodesk.AutoCAD.ApplicationServices
             {
                 active = value;
                 HostApplicationServices.WorkingDatabase = value?.Database;
+                if (value != null)
+                    DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(value));
             }
+        }
+
+        /// Opens the drawing file and makes it the active document.
+        public Document Open(string fileName, bool forReadOnly)
+        {
+            var db = new Database(false, true);
+            db.ReadDwgFile(fileName, FileShare.ReadWrite, false, null);
+            return Open(db, fileName);
         }
 
         public Document GetDocument(Database db) => documents.FirstOrDefault(d => d.Database == db);

@@ -34,6 +34,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public ObjectId BlockTableId => First(typeof(BlockTable));
         public ObjectId LayerTableId => First(typeof(LayerTable));
+        /// Whether model space fills the window (true) or a layout's paper space shows.
+        public bool TileMode { get; set; } = true;
+        /// The paper space viewport; the stand-in draws no viewports.
+        public ObjectId PaperSpaceVportId => ObjectId.Null;
         public ObjectId CurrentSpaceId =>
             objects.OfType<BlockTableRecord>().FirstOrDefault(r => !r.IsErased && r.Name == BlockTableRecord.ModelSpace)?.ObjectId ?? ObjectId.Null;
 

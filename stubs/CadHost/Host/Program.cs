@@ -72,7 +72,8 @@ namespace CadHost.Host
                 string line;
                 while ((line = CommandLine.ReadLine()) != null)
                 {
-                    line = line.Trim().TrimStart('_', '.');
+                    // Ctrl+C before a command (as macros start) has no command to cancel.
+                    line = line.Trim().TrimStart('_', '.', '\u0003');
                     if (line.Length > 0)
                         Run(line);
                 }

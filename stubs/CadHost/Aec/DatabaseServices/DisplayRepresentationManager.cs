@@ -1,0 +1,22 @@
+// Stand-in for the CAD host's architecture layer: the display system of a drawing. The command-line
+// host has one viewport, which shows the drawing's first display configuration.
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Aec.DatabaseServices
+{
+    public class DisplayRepresentationManager
+    {
+        private readonly Database database;
+
+        public DisplayRepresentationManager(Database database) { this.database = database; }
+
+        public ObjectId DisplayConfigurationIdForCurrentViewport =>
+            database.Objects.OfType<DisplayConfiguration>().FirstOrDefault(c => !c.IsErased)?.ObjectId ?? ObjectId.Null;
+
+        /// The dictionary that holds the drawing's display representations by name; null when it has none.
+        public static ObjectId GetDisplayRepresentationsDictionary(Database database) =>
+            database.Objects.OfType<DBDictionary>().FirstOrDefault(d => !d.IsErased
+                && d.Cast<DBDictionaryEntry>().Any(e => e.Value.GetObject(OpenMode.ForRead) is DisplayRepresentation))?.ObjectId ?? ObjectId.Null;
+    }
+}
