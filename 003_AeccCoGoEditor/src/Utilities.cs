@@ -834,15 +834,19 @@ namespace AeccCoGoEditor
 							// "45.3015" gives 45 degrees, floor(0.3015*100) = 30 minutes, and
 							// (45.3015-45-0.30)*10000 = 15 seconds, which is 45.5042 degrees
 							// before converting to radians.
-							dis0 = Math.Floor(double.Parse(sInputAngle));
+							// A negative value, such as a right deflection, is negative in all its
+							// parts, so its digits are read without the sign.
+							double dValue = Math.Abs(double.Parse(sInputAngle));
+							dis0 = Math.Floor(dValue);
 							// Minutes are the first two decimal digits, so "45.3" is read as 30
-							// minutes, not 3.
-							dis1 = Math.Floor((double.Parse(sInputAngle) - dis0) * 100);
+							// minutes, not 3. Rounding first keeps 45.30 (45.2999… as a double)
+							// from giving 29.
+							dis1 = Math.Floor(Math.Round((dValue - dis0) * 100, 9));
 							// Seconds are whatever decimals remain after the minutes, scaled by
 							// 10000. Any digits after the fourth decimal become fractional
 							// seconds.
-							ds2 = (double.Parse(sInputAngle) - dis0 - dis1 / 100) * 10000;
-							dDegrees = (dis0 + dis1 / 60 + ds2 / 3600) * Math.PI / 180;
+							ds2 = (dValue - dis0 - dis1 / 100) * 10000;
+							dDegrees = Math.Sign(double.Parse(sInputAngle)) * (dis0 + dis1 / 60 + ds2 / 3600) * Math.PI / 180;
 						}
 					}
 					else if (UnitType == AngleUnitRadian)
@@ -1858,7 +1862,8 @@ namespace AeccCoGoEditor
 			}
 			else if (mmss.Length == 1)
 			{
-				mmss = "0" + mmss;
+				// A lone fraction digit is tenths, so "15.5" seconds keep 50 hundredths.
+				mmss = mmss + "0";
 			}
 			return true;
 		}
