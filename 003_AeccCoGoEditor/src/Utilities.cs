@@ -1457,8 +1457,9 @@ namespace AeccCoGoEditor
 				{
 					var acLypeTbl = (LayerTable)(tm.GetObject(db.LayerTableId, OpenMode.ForRead, false));
 					ObjectIdCollection _LayerCollection = new ObjectIdCollection();
-					// Check to see if the layer already exists.
-					holdObject = acLypeTbl[sLayer];
+					// Check to see if the layer already exists; the table's indexer throws for a
+					// name it lacks.
+					holdObject = acLypeTbl.Has(sLayer) ? acLypeTbl[sLayer] : ObjectId.Null;
 					if (!(holdObject.IsValid))
 					{
 						LayerTableRecord acLyrTblRec = new LayerTableRecord();
