@@ -156,7 +156,6 @@ namespace Autodesk.Civil.Windows
                             if ( region.CurbReturnAlignmentId == align.Id )
                             {
                                 bResult = true;
-                                tr.Commit();
                                 break;
                             }
                         }
@@ -165,7 +164,6 @@ namespace Autodesk.Civil.Windows
                     // stops the outer loop once a match is found.
                     if ( bResult )
                     {
-                        tr.Commit();
                         break;
                     }
                 }
@@ -201,7 +199,6 @@ namespace Autodesk.Civil.Windows
                             if ( region.CurbReturnProfileId == prof.Id )
                             {
                                 bResult = true;
-                                tr.Commit();
                                 break;
                             }
                         }
@@ -209,7 +206,6 @@ namespace Autodesk.Civil.Windows
                     // Leaves the intersection loop after the region loop has found a match.
                     if ( bResult )
                     {
-                        tr.Commit();
                         break;
                     }
                 }
@@ -421,7 +417,6 @@ namespace Autodesk.Civil.Windows
                             {
                                 idIntersection = ixid;
                                 bFound = true;
-                                tr.Commit();
                                 break;
                             }
                         }
@@ -495,7 +490,6 @@ namespace Autodesk.Civil.Windows
                             {
                                 idIntersection = ixid;
                                 bFound = true;
-                                tr.Commit();
                                 break;
                             }
                         }
