@@ -228,3 +228,10 @@ public class Part003Tests : IDisposable
         Assert.False(line.IsErased);
     }
 }
+
+// The CAD host stand-in's state is one per process and its prompts write to the console, so its tests
+// run one at a time and apart from tests that capture the console.
+[CollectionDefinition("CadHost", DisableParallelization = true)]
+public class CadHostCollection
+{
+}
