@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's command-line editor (Autodesk.AutoCAD.EditorInput.Editor): messages go
 // to standard output; each prompt prints its message and takes its answer from the next input line
-// (a point as x,y[,z], an entity as its handle, a string as the line; an empty line cancels).
+// (a point as x,y[,z], an entity as its handle, a string as the line, an angle in degrees and a
+// distance as a number; an empty line cancels). It keeps the pickfirst set and the view shown.
 using System;
 using System.Globalization;
 using System.Linq;
