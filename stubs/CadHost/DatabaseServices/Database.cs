@@ -30,6 +30,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public TransactionManager TransactionManager { get; }
+
+        /// The drawing's annotation scales and other object contexts.
+        public ObjectContextManager ObjectContextManager { get; } = new ObjectContextManager();
+
+        /// The current annotation scale; at first the scale 1:1.
+        public AnnotationScale Cannoscale
+        {
+            get => cannoscale ?? (AnnotationScale)ObjectContextManager.GetContextCollection(ObjectContextManager.AnnotationScales).GetContext("1:1");
+            set => cannoscale = value;
+        }
+
+        private AnnotationScale cannoscale;
         public string Filename { get; private set; } = string.Empty;
 
         public ObjectId BlockTableId => First(typeof(BlockTable));

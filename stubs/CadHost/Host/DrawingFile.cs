@@ -164,13 +164,14 @@ namespace CadHost.Host
                 || type == typeof(ObjectId) || type == typeof(Handle);
         }
 
-        /// The item type of an array or a List<T>, else null.
+        /// The item type of an array or a List<T> (or a class derived from one, made from an array), else null.
         private static Type ItemType(Type type)
         {
             if (type.IsArray)
                 return type.GetElementType();
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-                return type.GetGenericArguments()[0];
+            for (Type t = type; t != null; t = t.BaseType)
+                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                    return t.GetGenericArguments()[0];
             return null;
         }
 

@@ -14,6 +14,7 @@ namespace Autodesk.AutoCAD.Runtime
         DuplicateRecordName,
         NullObjectId,
         NullObjectPointer,
+        WrongObjectType,
         WasErased,
         NotOpenForWrite,
         WrongDatabase,

@@ -1,0 +1,7 @@
+// Stand-in for the CAD host's architecture layer: a slab.
+namespace Autodesk.Aec.Arch.DatabaseServices
+{
+    public class Slab : SlabBase
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the CAD host's architecture layer: an anchor that ties an entity to another object.
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Aec.DatabaseServices
+{
+    public abstract class Anchor : DBObject
+    {
+        /// <summary>The entity the anchor places.</summary>
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId AnchoredEntityId { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the CAD host's architecture layer: an infill of a nested grid's cells, a simple panel
+// of some thickness.
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Aec.DatabaseServices
+{
+    public class NestedGridInfillDefinition : DBObject
+    {
+        public string Name { get; set; }
+        public double PanelThickness { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the CAD host's property-management framework: one property of a kind of object.
+namespace Autodesk.Aec.PropertyManagement
+{
+    public interface IPropertyDescriptor
+    {
+        string Name { get; }
+        string DisplayName { get; }
+        string Description { get; }
+        CompareType CompareType { get; }
+        bool UsedInCompare { get; }
+        object getValue(object obj);
+    }
+}

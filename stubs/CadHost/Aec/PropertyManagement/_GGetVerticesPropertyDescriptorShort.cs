@@ -1,0 +1,15 @@
+// Stand-in for the CAD host's property-management framework: the vertices of an object, read by a
+// short index.
+
+namespace Autodesk.Aec.PropertyManagement
+{
+    /// <summary>Vertices read by a short index.</summary>
+    public class _GGetVerticesPropertyDescriptorShort<TTYPE> : _GGetVerticesPropertyDescriptor<TTYPE, short>
+    {
+        public _GGetVerticesPropertyDescriptorShort(string name, LocalizableString locName)
+            : base(name, locName, BuiltinType.NONE, UserInterfaceEditorType.Read) { }
+
+        public _GGetVerticesPropertyDescriptorShort(string name, LocalizableString locName, BuiltinType type, UserInterfaceEditorType editor)
+            : base(name, locName, type, editor) { }
+    }
+}
