@@ -22,7 +22,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.Leader
 {
 	
-    public class AcadLeaderCOMPropertyDescriptor : _GCOMPropertyDescriptor<Acad.DatabaseServices.Leader, Interop.AcadLeader>
+    public class AcadLeaderCOMPropertyDescriptor : _GCOMPropertyDescriptor<Acad.DatabaseServices.Leader, Autodesk.AutoCAD.Interop.Common.AcadLeader>
     {
 	    public AcadLeaderCOMPropertyDescriptor(string property, LocalizableString locName, BuiltinType units, UserInterfaceEditorType editor)
 		: base(property, locName, units, editor) { }
@@ -417,7 +417,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
     }
 
     public abstract class _GAnnoPerScaleRepTypedDescriptor<TRAWTYPE, TANNOTYPE> : AnnoPerScaleRepBaseDescriptor
-          where TANNOTYPE : AnnoPerScaleRep.IAnnoPerScaleRepType, new()
+          where TANNOTYPE : IAnnoPerScaleRepType, new()
     {
         public _GAnnoPerScaleRepTypedDescriptor(Type objectType, string methodName)
             : base(objectType, methodName) {}
