@@ -25,6 +25,7 @@ namespace CadHost.Host
         /// The host's own commands, by name; one line each.
         private static readonly Dictionary<string, Action> BuiltIn = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase)
         {
+            { "PROPERTIES", PropertiesCommand.Run },
         };
 
         private static readonly Dictionary<string, MethodInfo> commands = new Dictionary<string, MethodInfo>(StringComparer.OrdinalIgnoreCase);

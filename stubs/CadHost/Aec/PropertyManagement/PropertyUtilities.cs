@@ -167,7 +167,7 @@ namespace Autodesk.Aec.PropertyManagement
 
         /// <summary>
         /// Whether two values of the property are equal, as its CompareType says: angles that differ
-        /// by a multiple of pi, texts as they read, flags as booleans; otherwise collections item by
+        /// by a multiple of pi, texts case sensitive, flags as booleans; otherwise collections item by
         /// item, values with an equality of their own by it, numbers within 1e-10, and other objects
         /// member by member.
         /// </summary>
@@ -185,7 +185,9 @@ namespace Autodesk.Aec.PropertyManagement
                     }
                     break;
                 case CompareType.EditableText:
-                    return string.Equals(value1.ToString(), value2.ToString(), StringComparison.Ordinal);
+                    if (value1 is string && value2 is string)
+                        return string.Equals((string)value1, (string)value2, StringComparison.Ordinal);
+                    break;
                 case CompareType.Boolean:
                     return Convert.ToBoolean(value1) == Convert.ToBoolean(value2);
             }

@@ -53,7 +53,7 @@ namespace Autodesk.Aec.PropertyManagement
         {
             get
             {
-                if (!string.IsNullOrEmpty(m_displayName))
+                if (m_displayName != null)
                     return m_displayName;
                 string local = getLocalString();
                 return local != null ? local : Name;
