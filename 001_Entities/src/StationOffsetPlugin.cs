@@ -11,7 +11,7 @@ using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
 using RenmeFen.CivilStationOffsetTools.Entities;
 using RenmeFen.CivilStationOffsetTools.Licensing;
-using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
 public sealed partial class StationOffsetPlugin : IExtensionApplication
 {
@@ -1300,6 +1300,25 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
             envProp.setProperty(StringResources.bk(-1752776247), StringResources.bk(-1752776283));
             System.IO.File.Delete(tmpPlaceholderFile);
         }
+    }
+
+    /// <summary>
+    /// The ribbon's licence-path button: asks for the path of a product-key file, copies it into
+    /// the working folder and imports it there through PrepopulateLicenseIfItExists.
+    /// </summary>
+    private static void HandleLicensePathPrompting()
+    {
+        Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
+        PromptStringOptions opt = new PromptStringOptions("\nLicence file path: ");
+        opt.AllowSpaces = true;
+        PromptResult rs = ed.GetString(opt);
+
+        if (rs.Status != PromptStatus.OK || !System.IO.File.Exists(rs.StringResult))
+            return;
+
+        System.IO.Directory.CreateDirectory(CivilStationOffsetProperties.WorkingPath);
+        System.IO.File.Copy(rs.StringResult, System.IO.Path.Combine(CivilStationOffsetProperties.WorkingPath, StringResources.bk(-1752776695)), true);
+        PrepopulateLicenseIfItExists(CivilStationOffsetProperties.Properties);
     }
 
     private static bool AcquireLicenseFromServer()

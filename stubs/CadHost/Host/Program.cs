@@ -14,9 +14,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 namespace CadHost.Host
 {
@@ -151,8 +154,19 @@ namespace CadHost.Host
                     continue;
                 }
                 foreach (MethodInfo method in methods)
-                    foreach (CommandMethodAttribute attribute in method.GetCustomAttributes<CommandMethodAttribute>())
+                {
+                    CommandMethodAttribute[] attributes;
+                    try
+                    {
+                        attributes = method.GetCustomAttributes<CommandMethodAttribute>().ToArray();
+                    }
+                    catch (System.Exception)
+                    {
+                        continue; // a signature naming an assembly that can't be loaded here (WPF under Mono)
+                    }
+                    foreach (CommandMethodAttribute attribute in attributes)
                         commands[attribute.GlobalName] = method;
+                }
             }
         }
 
