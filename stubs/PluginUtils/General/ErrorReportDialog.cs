@@ -16,7 +16,6 @@ namespace IDSUtils.General
         {
             this.reportAddress = reportAddress;
             TopMost = topMost;
-            ShowIcon = true;
         }
 
         public void ShowErrorReportDialog(string version, Exception exception, string title)
