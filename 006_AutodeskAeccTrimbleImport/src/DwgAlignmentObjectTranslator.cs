@@ -2,7 +2,7 @@ using System;
 
 using Autodesk.AutoCAD.DatabaseServices;
 using CivilDbAux = Autodesk.Civil.DatabaseServices;
-using CivilLandDbAux = Autodesk.Civil.Land.DatabaseServices;
+using CivilLandDbAux = Autodesk.Civil.DatabaseServices;
 using Trimble_Interfaces=Trimble.Vce.Interfaces;
 using Trimble_Geometry=Trimble.Vce.Geometry;
 using Trimble_Alignment=Trimble.Vce.Alignment;

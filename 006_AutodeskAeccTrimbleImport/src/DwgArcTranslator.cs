@@ -17,7 +17,7 @@ namespace Autodesk.Aecc.Trimble.Import
     /// </summary>
     public class DwgArcTranslator : ADwgCommonObjectTranslator
     {
-        public override uint Translate(DBObject obj, global::Trimble.Vce.ForeignCad.Importer.IImportSource source, global::Trimble.Vce.ForeignCad.Importer.IImportTarget target)
+        public override uint Translate(DBObject obj, IImportSource source, IImportTarget target)
         {
             Autodesk.AutoCAD.DatabaseServices.Arc arc = obj as Autodesk.AutoCAD.DatabaseServices.Arc;
             global::Trimble.Vce.ForeignCad.Arc.ArcData m_arcData = new ArcData();

@@ -239,7 +239,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
             foreach (FeatureLineCollection fLColl in featureLineCMapViewables)
             {
-                foreach (FeatureLine fLine in fLColl)
+                foreach (Autodesk.Civil.Roadway.DatabaseServices.FeatureLine fLine in fLColl)
                 {
                     string lineName = fLine.CodeName;
 

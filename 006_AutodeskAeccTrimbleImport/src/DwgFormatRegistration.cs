@@ -1,7 +1,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Road = Autodesk.Civil.Roadway.DatabaseServices;
-using Lan = Autodesk.Civil.Land.DatabaseServices;
-using NE = Autodesk.Civil.PipeNetwork.DatabaseServices;
+using Lan = Autodesk.Civil.DatabaseServices;
+using NE = Autodesk.Civil.DatabaseServices;
 
 
 namespace Autodesk.Aecc.Trimble.Import
@@ -50,6 +50,7 @@ namespace Autodesk.Aecc.Trimble.Import
             importer.RegisterTranslator(typeof(Trace), new DwgTraceTranslator());
             importer.RegisterTranslator(typeof(Solid), new DwgSolidTranslator());
             importer.RegisterTranslator(typeof(Xline), new DwgXlineTranslator());
+            importer.RegisterTranslator(typeof(Ray), new DwgRayTranslator());
 
             // Proxy objects for unsupported objects.
             importer.RegisterTranslator(typeof(ProxyEntity), new DwgProxyTranslator());
@@ -100,6 +101,7 @@ namespace Autodesk.Aecc.Trimble.Import
             importer.UnregisterTranslator(typeof(Trace));
             importer.UnregisterTranslator(typeof(Solid));
             importer.UnregisterTranslator(typeof(Xline));
+            importer.UnregisterTranslator(typeof(Ray));
 
             importer.UnregisterTranslator(typeof(ProxyEntity));
 

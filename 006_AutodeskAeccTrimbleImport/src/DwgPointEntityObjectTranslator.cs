@@ -2,7 +2,7 @@ using System;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.Civil.Land.DatabaseServices;
+using Autodesk.Civil.DatabaseServices;
 using Trimble.Vce.Coordinates;
 using Trimble.Vce.Core.Components;
 using Trimble.Vce.ForeignCad.Importer;

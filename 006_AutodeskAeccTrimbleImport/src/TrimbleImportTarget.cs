@@ -12,10 +12,10 @@ using Trimble.Vce.Interfaces.Client;
 using Trimble.Vce.Interfaces.SnapIn;
 using Trimble.Vce.Coordinates;
 using Trimble.Vce.Geometry;
-using Trimble.Vce.Data.LogMessage;
+using static Trimble.Vce.Data.LogMessage;
 using Trimble.Vce.Core.Components;
 using Trimble.Vce.SurveyCAD;
-using Trimble.Vce.ForeignCad.EntityBase;
+using static Trimble.Vce.ForeignCad.EntityBase;
 
 namespace Autodesk.Aecc.Trimble.Import
 {
@@ -341,6 +341,7 @@ namespace Autodesk.Aecc.Trimble.Import
       }
 
       TextStyle ts = (TextStyle)m_Project.GetMemberContainer(MandatoryContainers.MCTextStyle).Add(typeof(TextStyle));
+      ts.StyleName = name;
       m_TextStyleTable.Add(name, ts.SerialNumber);
     }
 
