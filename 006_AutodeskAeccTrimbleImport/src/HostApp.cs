@@ -11,6 +11,7 @@ using Microsoft.Win32;
 
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
+using Exception = System.Exception;
 
 namespace Autodesk.Aecc.Trimble.Import
 {

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using Trimble.Vce.Geometry;
 using Trimble.Vce.Interfaces.Client;
 using Trimble.Vce.Interfaces.SnapIn;
@@ -33,7 +34,7 @@ namespace Trimble.Vce.Core.Components
 
         public ISnapIn Add(Guid typeGuid)
         {
-            Type type = typeof(MemberContainer).Assembly.GetTypes().FirstOrDefault(t => t.GUID == typeGuid);
+            Type type = typeof(MemberContainer).Assembly.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(GuidAttribute), false) && t.GUID == typeGuid);
             if (type == null)
                 throw new ArgumentException("No project member type has the GUID " + typeGuid, "typeGuid");
             return Add(type);
@@ -160,6 +161,7 @@ namespace Trimble.Vce.Core.Components
         }
     }
 
+    [Guid("60555CA3-BB9E-58B9-AEB8-A446C721E84D")]
     public class Layer : ProjectMember
     {
         public string Name { get; set; }
@@ -188,6 +190,7 @@ namespace Trimble.Vce.Core.Components
     }
 
     /// <summary>A block definition: a named container of entities with an insertion origin.</summary>
+    [Guid("913F7918-5978-5FF4-9670-A91DB57540F7")]
     public class BlockView : MemberContainer
     {
         public string Name { get; set; }

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using Trimble.Vce.Core.Components;
 using Trimble.Vce.Geometry;
 using Trimble.Vce.Interfaces.Client;
@@ -161,6 +162,7 @@ namespace Trimble.Vce.Data.RawData
     }
 
     /// <summary>A raw coordinate observation with its feature codes and notes.</summary>
+    [Guid("04A2AFD2-D3F3-5651-B7F5-DB440C65E5F2")]
     public class RDCoordinate : ProjectMember
     {
         private readonly List<string> m_FeatureCodingData = new List<string>();

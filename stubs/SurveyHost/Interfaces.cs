@@ -54,11 +54,11 @@ namespace Trimble.Vce.Interfaces.Client
 namespace Trimble.Vce.Interfaces.Units
 {
     /// <summary>
-    /// Linear units. Several names stand for one unit (Meter, Meters and M are one value).
+    /// Linear units, numbered from 1. Several names stand for one unit (Meter, Meters and M are one value).
     /// </summary>
     public enum LinearType
     {
-        Meter,
+        Meter = 1,
         Meters = Meter,
         M = Meter,
         Millimeter,

@@ -3,6 +3,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using Trimble.Vce.Core.Components;
 
 namespace Trimble.Vce.SurveyCAD
@@ -93,6 +94,7 @@ namespace Trimble.Vce.SurveyCAD
     }
 
     /// <summary>A project line style: its patterns and the segments, symbols and texts they draw.</summary>
+    [Guid("90A6AFD8-7F8F-5627-B052-B1BEBD5AEDE5")]
     public class ProjectLineStyle : ProjectMember
     {
         private readonly List<LSPattern> m_Patterns = new List<LSPattern>();
@@ -131,5 +133,9 @@ namespace Trimble.Vce.SurveyCAD
 
     public class LineStyleCollection : MemberContainer
     {
+        public new ProjectLineStyle this[uint serialNumber]
+        {
+            get { return (ProjectLineStyle)base[serialNumber]; }
+        }
     }
 }

@@ -1,0 +1,8 @@
+// Stand-in for the civil layer's API exception (Autodesk.Civil.CivilException).
+namespace Autodesk.Civil
+{
+    public class CivilException : System.Exception
+    {
+        public CivilException(string message) : base(message) { }
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for the civil layer's profile view (Autodesk.Civil.DatabaseServices.ProfileView), drawn with its grid and frame
+// that the drawing file gives as entities it owns. It explodes into an insert of an anonymous block
+// of those pieces.
+using System.Collections.Generic;
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Civil.DatabaseServices
+{
+    public class ProfileView : Autodesk.AutoCAD.DatabaseServices.Entity
+    {
+        private readonly List<Autodesk.AutoCAD.DatabaseServices.Entity> pieces = new List<Autodesk.AutoCAD.DatabaseServices.Entity>();
+
+        public override void Explode(DBObjectCollection entitySet)
+        {
+            entitySet.Add(new BlockReference(pieces));
+        }
+
+        internal override void Own(DBObject child)
+        {
+            base.Own(child);
+            pieces.Add((Autodesk.AutoCAD.DatabaseServices.Entity)child);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+// Stand-in for the CAD host's colour (Autodesk.AutoCAD.Colors.Color): by layer, by block, a colour
+// index (ACI) or a true colour.
+namespace Autodesk.AutoCAD.Colors
+{
+    public sealed class Color
+    {
+        private Color(ColorMethod method, short index, byte red, byte green, byte blue)
+        {
+            ColorMethod = method;
+            ColorIndex = index;
+            Red = red;
+            Green = green;
+            Blue = blue;
+        }
+
+        public ColorMethod ColorMethod { get; }
+
+        /// The colour index: 0 by block, 256 by layer, 1 to 255 an indexed colour.
+        public short ColorIndex { get; }
+
+        public byte Red { get; }
+        public byte Green { get; }
+        public byte Blue { get; }
+
+        /// Index 0 gives a by-block colour and 256 a by-layer one, whatever the method asked.
+        public static Color FromColorIndex(ColorMethod colorMethod, short colorIndex)
+        {
+            if (colorIndex == 0)
+                colorMethod = ColorMethod.ByBlock;
+            else if (colorIndex == 256)
+                colorMethod = ColorMethod.ByLayer;
+            return new Color(colorMethod, colorIndex, 0, 0, 0);
+        }
+
+        public static Color FromRgb(byte red, byte green, byte blue) => new Color(ColorMethod.ByColor, 0, red, green, blue);
+
+        public override string ToString() =>
+            ColorMethod == ColorMethod.ByColor ? Red + "," + Green + "," + Blue : ColorMethod + (ColorMethod == ColorMethod.ByAci ? " " + ColorIndex : "");
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the CAD host's text style (Autodesk.AutoCAD.DatabaseServices.TextStyleTableRecord).
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public class TextStyleTableRecord : SymbolTableRecord
+    {
+    }
+}
