@@ -112,8 +112,19 @@ namespace SurveyHost
             Print(project, output);
             output.WriteLine("Log:");
             foreach (LogMessage message in information.Messages)
-                output.WriteLine("  " + message.Type + ": " + message.Message + (message.SerialNumber != 0 ? " (#" + message.SerialNumber + ")" : ""));
+                output.WriteLine("  " + severity(message.Type) + ": " + message.Message + (message.SerialNumber != 0 ? " (#" + message.SerialNumber + ")" : ""));
             return imported == null ? 1 : 0;
+        }
+
+        private static string severity(LogMessage.ReportMessageType type)
+        {
+            switch (type)
+            {
+                case LogMessage.ReportMessageType.INFO: return "Info";
+                case LogMessage.ReportMessageType.WARNING: return "Warning";
+                case LogMessage.ReportMessageType.ERROR: return "Error";
+                default: return "Critical";
+            }
         }
 
         private static int rank(PropertyDescriptor property)
