@@ -532,7 +532,7 @@ namespace Trimble.Vce.ForeignCad.Leader
 
 namespace Trimble.Vce.ForeignCad.Subassembly
 {
-    /// <summary>A corridor subassembly drawn as a linear entity.</summary>
+    /// <summary>The data of a corridor subassembly. The importer names this namespace but makes no such entity.</summary>
     public class SubassemblyData : LinearEntity2.LinearData
     {
     }

@@ -1,6 +1,6 @@
-// Stand-in for the civil layer's profile view (Autodesk.Civil.DatabaseServices.ProfileView), drawn with its grid and frame
-// that the drawing file gives as entities it owns. It explodes into an insert of an anonymous block
-// of those pieces.
+// Stand-in for the civil layer's profile view (Autodesk.Civil.DatabaseServices.ProfileView). It is drawn
+// with the entities the drawing file gives as objects it owns, and explodes into an insert of an
+// anonymous block of those pieces.
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
 
