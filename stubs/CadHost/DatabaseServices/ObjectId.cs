@@ -18,6 +18,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Handle Handle => Target == null ? default(Handle) : Target.Handle;
         public Database Database => Target?.Database;
 
+        /// The id as a number: here the object's handle.
+        public IntPtr OldIdPtr => new IntPtr(Target == null ? 0 : Target.Handle.Value);
+
         public DBObject GetObject(OpenMode mode) => GetObject(mode, false);
 
         public DBObject GetObject(OpenMode mode, bool openErased)
