@@ -39,7 +39,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
         /// <summary>
         /// The path of obj, or null for an object this descriptor doesn't read.
         /// </summary>
-        protected abstract IntegerCollection getPath(Object obj);
+        protected abstract System.Collections.Generic.IList<int> getPath(Object obj);
 
         /// <summary>
         /// Null for an empty path, so it shows as no value. The object's own path is left as it is;
@@ -47,7 +47,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
         /// </summary>
         public virtual Object getPropertyValue(Object obj)
         {
-            IntegerCollection path = getPath(obj);
+            System.Collections.Generic.IList<int> path = getPath(obj);
             if (path == null || path.Count == 0)
                 return null;
             IntegerCollection editorPath = new IntegerCollection();
@@ -64,7 +64,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
     {
         public OverridePrimaryPathDescriptor(ClassDescriptor classDesc) : base(classDesc, "PrimaryPath") { }
 
-        protected override IntegerCollection getPath(Object obj)
+        protected override System.Collections.Generic.IList<int> getPath(Object obj)
         {
             NestedGridCellMergeData merge = obj as NestedGridCellMergeData;
             return merge == null ? null : merge.PrimaryPath;
@@ -78,7 +78,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
     {
         public OverrideSecondaryPathDescriptor(ClassDescriptor classDesc) : base(classDesc, "SecondaryPath") { }
 
-        protected override IntegerCollection getPath(Object obj)
+        protected override System.Collections.Generic.IList<int> getPath(Object obj)
         {
             NestedGridCellMergeData merge = obj as NestedGridCellMergeData;
             return merge == null ? null : merge.SecondaryPath;
@@ -92,7 +92,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
     {
         public EdgePathDescriptor(ClassDescriptor classDesc) : base(classDesc, "EdgePath") { }
 
-        protected override IntegerCollection getPath(Object obj)
+        protected override System.Collections.Generic.IList<int> getPath(Object obj)
         {
             NestedGridEdgeProfileOverride edge = obj as NestedGridEdgeProfileOverride;
             return edge == null ? null : edge.EdgePath;

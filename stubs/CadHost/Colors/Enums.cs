@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's color enums (Autodesk.AutoCAD.Colors).
+// Stand-in for small enumerations of the CAD host's colour API (Autodesk.AutoCAD.Colors).
 namespace Autodesk.AutoCAD.Colors
 {
     public enum ColorMethod
@@ -7,7 +7,6 @@ namespace Autodesk.AutoCAD.Colors
         ByBlock = 193,
         ByColor = 194,
         ByAci = 195,
-        ByPen = 196,
         Foreground = 197,
         None = 200
     }

@@ -16,6 +16,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             (typeof(BlockTable), typeof(BlockTableRecord), new[] { BlockTableRecord.ModelSpace, BlockTableRecord.PaperSpace }),
             (typeof(LayerTable), typeof(LayerTableRecord), new[] { "0" }),
+            (typeof(LinetypeTable), typeof(LinetypeTableRecord), new[] { "ByBlock", "ByLayer", "Continuous" }),
+            (typeof(TextStyleTable), typeof(TextStyleTableRecord), new[] { "Standard" }),
+            (typeof(DimStyleTable), typeof(DimStyleTableRecord), new[] { "Standard" }),
         };
 
         private readonly List<DBObject> objects = new List<DBObject>();
@@ -46,6 +49,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public ObjectId BlockTableId => First(typeof(BlockTable));
         public ObjectId LayerTableId => First(typeof(LayerTable));
+        public ObjectId LinetypeTableId => First(typeof(LinetypeTable));
+        public ObjectId TextStyleTableId => First(typeof(TextStyleTable));
+        public ObjectId DimStyleTableId => First(typeof(DimStyleTable));
         public ObjectId CurrentSpaceId =>
             objects.OfType<BlockTableRecord>().FirstOrDefault(r => !r.IsErased && r.Name == BlockTableRecord.ModelSpace)?.ObjectId ?? ObjectId.Null;
 

@@ -10,6 +10,62 @@ namespace Autodesk.AutoCAD.DatabaseServices
         ForNotify = 2
     }
 
+    [Flags]
+    public enum TableBreakOptions
+    {
+        None = 0,
+        EnableBreaking = 1,
+        RepeatTopLabels = 2,
+        RepeatBottomLabels = 4,
+        AllowManualPositions = 8,
+        AllowManualHeights = 16
+    }
+
+    public enum AnnotativeStates
+    {
+        False,
+        True,
+        NotApplicable
+    }
+
+    public enum DwgVersion
+    {
+        Current,
+        Newest,
+        MC0To0
+    }
+
+    public enum FindFileHint
+    {
+        Default,
+        FontFile,
+        CompiledShapeFile,
+        TrueTypeFontFile,
+        EmbeddedImageFile,
+        XRefDrawing,
+        PatternFile,
+        ArxApplication,
+        FontMapFile
+    }
+
+    public enum TextHorizontalMode
+    {
+        TextLeft = 0,
+        TextCenter = 1,
+        TextRight = 2,
+        TextAlign = 3,
+        TextMid = 4,
+        TextFit = 5
+    }
+
+    public enum TextVerticalMode
+    {
+        TextBase = 0,
+        TextBottom = 1,
+        TextVerticalMid = 2,
+        TextTop = 3
+    }
+
     public enum AttachmentPoint
     {
         TopLeft = 1,
@@ -38,28 +94,44 @@ namespace Autodesk.AutoCAD.DatabaseServices
         TopMid = 24
     }
 
-    [Flags]
-    public enum TableBreakOptions
+    public enum FlowDirection
     {
-        None = 0,
-        EnableBreaking = 1,
-        RepeatTopLabels = 2,
-        RepeatBottomLabels = 4,
-        AllowManualPositions = 8,
-        AllowManualHeights = 16
+        LeftToRight = 1,
+        TopToBottom = 3,
+        ByStyle = 5
     }
 
-    public enum AnnotativeStates
+    public enum LineSpacingStyle
     {
-        False,
-        True,
-        NotApplicable
+        AtLeast = 1,
+        Exactly = 2
     }
 
-    public enum DwgVersion
+    public enum AnnotationType
     {
-        Current,
-        Newest,
-        MC0To0
+        MText = 0,
+        Fcf = 1,
+        BlockReference = 2,
+        NoAnnotation = 3
+    }
+
+    public enum HatchPatternType
+    {
+        UserDefined = 0,
+        PreDefined = 1,
+        CustomDefined = 2
+    }
+
+    public enum HatchObjectType
+    {
+        HatchObject = 0,
+        GradientObject = 1
+    }
+
+    public enum HatchStyle
+    {
+        Normal = 0,
+        Outer = 1,
+        Ignore = 2
     }
 }

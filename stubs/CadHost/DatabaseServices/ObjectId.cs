@@ -19,6 +19,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Database Database => Target?.Database;
         public Autodesk.AutoCAD.Runtime.RXClass ObjectClass => Target == null ? null : Autodesk.AutoCAD.Runtime.RXObject.GetClass(Target.GetType());
 
+        /// The id as a number: here the object's handle.
+        public IntPtr OldIdPtr => new IntPtr(Target == null ? 0 : Target.Handle.Value);
+
         public DBObject GetObject(OpenMode mode) => GetObject(mode, false);
 
         public DBObject GetObject(OpenMode mode, bool openErased)

@@ -1,11 +1,9 @@
-// Stand-in for the CAD host's list of object ids (Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection).
-using System.Collections.Generic;
+// Stand-in for the CAD host's id list (Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection).
+using System.Collections.ObjectModel;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class ObjectIdCollection : List<ObjectId>
+    public class ObjectIdCollection : Collection<ObjectId>
     {
-        public ObjectIdCollection() { }
-        public ObjectIdCollection(ObjectId[] ids) : base(ids) { }
     }
 }

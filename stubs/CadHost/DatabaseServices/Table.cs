@@ -15,7 +15,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public List<string> CellTexts { get; set; }
         public Vector3d Direction { get; set; } = Vector3d.XAxis;
         public TableBreakOptions BreakOptions { get; set; }
-        public DoubleCollection BreakHeights { get; set; } = new DoubleCollection();
+        public List<double> BreakHeights { get; set; } = new List<double>();
         public double BreakSpacing { get; set; }
 
         public RowsCollection Rows => new RowsCollection(NumRows);

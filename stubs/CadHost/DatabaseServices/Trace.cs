@@ -1,20 +1,18 @@
-// Stand-in for the CAD host's trace (Autodesk.AutoCAD.DatabaseServices.Trace): a filled shape of
-// four corners.
-using System;
+// Stand-in for the CAD host's trace (Autodesk.AutoCAD.DatabaseServices.Trace): a wide segment of
+// four corners, given in the drawing file as Points.
+using System.Collections.Generic;
 using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public class Trace : Entity
     {
-        public Point3dCollection Points { get; set; } = new Point3dCollection();
+        public List<Point3d> Points { get; set; } = new List<Point3d>();
+        public double Thickness { get; set; }
+        public Vector3d Normal { get; set; } = Vector3d.ZAxis;
 
-        /// <summary>Corner index, 0 to 3; a corner not given is the origin.</summary>
-        public Point3d GetPointAt(short index)
-        {
-            if (index < 0 || index > 3)
-                throw new ArgumentOutOfRangeException("index");
-            return index < Points.Count ? Points[index] : Point3d.Origin;
-        }
+        public Point3d GetPointAt(short index) => index < Points.Count ? Points[index] : Points[Points.Count - 1];
+
+        public override Extents3d GeometricExtents => Extents3d.Of(Points);
     }
 }

@@ -21,6 +21,7 @@ namespace Autodesk.AutoCAD.Runtime
         FileNotFound,
         FilerError,
         NotApplicable,
+        InvalidExtents,
         UserBreak
     }
 
@@ -52,4 +53,8 @@ namespace Autodesk.AutoCAD.Runtime
         ActionMacro = 134217728,
         NoInferConstraint = 1073741824
     }
+
+    public delegate void ModuleLoadAbortedEventHandler(object sender, DynamicLinkerEventArgs e);
+
+    public delegate void ModuleLoadedEventHandler(object sender, DynamicLinkerEventArgs e);
 }

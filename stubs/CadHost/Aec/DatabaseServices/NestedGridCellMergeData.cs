@@ -2,13 +2,13 @@
 // wall or window assembly style), each cell named by its path of zero-based indices through the
 // nested grids.
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
+using System.Collections.Generic;
 
 namespace Autodesk.Aec.DatabaseServices
 {
     public class NestedGridCellMergeData : DBObject
     {
-        public IntegerCollection PrimaryPath { get; set; } = new IntegerCollection();
-        public IntegerCollection SecondaryPath { get; set; } = new IntegerCollection();
+        public List<int> PrimaryPath { get; set; } = new List<int>();
+        public List<int> SecondaryPath { get; set; } = new List<int>();
     }
 }

@@ -15,8 +15,7 @@ namespace Autodesk.Aec.DatabaseServices
             boundSpaces = AutomaticSpaceBoundary.Default;
             if (obj.Database == null)
                 return;
-            Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection owners = new ObjectIdCollection();
-            owners.Add(obj.ObjectId);
+            var owners = new System.Collections.Generic.List<Autodesk.AutoCAD.DatabaseServices.ObjectId> { obj.ObjectId };
             if (blockRefPath != null)
                 owners.AddRange(blockRefPath);
             foreach (Autodesk.AutoCAD.DatabaseServices.ObjectId owner in owners)

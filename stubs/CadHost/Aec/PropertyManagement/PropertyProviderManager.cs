@@ -51,8 +51,7 @@ namespace Autodesk.Aec.PropertyManagement
             }
             foreach (Type type in types)
             {
-                if (type == null || !type.IsClass || type.IsAbstract || !type.IsVisible || type.ContainsGenericParameters ||
-                    !typeof(IPropertyProviderFactory).IsAssignableFrom(type) || type.GetConstructor(Type.EmptyTypes) == null)
+                if (!isFactory(type))
                     continue;
                 IPropertyProviderFactory factory = (IPropertyProviderFactory)Activator.CreateInstance(type);
                 foreach (Type supported in factory.SupportedTypes)
@@ -65,6 +64,23 @@ namespace Autodesk.Aec.PropertyManagement
                         factories.Add(factory);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// A public class with a parameterless constructor that implements IPropertyProviderFactory;
+        /// a type that can't be loaded (its assembly needs one that is missing) is none.
+        /// </summary>
+        private static bool isFactory(Type type)
+        {
+            try
+            {
+                return type != null && type.IsClass && !type.IsAbstract && type.IsVisible && !type.ContainsGenericParameters &&
+                    typeof(IPropertyProviderFactory).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null;
+            }
+            catch (System.Exception)
+            {
+                return false;
             }
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's property-management framework: the vertices of an object of type
 // TTYPE, read one by one through its method MethodGet(index), as a Point3dCollection. The count
-// comes from its member MethodCount; an object without one is read until MethodGet refuses an index.
+// comes from its member MethodCount; for an object without one, DefaultCount (-1: read until
+// MethodGet refuses an index).
 using System;
 using System.Reflection;
 using Autodesk.AutoCAD.Geometry;
@@ -25,6 +26,7 @@ namespace Autodesk.Aec.PropertyManagement
 
         public string MethodGet { get; set; }
         public string MethodCount { get; set; }
+        protected int DefaultCount { get; set; } = -1;
 
         public virtual object getPropertyValue(object obj)
         {
@@ -34,7 +36,7 @@ namespace Autodesk.Aec.PropertyManagement
             MethodInfo get = type.GetMethod(MethodGet, new Type[] { typeof(TINDEX) });
             if (get == null)
                 return null;
-            int count = -1;
+            int count = DefaultCount;
             PropertyInfo countProperty = type.GetProperty(MethodCount);
             MethodInfo countMethod = type.GetMethod(MethodCount, Type.EmptyTypes);
             if (countProperty != null)

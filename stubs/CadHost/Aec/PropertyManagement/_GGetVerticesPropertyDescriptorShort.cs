@@ -1,5 +1,5 @@
 // Stand-in for the CAD host's property-management framework: the vertices of an object, read by a
-// short index.
+// short index: the four corners of a trace, solid or face, unless it has a count of its own.
 
 namespace Autodesk.Aec.PropertyManagement
 {
@@ -7,9 +7,15 @@ namespace Autodesk.Aec.PropertyManagement
     public class _GGetVerticesPropertyDescriptorShort<TTYPE> : _GGetVerticesPropertyDescriptor<TTYPE, short>
     {
         public _GGetVerticesPropertyDescriptorShort(string name, LocalizableString locName)
-            : base(name, locName, BuiltinType.NONE, UserInterfaceEditorType.Read) { }
+            : base(name, locName, BuiltinType.NONE, UserInterfaceEditorType.Read)
+        {
+            DefaultCount = 4;
+        }
 
         public _GGetVerticesPropertyDescriptorShort(string name, LocalizableString locName, BuiltinType type, UserInterfaceEditorType editor)
-            : base(name, locName, type, editor) { }
+            : base(name, locName, type, editor)
+        {
+            DefaultCount = 4;
+        }
     }
 }

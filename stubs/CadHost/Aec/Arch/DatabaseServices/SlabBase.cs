@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's architecture layer: the base of slabs and roof slabs. Its face is
 // bounded by loops of vertices: Vertices holds them loop after loop, the outer loop first, and
 // LoopVertexCounts how many each loop has (none given: one loop of all of them).
+using System.Collections.Generic;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.Aec.Arch.Geometry;
 
@@ -8,8 +9,8 @@ namespace Autodesk.Aec.Arch.DatabaseServices
 {
     public abstract class SlabBase : Autodesk.Aec.DatabaseServices.Geo
     {
-        public Point3dCollection Vertices { get; set; } = new Point3dCollection();
-        public IntegerCollection LoopVertexCounts { get; set; }
+        public List<Point3d> Vertices { get; set; } = new List<Point3d>();
+        public List<int> LoopVertexCounts { get; set; }
 
         public SlabFace Face
         {

@@ -1,11 +1,11 @@
 // Stand-in for the CAD host's architecture layer: a three-dimensional grid, with W parameters for
 // its third direction.
-using Autodesk.AutoCAD.Geometry;
+using System.Collections.Generic;
 
 namespace Autodesk.Aec.BuildingMgd.BuildingComponents
 {
     public class GridUvw : Autodesk.Aec.DatabaseServices.GridUv
     {
-        public DoubleCollection WParameters { get; set; } = new DoubleCollection();
+        public List<double> WParameters { get; set; } = new List<double>();
     }
 }

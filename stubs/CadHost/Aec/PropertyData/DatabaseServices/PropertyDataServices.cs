@@ -14,7 +14,10 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
         {
             ObjectIdCollection sets = new ObjectIdCollection();
             if (obj.Database != null)
-                sets.AddRange(obj.Database.Objects.OfType<PropertySet>().Where(s => !s.IsErased && s.OwnerId == obj.ObjectId).Select(s => s.ObjectId));
+            {
+                foreach (PropertySet set in obj.Database.Objects.OfType<PropertySet>().Where(s => !s.IsErased && s.OwnerId == obj.ObjectId))
+                    sets.Add(set.ObjectId);
+            }
             return sets;
         }
 
