@@ -140,7 +140,8 @@ namespace CadHost.Host
                     return "[" + string.Join("; ", list.Cast<object>().Select(item => Format(item, depth + 1))) + "]";
             }
             Type type = value.GetType();
-            if (type.GetMethod("ToString", Type.EmptyTypes).DeclaringType != typeof(object) || depth >= MaxDepth)
+            Type declaring = type.GetMethod("ToString", Type.EmptyTypes).DeclaringType;
+            if ((declaring != typeof(object) && declaring != typeof(ValueType)) || depth >= MaxDepth)
                 return value.ToString();
             var members = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
