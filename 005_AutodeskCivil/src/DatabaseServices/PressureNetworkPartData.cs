@@ -15,7 +15,7 @@ namespace Autodesk.Civil.DatabaseServices
   /// Enumerable view of a pressure part's properties. Each enumerator takes the part's property ids
   /// when it is created.
   /// </summary>
-  public class PressureNetworkPartData : IEnumerable<PressurePartProperty>
+  public partial class PressureNetworkPartData : IEnumerable<PressurePartProperty>
   {
     // fields
     private PressurePart m_owner;

@@ -1,0 +1,9 @@
+// Stand-in for the civil layer's native AeccDbFittingSectionLabel, which the wrappers of part 005 only hold and cast by
+// pointer.
+namespace Autodesk.Civil
+{
+    public struct AeccDbFittingSectionLabel
+    {
+        public long handle;
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the civil layer's native AeccDbFittingStyle, which the wrappers of part 005 only hold and cast by
+// pointer.
+namespace Autodesk.Civil
+{
+    public struct AeccDbFittingStyle
+    {
+        public long handle;
+    }
+}

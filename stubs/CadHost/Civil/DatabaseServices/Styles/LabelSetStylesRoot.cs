@@ -1,0 +1,15 @@
+// Stand-in for the civil layer's label set styles (Autodesk.Civil.DatabaseServices.Styles.LabelSetStylesRoot).
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.Civil.DatabaseServices.Styles
+{
+    public sealed class LabelSetStylesRoot
+    {
+        private readonly Database database;
+
+        internal LabelSetStylesRoot(Database database) { this.database = database; }
+
+        public StyleCollectionBase AlignmentLabelSetStyles => new StyleCollectionBase(database, s => s is AlignmentLabelSetStyle);
+        public StyleCollectionBase ProfileLabelSetStyles => new StyleCollectionBase(database, s => s is ProfileLabelSetStyle);
+    }
+}
