@@ -1,12 +1,11 @@
-// Stand-in for the civil layer's application object (Autodesk.Civil.ApplicationServices.CivilApplication).
+// Stand-in for the civil layer of the CAD host (Autodesk.Civil.ApplicationServices.CivilApplication):
+// the civil view of the active drawing.
 using Autodesk.AutoCAD.ApplicationServices;
 
 namespace Autodesk.Civil.ApplicationServices
 {
-    public static class CivilApplication
+    public sealed class CivilApplication
     {
-        public static CivilDocument ActiveDocument =>
-            Application.DocumentManager.MdiActiveDocument == null ? null
-                : CivilDocument.GetCivilDocument(Application.DocumentManager.MdiActiveDocument.Database);
+        public static CivilDocument ActiveDocument => CivilDocument.GetCivilDocument(Application.DocumentManager.MdiActiveDocument.Database);
     }
 }

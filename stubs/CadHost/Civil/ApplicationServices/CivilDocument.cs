@@ -1,7 +1,6 @@
-// Stand-in for the civil layer's view of a drawing (Autodesk.Civil.ApplicationServices.CivilDocument):
-// its styles, settings, surfaces and sites.
+// Stand-in for the civil layer's drawing (Autodesk.Civil.ApplicationServices.CivilDocument): its
+// styles, point groups, settings, surfaces and sites, read from the drawing's objects.
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Civil.DatabaseServices;
 using Autodesk.Civil.DatabaseServices.Styles;
@@ -11,24 +10,21 @@ namespace Autodesk.Civil.ApplicationServices
 {
     public sealed class CivilDocument
     {
-        private static readonly ConditionalWeakTable<Database, CivilDocument> documents = new ConditionalWeakTable<Database, CivilDocument>();
+        private readonly Database database;
 
-        private CivilDocument(Database database)
-        {
-            Database = database;
-            Styles = new StylesRoot(database);
-        }
+        private CivilDocument(Database database) { this.database = database; }
 
-        internal Database Database { get; }
-        public StylesRoot Styles { get; }
-        public SettingsRoot Settings { get; } = new SettingsRoot();
+        internal Database Database => database;
 
-        public static CivilDocument GetCivilDocument(Database database) => documents.GetValue(database, db => new CivilDocument(db));
+        public static CivilDocument GetCivilDocument(Database database) => new CivilDocument(database);
+
+        public StylesRoot Styles => new StylesRoot(database);
+        public SettingsRoot Settings => new SettingsRoot();
 
         public ObjectIdCollection GetSurfaceIds() => Ids<Surface>();
         public ObjectIdCollection GetSiteIds() => Ids<Site>();
 
         private ObjectIdCollection Ids<T>() where T : DBObject =>
-            new ObjectIdCollection(Database.Objects.OfType<T>().Where(o => !o.IsErased).Select(o => o.ObjectId).ToArray());
+            new ObjectIdCollection(database.Objects.OfType<T>().Where(o => !o.IsErased).Select(o => o.ObjectId).ToArray());
     }
 }

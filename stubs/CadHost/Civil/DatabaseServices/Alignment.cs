@@ -11,14 +11,14 @@ namespace Autodesk.Civil.DatabaseServices
 {
     public class Alignment : Entity
     {
-        public List<Point2d> Points { get; set; } = new List<Point2d>();
+        public List<Point3d> Points { get; set; } = new List<Point3d>();
         public double StartingStation { get; set; }
         public ObjectId SiteId { get; set; }
         public ObjectId LabelSetId { get; set; }
 
         public double EndingStation => StartingStation + Length;
 
-        protected override IList<Point3d> Vertices => Points.Select(p => new Point3d(p.X, p.Y, 0)).ToList();
+        protected override IList<Point3d> Vertices => Points;
 
         /// The plan point at the station, offset to its right (a negative offset: to its left).
         public void PointLocation(double station, double offset, ref double easting, ref double northing)
@@ -28,13 +28,12 @@ namespace Autodesk.Civil.DatabaseServices
                 throw new ArgumentOutOfRangeException(nameof(station), "The station is off the alignment.");
             for (int i = 1; i < Points.Count; i++)
             {
-                double segment = Points[i - 1].GetDistanceTo(Points[i]);
+                double segment = Points[i - 1].DistanceTo(Points[i]);
                 if (along <= segment || i == Points.Count - 1)
                 {
-                    Vector2d dir = Points[i - 1].GetVectorTo(Points[i]) / segment;
-                    Point2d p = Points[i - 1] + dir * along + new Vector2d(dir.Y, -dir.X) * offset;
-                    easting = p.X;
-                    northing = p.Y;
+                    double dx = (Points[i].X - Points[i - 1].X) / segment, dy = (Points[i].Y - Points[i - 1].Y) / segment;
+                    easting = Points[i - 1].X + dx * along + dy * offset;
+                    northing = Points[i - 1].Y + dy * along - dx * offset;
                     return;
                 }
                 along -= segment;
@@ -60,7 +59,7 @@ namespace Autodesk.Civil.DatabaseServices
             var alignment = new Alignment
             {
                 Name = alignmentName,
-                Points = pline.Points.ToList(),
+                Points = pline.Points.Select(p => new Point3d(p.X, p.Y, 0)).ToList(),
                 SiteId = siteId,
                 Layer = layerName,
                 StyleId = document.Styles.AlignmentStyles[styleName],

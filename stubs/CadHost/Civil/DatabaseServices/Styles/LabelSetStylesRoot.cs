@@ -9,7 +9,7 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
         internal LabelSetStylesRoot(Database database) { this.database = database; }
 
-        public StyleCollectionBase AlignmentLabelSetStyles => new StyleCollectionBase(database, s => s is AlignmentLabelSetStyle);
-        public StyleCollectionBase ProfileLabelSetStyles => new StyleCollectionBase(database, s => s is ProfileLabelSetStyle);
+        public AlignmentLabelSetStyleCollection AlignmentLabelSetStyles => new AlignmentLabelSetStyleCollection(database);
+        public ProfileLabelSetStyleCollection ProfileLabelSetStyles => new ProfileLabelSetStyleCollection(database);
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for the civil layer's label style (Autodesk.Civil.DatabaseServices.Styles.LabelStyle): a
-// named style, filed under the collection whose path Collection names.
+// Stand-in for a civil label style (Autodesk.Civil.DatabaseServices.Styles.LabelStyle). Collection
+// names the style collection it is listed in (for example StationOffsetLabelStyles).
 namespace Autodesk.Civil.DatabaseServices.Styles
 {
     public class LabelStyle : StyleBase

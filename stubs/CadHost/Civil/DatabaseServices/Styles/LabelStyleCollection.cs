@@ -1,15 +1,12 @@
-// Stand-in for the civil layer's label style collection (Autodesk.Civil.DatabaseServices.Styles.LabelStyleCollection):
-// the label styles filed under one path.
-using System;
+// Stand-in for a collection of civil label styles (Autodesk.Civil.DatabaseServices.Styles.LabelStyleCollection):
+// the label styles whose Collection is its name.
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Civil.DatabaseServices.Styles
 {
-    public class LabelStyleCollection : StyleCollectionBase
+    public sealed class LabelStyleCollection : StyleCollectionBase
     {
-        internal LabelStyleCollection(Database database, string path)
-            : base(database, s => s is LabelStyle label && string.Equals(label.Collection, path, StringComparison.OrdinalIgnoreCase))
-        {
-        }
+        internal LabelStyleCollection(Database database, string name)
+            : base(database, o => o is LabelStyle style && style.Collection == name) { }
     }
 }

@@ -1,5 +1,4 @@
-// Stand-in for the civil layer's style base (Autodesk.Civil.DatabaseServices.Styles.StyleBase): a
-// named object of the drawing.
+// Stand-in for the civil layer's named style (Autodesk.Civil.DatabaseServices.Styles.StyleBase).
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Civil.DatabaseServices.Styles
@@ -7,6 +6,5 @@ namespace Autodesk.Civil.DatabaseServices.Styles
     public abstract class StyleBase : DBObject
     {
         public string Name { get; set; }
-        public string Description { get; set; }
     }
 }

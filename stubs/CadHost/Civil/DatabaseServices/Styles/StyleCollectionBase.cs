@@ -1,5 +1,5 @@
 // Stand-in for the civil layer's style collection (Autodesk.Civil.DatabaseServices.Styles.StyleCollectionBase):
-// the ids of the drawing's styles of one kind, looked up by name case aside.
+// the ids of the drawing's styles that belong to it, also by name (case aside).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,20 +8,20 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Civil.DatabaseServices.Styles
 {
-    public class StyleCollectionBase : IEnumerable<ObjectId>
+    public abstract class StyleCollectionBase : IEnumerable<ObjectId>
     {
         private readonly Database database;
-        private readonly Func<StyleBase, bool> member;
+        private readonly Func<DBObject, bool> member;
 
-        internal StyleCollectionBase(Database database, Func<StyleBase, bool> member)
+        internal StyleCollectionBase(Database database, Func<DBObject, bool> member)
         {
             this.database = database;
             this.member = member;
         }
 
-        public int Count => Styles().Count();
+        public int Count => Ids().Count();
 
-        public ObjectId this[int index] => Styles().ElementAt(index).ObjectId;
+        public ObjectId this[int index] => Ids()[index];
 
         public ObjectId this[string name]
         {
@@ -36,11 +36,12 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
         public bool Contains(string name) => Find(name) != null;
 
-        public IEnumerator<ObjectId> GetEnumerator() => Styles().Select(s => s.ObjectId).ToList().GetEnumerator();
+        public IEnumerator<ObjectId> GetEnumerator() => Ids().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
-        private IEnumerable<StyleBase> Styles() => database.Objects.OfType<StyleBase>().Where(s => !s.IsErased && member(s));
+        private List<ObjectId> Ids() => database.Objects.Where(o => !o.IsErased && member(o)).Select(o => o.ObjectId).ToList();
 
-        private StyleBase Find(string name) => Styles().FirstOrDefault(s => string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase));
+        private StyleBase Find(string name) =>
+            database.Objects.OfType<StyleBase>().FirstOrDefault(s => !s.IsErased && member(s) && string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase));
     }
 }

@@ -1,18 +1,20 @@
-// Stand-in for the civil layer's styles of a drawing (Autodesk.Civil.DatabaseServices.Styles.StylesRoot).
+// Stand-in for the civil layer's style tree (Autodesk.Civil.DatabaseServices.Styles.StylesRoot).
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Civil.DatabaseServices.Styles
 {
     public sealed class StylesRoot
     {
-        internal StylesRoot(Database database) { Database = database; }
+        private readonly Database database;
 
-        internal Database Database { get; }
+        internal StylesRoot(Database database) { this.database = database; }
 
-        public StyleCollectionBase AlignmentStyles => new StyleCollectionBase(Database, s => s is AlignmentStyle);
-        public StyleCollectionBase ProfileStyles => new StyleCollectionBase(Database, s => s is ProfileStyle);
-        public StyleCollectionBase ProfileViewStyles => new StyleCollectionBase(Database, s => s is ProfileViewStyle);
-        public StyleCollectionBase ProfileViewBandSetStyles => new StyleCollectionBase(Database, s => s is ProfileViewBandSetStyle);
-        public LabelSetStylesRoot LabelSetStyles => new LabelSetStylesRoot(Database);
+        internal Database Database => database;
+
+        public AlignmentStyleCollection AlignmentStyles => new AlignmentStyleCollection(database);
+        public ProfileStyleCollection ProfileStyles => new ProfileStyleCollection(database);
+        public ProfileViewStyleCollection ProfileViewStyles => new ProfileViewStyleCollection(database);
+        public ProfileViewBandSetStyleCollection ProfileViewBandSetStyles => new ProfileViewBandSetStyleCollection(database);
+        public LabelSetStylesRoot LabelSetStyles => new LabelSetStylesRoot(database);
     }
 }

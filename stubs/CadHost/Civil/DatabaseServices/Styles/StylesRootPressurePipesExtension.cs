@@ -4,7 +4,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 {
     public static class StylesRootPressurePipesExtension
     {
-        internal static StyleCollectionBase GetPressurePartLists(StylesRoot styles) =>
-            new StyleCollectionBase(styles.Database, s => s is PressurePartList);
+        internal static StyleCollectionBase GetPressurePartLists(StylesRoot styles) => new PressurePartListCollection(styles.Database);
     }
 }
