@@ -5,5 +5,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
     public sealed class Application
     {
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
+        public static Autodesk.AutoCAD.Windows.StatusBar StatusBar { get; } = new Autodesk.AutoCAD.Windows.StatusBar();
     }
 }

@@ -16,7 +16,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public Database Database { get; }
         public Editor Editor { get; }
+        public TransactionManager TransactionManager => Database.TransactionManager;
         public string Name { get; }
+
+        /// The host runs one command at a time, so the lock only marks the span.
+        public DocumentLock LockDocument() => new DocumentLock(this);
 
         /// Queues text for the command line, run as typed once the current command ends (a space or
         /// a line break ends each input).

@@ -15,6 +15,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public int Count => documents.Count;
 
+        public event DocumentCollectionEventHandler DocumentCreated;
+        public event DocumentCollectionEventHandler DocumentBecameCurrent;
+        public event DocumentCollectionEventHandler DocumentToBeDeactivated;
+        public event DocumentCollectionEventHandler DocumentToBeDestroyed;
+
         public Document MdiActiveDocument
         {
             get => active;
@@ -34,13 +39,21 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             var doc = new Document(db, name);
             documents.Add(doc);
+            DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs(doc));
+            if (active != null)
+                DocumentToBeDeactivated?.Invoke(this, new DocumentCollectionEventArgs(active));
             MdiActiveDocument = doc;
+            DocumentBecameCurrent?.Invoke(this, new DocumentCollectionEventArgs(doc));
             return doc;
         }
 
         internal void CloseAll()
         {
-            documents.Clear();
+            foreach (Document doc in documents.ToList())
+            {
+                DocumentToBeDestroyed?.Invoke(this, new DocumentCollectionEventArgs(doc));
+                documents.Remove(doc);
+            }
             MdiActiveDocument = null;
         }
     }

@@ -8,6 +8,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         ForNotify = 2
     }
 
+    public enum DxfCode
+    {
+        Start = 0,
+        LayerName = 8,
+        Operator = -4
+    }
+
     public enum DwgVersion
     {
         Current,

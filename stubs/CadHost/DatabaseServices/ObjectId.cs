@@ -17,6 +17,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsErased => Target != null && Target.IsErased;
         public Handle Handle => Target == null ? default(Handle) : Target.Handle;
         public Database Database => Target?.Database;
+        public Autodesk.AutoCAD.Runtime.RXClass ObjectClass => Target == null ? null : Autodesk.AutoCAD.Runtime.RXObject.GetClass(Target.GetType());
 
         public DBObject GetObject(OpenMode mode) => GetObject(mode, false);
 

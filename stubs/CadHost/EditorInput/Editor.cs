@@ -79,6 +79,18 @@ namespace Autodesk.AutoCAD.EditorInput
             return new PromptResult(PromptStatus.OK, answer);
         }
 
+        public void Regen() { }
+
+        public void UpdateScreen() { }
+
+        /// The entities of model space that pass the filter; Error when none does.
+        public PromptSelectionResult SelectAll(SelectionFilter filter)
+        {
+            var modelSpace = (BlockTableRecord)SymbolUtilityServices.GetBlockModelSpaceId(Document.Database).GetObject(OpenMode.ForRead);
+            ObjectId[] ids = modelSpace.Where(id => filter == null || filter.Matches((Entity)id.GetObject(OpenMode.ForRead))).ToArray();
+            return new PromptSelectionResult(ids.Length == 0 ? PromptStatus.Error : PromptStatus.OK, ids.Length == 0 ? null : new SelectionSet(ids));
+        }
+
         /// Prints the prompt and reads its answer; null at the end of input.
         private string Ask(string message)
         {

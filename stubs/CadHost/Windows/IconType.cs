@@ -1,0 +1,11 @@
+// Stand-in for the CAD host's bubble window icons (Autodesk.AutoCAD.Windows.IconType).
+namespace Autodesk.AutoCAD.Windows
+{
+    public enum IconType
+    {
+        None = 0,
+        Information = 1,
+        Warning = 2,
+        Critical = 3,
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the ribbon's item event data (Autodesk.Windows.RibbonItemEventArgs).
+using System;
+
+namespace Autodesk.Windows
+{
+    public class RibbonItemEventArgs : EventArgs
+    {
+        public RibbonItemEventArgs(RibbonItem item) { Item = item; }
+
+        public RibbonItem Item { get; }
+    }
+}
