@@ -14,6 +14,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         private readonly List<Entity> entities = new List<Entity>();
 
+        public Autodesk.AutoCAD.Geometry.Point3d Origin { get; set; }
+
         public bool IsLayout =>
             Name != null && (Name.StartsWith(ModelSpace, StringComparison.OrdinalIgnoreCase) || Name.StartsWith(PaperSpace, StringComparison.OrdinalIgnoreCase));
 

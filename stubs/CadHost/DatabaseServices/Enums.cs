@@ -21,4 +21,89 @@ namespace Autodesk.AutoCAD.DatabaseServices
         Newest,
         MC0To0
     }
+
+    public enum FindFileHint
+    {
+        Default,
+        FontFile,
+        CompiledShapeFile,
+        TrueTypeFontFile,
+        EmbeddedImageFile,
+        XRefDrawing,
+        PatternFile,
+        ArxApplication,
+        FontMapFile
+    }
+
+    public enum TextHorizontalMode
+    {
+        TextLeft = 0,
+        TextCenter = 1,
+        TextRight = 2,
+        TextAlign = 3,
+        TextMid = 4,
+        TextFit = 5
+    }
+
+    public enum TextVerticalMode
+    {
+        TextBase = 0,
+        TextBottom = 1,
+        TextVerticalMid = 2,
+        TextTop = 3
+    }
+
+    public enum AttachmentPoint
+    {
+        TopLeft = 1,
+        TopCenter = 2,
+        TopRight = 3,
+        MiddleLeft = 4,
+        MiddleCenter = 5,
+        MiddleRight = 6,
+        BottomLeft = 7,
+        BottomCenter = 8,
+        BottomRight = 9
+    }
+
+    public enum FlowDirection
+    {
+        LeftToRight = 1,
+        TopToBottom = 3,
+        ByStyle = 5
+    }
+
+    public enum LineSpacingStyle
+    {
+        AtLeast = 1,
+        Exactly = 2
+    }
+
+    public enum AnnotationType
+    {
+        MText = 0,
+        Fcf = 1,
+        BlockReference = 2,
+        NoAnnotation = 3
+    }
+
+    public enum HatchPatternType
+    {
+        UserDefined = 0,
+        PreDefined = 1,
+        CustomDefined = 2
+    }
+
+    public enum HatchObjectType
+    {
+        HatchObject = 0,
+        GradientObject = 1
+    }
+
+    public enum HatchStyle
+    {
+        Normal = 0,
+        Outer = 1,
+        Ignore = 2
+    }
 }

@@ -17,6 +17,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public new Point3d StartPoint { get; set; }
         public new Point3d EndPoint { get; set; }
+        public double Thickness { get; set; }
+        public Vector3d Normal { get; set; } = Vector3d.ZAxis;
 
         public Vector3d Delta => StartPoint.GetVectorTo(EndPoint);
 

@@ -1,28 +1,13 @@
-// Stand-in for the CAD host's list of object ids (Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection).
-using System.Collections;
+// Stand-in for the CAD host's id list (Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection).
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class ObjectIdCollection : IEnumerable
+    public class ObjectIdCollection : Collection<ObjectId>
     {
-        private readonly List<ObjectId> ids = new List<ObjectId>();
-
         public ObjectIdCollection() { }
 
-        public ObjectIdCollection(ObjectId[] values) { ids.AddRange(values); }
-
-        public int Count => ids.Count;
-        public ObjectId this[int index] => ids[index];
-
-        public int Add(ObjectId value)
-        {
-            ids.Add(value);
-            return ids.Count - 1;
-        }
-
-        public bool Contains(ObjectId value) => ids.Contains(value);
-
-        public IEnumerator GetEnumerator() => ids.GetEnumerator();
+        public ObjectIdCollection(ObjectId[] values) : base(new List<ObjectId>(values)) { }
     }
 }

@@ -19,6 +19,7 @@ namespace Autodesk.Civil.ApplicationServices
         public static CivilDocument GetCivilDocument(Database database) => new CivilDocument(database);
 
         public StylesRoot Styles => new StylesRoot(database);
+        public PointGroupCollection PointGroups => new PointGroupCollection(database);
         public SettingsRoot Settings => new SettingsRoot();
 
         public ObjectIdCollection GetSurfaceIds() => Ids<Surface>();

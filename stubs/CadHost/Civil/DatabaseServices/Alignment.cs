@@ -1,5 +1,9 @@
 // Stand-in for the civil layer's alignment (Autodesk.Civil.DatabaseServices.Alignment): a path of
-// tangents through Points, stationed from StartingStation, with its site, style and label set.
+// line and arc entities, or else of tangents through Points, stationed from StartingStation at its
+// start, with its site, style, label set and profiles (those whose AlignmentId it is). The drawing
+// file gives the entities and profiles as objects the alignment owns, in order. As a curve it is
+// the polyline through its Points, else through the ends of its entities. Directions here are
+// azimuths: clockwise from north (the Y axis), in radians; a positive offset lies to the right.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,28 +20,87 @@ namespace Autodesk.Civil.DatabaseServices
         public ObjectId SiteId { get; set; }
         public ObjectId LabelSetId { get; set; }
 
-        public double EndingStation => StartingStation + Length;
+        public double EndingStation => StartingStation + Pieces().Sum(p => p.Length);
 
-        protected override IList<Point3d> Vertices => Points;
+        protected override IList<Point3d> Vertices
+        {
+            get
+            {
+                if (Points.Count > 0)
+                    return Points;
+                var ends = new List<Point3d>();
+                foreach (AlignmentEntity entity in entities)
+                    for (int i = 0; i < entity.SubEntityCount; i++)
+                    {
+                        if (ends.Count == 0)
+                            ends.Add(new Point3d(entity[i].StartPoint.X, entity[i].StartPoint.Y, 0));
+                        ends.Add(new Point3d(entity[i].EndPoint.X, entity[i].EndPoint.Y, 0));
+                    }
+                return ends;
+            }
+        }
+
+        private readonly List<AlignmentEntity> entities = new List<AlignmentEntity>();
+
+        /// A data reference to an alignment of another drawing.
+        public bool IsReferenceObject { get; set; }
+
+        public AlignmentEntityCollection Entities
+        {
+            get
+            {
+                Pieces();
+                return new AlignmentEntityCollection(entities);
+            }
+        }
+
+        /// The pieces in order, stationed: the sub-entities of its entities, else the tangents
+        /// between its Points.
+        private List<AlignmentSubEntity> Pieces()
+        {
+            var pieces = new List<AlignmentSubEntity>();
+            foreach (AlignmentEntity entity in entities)
+                for (int i = 0; i < entity.SubEntityCount; i++)
+                    pieces.Add(entity[i]);
+            if (entities.Count == 0)
+                for (int i = 1; i < Points.Count; i++)
+                    pieces.Add(new AlignmentSubEntityLine(new Point2d(Points[i - 1].X, Points[i - 1].Y), new Point2d(Points[i].X, Points[i].Y)));
+            double station = StartingStation;
+            foreach (AlignmentSubEntity piece in pieces)
+            {
+                piece.StartStation = station;
+                station += piece.Length;
+            }
+            return pieces;
+        }
+
+        public ObjectIdCollection GetProfileIds()
+        {
+            var ids = new ObjectIdCollection();
+            foreach (Profile p in Database.Objects.OfType<Profile>().Where(p => !p.IsErased && p.AlignmentId == ObjectId))
+                ids.Add(p.ObjectId);
+            return ids;
+        }
 
         /// The plan point at the station, offset to its right (a negative offset: to its left).
         public void PointLocation(double station, double offset, ref double easting, ref double northing)
         {
-            double along = station - StartingStation;
-            if (Points.Count < 2 || along < -Tolerance.Global.EqualPoint || along > Length + Tolerance.Global.EqualPoint)
-                throw new ArgumentOutOfRangeException(nameof(station), "The station is off the alignment.");
-            for (int i = 1; i < Points.Count; i++)
+            double bearing = 0;
+            PointLocation(station, offset, Tolerance.Global.EqualPoint, ref easting, ref northing, ref bearing);
+        }
+
+        /// The point at a station and offset, and the alignment's direction there.
+        public void PointLocation(double station, double offset, double tolerance, ref double easting, ref double northing, ref double bearing)
+        {
+            foreach (AlignmentSubEntity sub in Pieces())
             {
-                double segment = Points[i - 1].DistanceTo(Points[i]);
-                if (along <= segment || i == Points.Count - 1)
+                if (station >= sub.StartStation - tolerance && station <= sub.EndStation + tolerance)
                 {
-                    double dx = (Points[i].X - Points[i - 1].X) / segment, dy = (Points[i].Y - Points[i - 1].Y) / segment;
-                    easting = Points[i - 1].X + dx * along + dy * offset;
-                    northing = Points[i - 1].Y + dy * along - dx * offset;
+                    sub.PointAt(Math.Max(0, Math.Min(sub.Length, station - sub.StartStation)), offset, out easting, out northing, out bearing);
                     return;
                 }
-                along -= segment;
             }
+            throw new ArgumentOutOfRangeException(nameof(station), "Station " + station + " is not on alignment " + Name);
         }
 
         /// An alignment along the polyline's vertices, in the named site (none: siteless), on the
@@ -70,6 +133,15 @@ namespace Autodesk.Civil.DatabaseServices
             if (polylineOptions.EraseExistingEntities)
                 pline.Erase();
             return id;
+        }
+
+        internal override void Own(DBObject child)
+        {
+            base.Own(child);
+            if (child is Profile profile)
+                profile.AlignmentId = ObjectId;
+            else
+                entities.Add((AlignmentEntity)child);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Autodesk.Civil.DatabaseServices
             AutoDelete = autoDelete;
         }
 
-        public string Name { get; set; }
+        public string Name { get; set; } = "";
         public string Description { get; set; }
         public Autodesk.AutoCAD.DatabaseServices.ObjectId StyleId { get; set; }
         public IntPtr UnmanagedObject { get; }

@@ -1,6 +1,8 @@
 // Stand-in for the civil layer's profile (Autodesk.Civil.DatabaseServices.Profile) of an alignment:
-// a surface profile reads its surface below the alignment; a layout profile runs straight between its
-// PVIs (station, elevation).
+// elevations along it. A surface profile reads its surface below the alignment; one that the drawing
+// file gives is made of tangents and vertical curves, given in order as objects the profile owns (the
+// profile itself owned by its alignment); a layout profile runs straight between its PVIs (station,
+// elevation).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,12 +13,19 @@ namespace Autodesk.Civil.DatabaseServices
 {
     public class Profile : Entity
     {
+        private readonly List<ProfileEntity> entities = new List<ProfileEntity>();
+
         public ObjectId AlignmentId { get; set; }
         public ObjectId SurfaceId { get; set; }
         public ObjectId LabelSetId { get; set; }
         public List<Point2d> PVIPoints { get; set; } = new List<Point2d>();
 
         public ProfilePVICollection PVIs => new ProfilePVICollection(this);
+
+        public ProfileEntityCollection Entities => new ProfileEntityCollection(entities);
+
+        public double StartingStation => entities.Count == 0 ? 0 : entities[0].StartStation;
+        public double EndingStation => entities.Count == 0 ? 0 : entities[entities.Count - 1].EndStation;
 
         public double ElevationAt(double station)
         {
@@ -26,6 +35,13 @@ namespace Autodesk.Civil.DatabaseServices
                 double x = 0, y = 0;
                 alignment.PointLocation(station, 0, ref x, ref y);
                 return ((Surface)SurfaceId.GetObject(OpenMode.ForRead)).FindElevationAtXY(x, y);
+            }
+            if (entities.Count > 0)
+            {
+                ProfileEntity entity = entities.FirstOrDefault(e => station >= e.StartStation - 1e-9 && station <= e.EndStation + 1e-9);
+                if (entity == null)
+                    throw new ArgumentOutOfRangeException("station", "Station " + station + " is not on profile " + Name);
+                return entity.ElevationAt(station);
             }
             if (PVIPoints.Count == 0 || station < PVIPoints[0].X || station > PVIPoints[PVIPoints.Count - 1].X)
                 throw new ArgumentOutOfRangeException(nameof(station), "The station is off the profile.");
@@ -58,6 +74,12 @@ namespace Autodesk.Civil.DatabaseServices
             profile.LabelSetId = labelSetId;
             var modelSpace = (BlockTableRecord)SymbolUtilityServices.GetBlockModelSpaceId(alignmentId.Database).GetObject(OpenMode.ForWrite);
             return modelSpace.AppendEntity(profile);
+        }
+
+        internal override void Own(DBObject child)
+        {
+            base.Own(child);
+            entities.Add((ProfileEntity)child);
         }
     }
 }

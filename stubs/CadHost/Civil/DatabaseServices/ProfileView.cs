@@ -1,6 +1,8 @@
 // Stand-in for the civil layer's profile view (Autodesk.Civil.DatabaseServices.ProfileView): the
-// graph of an alignment's profiles, placed at Location.
+// graph of an alignment's profiles, placed at Location. It is drawn with the entities the drawing
+// file gives as objects it owns, and explodes into an insert of an anonymous block of those pieces.
 using System;
+using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 
@@ -8,6 +10,8 @@ namespace Autodesk.Civil.DatabaseServices
 {
     public class ProfileView : Entity
     {
+        private readonly List<Autodesk.AutoCAD.DatabaseServices.Entity> pieces = new List<Autodesk.AutoCAD.DatabaseServices.Entity>();
+
         public ObjectId AlignmentId { get; set; }
         public Point3d Location { get; set; }
         public ObjectId BandSetId { get; set; }
@@ -26,6 +30,17 @@ namespace Autodesk.Civil.DatabaseServices
             };
             var modelSpace = (BlockTableRecord)SymbolUtilityServices.GetBlockModelSpaceId(alignmentId.Database).GetObject(OpenMode.ForWrite);
             return modelSpace.AppendEntity(view);
+        }
+
+        public override void Explode(DBObjectCollection entitySet)
+        {
+            entitySet.Add(new BlockReference(pieces));
+        }
+
+        internal override void Own(DBObject child)
+        {
+            base.Own(child);
+            pieces.Add((Autodesk.AutoCAD.DatabaseServices.Entity)child);
         }
     }
 }

@@ -1,13 +1,18 @@
 // Stand-in for the civil layer's TIN surface (Autodesk.Civil.DatabaseServices.TinSurface): its points,
-// between which the elevation is weighted by inverse squared distance.
+// between which the elevation is weighted by inverse squared distance. It is drawn with the entities
+// the drawing file gives as objects it owns, and explodes into an insert of an anonymous block of
+// those pieces.
 using System;
 using System.Collections.Generic;
+using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.Civil.DatabaseServices
 {
     public class TinSurface : Surface
     {
+        private readonly List<Autodesk.AutoCAD.DatabaseServices.Entity> pieces = new List<Autodesk.AutoCAD.DatabaseServices.Entity>();
+
         public List<Point3d> Points { get; set; } = new List<Point3d>();
 
         public override double FindElevationAtXY(double x, double y)
@@ -24,6 +29,17 @@ namespace Autodesk.Civil.DatabaseServices
                 sum += p.Z / d2;
             }
             return sum / weights;
+        }
+
+        public override void Explode(DBObjectCollection entitySet)
+        {
+            entitySet.Add(new BlockReference(pieces));
+        }
+
+        internal override void Own(DBObject child)
+        {
+            base.Own(child);
+            pieces.Add((Autodesk.AutoCAD.DatabaseServices.Entity)child);
         }
     }
 }

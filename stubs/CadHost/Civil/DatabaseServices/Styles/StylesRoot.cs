@@ -16,5 +16,7 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         public ProfileViewStyleCollection ProfileViewStyles => new ProfileViewStyleCollection(database);
         public ProfileViewBandSetStyleCollection ProfileViewBandSetStyles => new ProfileViewBandSetStyleCollection(database);
         public LabelSetStylesRoot LabelSetStyles => new LabelSetStylesRoot(database);
+        public LabelStylesRoot LabelStyles => new LabelStylesRoot(database);
+        public PointStyleCollection PointStyles => new PointStyleCollection(database);
     }
 }
