@@ -28,6 +28,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         NotApplicable
     }
 
+    public enum DxfCode
+    {
+        Start = 0,
+        LayerName = 8,
+        Operator = -4
+    }
+
     public enum DwgVersion
     {
         Current,

@@ -1,13 +1,11 @@
-// Stand-in for the CAD host's runtime object (Autodesk.AutoCAD.Runtime.RXObject): here only the
-// lookup of a class's runtime class.
+// Stand-in for the CAD host's runtime object base (Autodesk.AutoCAD.Runtime.RXObject), as far as its
+// class lookup goes.
 using System;
 
 namespace Autodesk.AutoCAD.Runtime
 {
-    public abstract class RXObject : IDisposable
+    public abstract class RXObject
     {
         public static RXClass GetClass(Type type) => new RXClass(type);
-
-        public virtual void Dispose() { }
     }
 }

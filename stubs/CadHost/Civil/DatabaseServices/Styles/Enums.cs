@@ -5,4 +5,10 @@ namespace Autodesk.Civil.DatabaseServices.Styles
     {
         Proposed = 4
     }
+
+    /// The native type of a subassembly parameter; part 018 reports Long as 2.
+    public enum AeccParamType
+    {
+        Long = 2,
+    }
 }

@@ -1,10 +1,10 @@
 // Stand-in for the civil layer's profile style (Autodesk.Civil.DatabaseServices.Styles.ProfileStyle):
-// here one layer and colour index for every component of the profile.
+// a named style, here with one layer and colour index for every component of the profile.
 using Autodesk.AutoCAD.Colors;
 
 namespace Autodesk.Civil.DatabaseServices.Styles
 {
-    public class ProfileStyle : Autodesk.AutoCAD.DatabaseServices.DBObject
+    public class ProfileStyle : StyleBase
     {
         public string Layer { get; set; } = "0";
         public int ColorIndex { get; set; } = 256;

@@ -9,6 +9,13 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
         internal StylesRoot(Database database) { this.database = database; }
 
+        internal Database Database => database;
+
+        public AlignmentStyleCollection AlignmentStyles => new AlignmentStyleCollection(database);
+        public ProfileStyleCollection ProfileStyles => new ProfileStyleCollection(database);
+        public ProfileViewStyleCollection ProfileViewStyles => new ProfileViewStyleCollection(database);
+        public ProfileViewBandSetStyleCollection ProfileViewBandSetStyles => new ProfileViewBandSetStyleCollection(database);
+        public LabelSetStylesRoot LabelSetStyles => new LabelSetStylesRoot(database);
         public LabelStylesRoot LabelStyles => new LabelStylesRoot(database);
         public PointStyleCollection PointStyles => new PointStyleCollection(database);
     }
