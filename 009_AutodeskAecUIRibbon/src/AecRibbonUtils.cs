@@ -13,6 +13,7 @@ using Autodesk.AutoCAD.Ribbon;
 using Autodesk.AutoCAD.Internal;
 using System.Reflection;
 using TransactionManager = Autodesk.AutoCAD.DatabaseServices.TransactionManager;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 
 namespace Autodesk.Aec.UI.Ribbon
 {

@@ -10,9 +10,13 @@ using Autodesk.Aec.DatabaseServices;
 using Autodesk.AutoCAD.Windows.Data;
 using Autodesk.Aec.ApplicationServices;
 using AcadApplication = Autodesk.AutoCAD.ApplicationServices.Application;
+using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
 
 namespace Autodesk.Aec.UI.Ribbon.Data
 {
+    // Inside the namespace, so that it wins over the host's Autodesk.Aec.Utility namespace.
+    using Utility = Autodesk.Aec.DatabaseServices.Utility;
+
     /// <summary>
     /// This class is part of a workaround until the Ribbon team has implemented a solution for volatile combo box content.
     /// Some ribbon controls should dynamically reflect the content of a style collection of the current drawing.

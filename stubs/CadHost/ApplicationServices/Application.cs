@@ -10,5 +10,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
         /// Shows a help topic; the command-line host names it on its output.
         public static void InvokeHelp(string helpFile, string helpTopic) =>
             System.Console.Out.WriteLine("Help: " + helpFile + (string.IsNullOrEmpty(helpTopic) ? "" : " " + helpTopic));
+        public static Autodesk.AutoCAD.Windows.StatusBar StatusBar { get; } = new Autodesk.AutoCAD.Windows.StatusBar();
     }
 }

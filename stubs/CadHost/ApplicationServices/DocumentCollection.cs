@@ -17,6 +17,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public int Count => documents.Count;
 
         public event DocumentCollectionEventHandler DocumentActivated;
+        public event DocumentCollectionEventHandler DocumentCreated;
+        public event DocumentCollectionEventHandler DocumentBecameCurrent;
+        public event DocumentCollectionEventHandler DocumentToBeDeactivated;
+        public event DocumentCollectionEventHandler DocumentToBeDestroyed;
 
         public Document MdiActiveDocument
         {
@@ -47,13 +51,21 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             var doc = new Document(db, name);
             documents.Add(doc);
+            DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs(doc));
+            if (active != null)
+                DocumentToBeDeactivated?.Invoke(this, new DocumentCollectionEventArgs(active));
             MdiActiveDocument = doc;
+            DocumentBecameCurrent?.Invoke(this, new DocumentCollectionEventArgs(doc));
             return doc;
         }
 
         internal void CloseAll()
         {
-            documents.Clear();
+            foreach (Document doc in documents.ToList())
+            {
+                DocumentToBeDestroyed?.Invoke(this, new DocumentCollectionEventArgs(doc));
+                documents.Remove(doc);
+            }
             MdiActiveDocument = null;
         }
     }

@@ -1,6 +1,39 @@
-// Stand-in for the CAD host's civil layer: the enums of namespace Autodesk.Civil that the parts use.
+// Stand-in for the civil layer's enumerations (Autodesk.Civil).
 namespace Autodesk.Civil
 {
+    public enum PressurePartDomainType
+    {
+        Pipe = 1,
+        Fitting = 2,
+        Appurtenance = 3,
+    }
+
+    public enum PressurePartType
+    {
+        Pipe = 1,
+        Reducer,
+        Elbow,
+        Tee,
+        Wye,
+        Cross,
+        Cap,
+        Coupling,
+        Plug,
+        Valve,
+        Pump,
+        Hydrant,
+    }
+
+    public enum PressurePartContextType
+    {
+        OutsideDiameter = 1,
+    }
+
+    public enum CivilVersion
+    {
+        Civil3D2021 = 2021,
+    }
+
     public enum AlignmentType { Centerline, Offset, CurbReturn, Utility, Rail }
 
     /// <summary>Dynamic objects follow the objects they were made from; static ones don't.</summary>

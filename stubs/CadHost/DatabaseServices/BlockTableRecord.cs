@@ -14,6 +14,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         private readonly List<Entity> entities = new List<Entity>();
 
+        public Autodesk.AutoCAD.Geometry.Point3d Origin { get; set; }
+
         public bool IsLayout =>
             Name != null && (Name.StartsWith(ModelSpace, StringComparison.OrdinalIgnoreCase) || Name.StartsWith(PaperSpace, StringComparison.OrdinalIgnoreCase));
 
@@ -25,7 +27,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return entity.ObjectId;
         }
 
-        public IEnumerator<ObjectId> GetEnumerator() => entities.Where(e => !e.IsErased).Select(e => e.ObjectId).ToList().GetEnumerator();
+        public BlockTableRecordEnumerator GetEnumerator() => new BlockTableRecordEnumerator(entities.Where(e => !e.IsErased).Select(e => e.ObjectId).ToList());
+        IEnumerator<ObjectId> IEnumerable<ObjectId>.GetEnumerator() => GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         internal override void Own(DBObject child)

@@ -13,6 +13,23 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Point3d StartPoint => Vertices[0];
         public Point3d EndPoint => Vertices[Vertices.Count - 1];
 
+        public override Extents3d GeometricExtents => Extents3d.Of(Vertices);
+
+        /// Parameters run along the vertices: 0 at the first, 1 at the second, and so on.
+        public double StartParam => 0;
+        public double EndParam => Vertices.Count - 1;
+
+        public Point3d GetPointAtParameter(double value)
+        {
+            IList<Point3d> v = Vertices;
+            if (value < 0 || value > v.Count - 1 + 1e-9)
+                throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.InvalidInput);
+            int i = Math.Min((int)Math.Floor(value), v.Count - 2);
+            if (i < 0)
+                return v[0];
+            return v[i] + v[i].GetVectorTo(v[i + 1]) * (value - i);
+        }
+
         public double Length
         {
             get

@@ -16,6 +16,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             (typeof(BlockTable), typeof(BlockTableRecord), new[] { BlockTableRecord.ModelSpace, BlockTableRecord.PaperSpace }),
             (typeof(LayerTable), typeof(LayerTableRecord), new[] { "0" }),
+            (typeof(LinetypeTable), typeof(LinetypeTableRecord), new[] { "ByBlock", "ByLayer", "Continuous" }),
+            (typeof(TextStyleTable), typeof(TextStyleTableRecord), new[] { "Standard" }),
+            (typeof(DimStyleTable), typeof(DimStyleTableRecord), new[] { "Standard" }),
         };
 
         private readonly List<DBObject> objects = new List<DBObject>();
@@ -30,10 +33,25 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public TransactionManager TransactionManager { get; }
+
+        /// The drawing's annotation scales and other object contexts.
+        public ObjectContextManager ObjectContextManager { get; } = new ObjectContextManager();
+
+        /// The current annotation scale; at first the scale 1:1.
+        public AnnotationScale Cannoscale
+        {
+            get => cannoscale ?? (AnnotationScale)ObjectContextManager.GetContextCollection(ObjectContextManager.AnnotationScales).GetContext("1:1");
+            set => cannoscale = value;
+        }
+
+        private AnnotationScale cannoscale;
         public string Filename { get; private set; } = string.Empty;
 
         public ObjectId BlockTableId => First(typeof(BlockTable));
         public ObjectId LayerTableId => First(typeof(LayerTable));
+        public ObjectId LinetypeTableId => First(typeof(LinetypeTable));
+        public ObjectId TextStyleTableId => First(typeof(TextStyleTable));
+        public ObjectId DimStyleTableId => First(typeof(DimStyleTable));
         /// Whether model space fills the window (true) or a layout's paper space shows.
         public bool TileMode { get; set; } = true;
         /// The paper space viewport; the stand-in draws no viewports.

@@ -1,4 +1,6 @@
-// Stand-in for the CAD host's selection set (Autodesk.AutoCAD.EditorInput.SelectionSet).
+// Stand-in for the CAD host's selection set (Autodesk.AutoCAD.EditorInput.SelectionSet): the objects
+// selected, each with the graphics marker of the part of it picked.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +13,8 @@ namespace Autodesk.AutoCAD.EditorInput
         private readonly List<SelectedObject> selected;
 
         internal SelectionSet(IEnumerable<SelectedObject> selected) { this.selected = selected.ToList(); }
+
+        internal SelectionSet(ObjectId[] ids) : this(ids.Select(id => new SelectedObject(id, IntPtr.Zero))) { }
 
         public int Count => selected.Count;
         public SelectedObject this[int index] => selected[index];

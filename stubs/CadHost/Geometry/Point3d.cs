@@ -19,6 +19,7 @@ namespace Autodesk.AutoCAD.Geometry
         public Point3d Add(Vector3d vector) => this + vector;
         public Point3d Subtract(Vector3d vector) => this - vector;
         public Vector3d GetAsVector() => new Vector3d(X, Y, Z);
+        public double[] ToArray() => new[] { X, Y, Z };
         public Point2d Convert2d(Plane plane) => new Point2d(X, Y);
         public bool IsEqualTo(Point3d point) => DistanceTo(point) <= Tolerance.Global.EqualPoint;
 

@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.Ribbon
 {
     public class RibbonPaletteSet : Autodesk.AutoCAD.Windows.PaletteSet
     {
-        internal RibbonPaletteSet() { }
+        internal RibbonPaletteSet() : base("Ribbon", "RIBBON", Guid.Empty) { }
 
         public RibbonControl RibbonControl { get; } = new RibbonControl();
         public RibbonDock DockState { get; set; } = RibbonDock.Top;

@@ -1,18 +1,17 @@
-// Stand-in for the CAD host's runtime class (Autodesk.AutoCAD.Runtime.RXClass): one per managed type,
-// named by the type's Wrapper attribute (the native class it stands for) or else by the type itself,
-// and derived from the classes of the type's base types.
+// Stand-in for the CAD host's runtime class (Autodesk.AutoCAD.Runtime.RXClass) of a managed type, one
+// per type: its name (the native class its Wrapper attribute names, else AcDb and the type name) and
+// its DXF name (a polyline's is LWPOLYLINE, others their type name in capitals).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 
 namespace Autodesk.AutoCAD.Runtime
 {
-    public class RXClass : RXObject
+    public sealed class RXClass
     {
         private static readonly Dictionary<Type, RXClass> classes = new Dictionary<Type, RXClass>();
-        private readonly Type type;
 
-        private RXClass(Type type) { this.type = type; }
+        private RXClass(Type type) { Type = type; }
 
         internal static RXClass For(Type type)
         {
@@ -24,8 +23,15 @@ namespace Autodesk.AutoCAD.Runtime
             }
         }
 
-        public string Name => type.GetCustomAttribute<WrapperAttribute>()?.WrappedClass ?? type.Name;
+        internal Type Type { get; }
 
-        public bool IsDerivedFrom(RXClass other) => other != null && other.type.IsAssignableFrom(type);
+        public string Name => Type.GetCustomAttribute<WrapperAttribute>()?.WrappedClass ?? "AcDb" + Type.Name;
+        public string DxfName => Type == typeof(Autodesk.AutoCAD.DatabaseServices.Polyline) ? "LWPOLYLINE" : Type.Name.ToUpperInvariant();
+
+        /// True when the other class is this one or one it derives from.
+        public bool IsDerivedFrom(RXClass other) => other != null && other.Type.IsAssignableFrom(Type);
+
+        public override bool Equals(object obj) => obj is RXClass other && other.Type == Type;
+        public override int GetHashCode() => Type.GetHashCode();
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for the CAD host's runtime object (Autodesk.AutoCAD.Runtime.RXObject): here only the way to
-// the runtime class of a managed type.
+// Stand-in for the CAD host's runtime object base (Autodesk.AutoCAD.Runtime.RXObject), as far as its
+// class lookup goes.
 using System;
 
 namespace Autodesk.AutoCAD.Runtime

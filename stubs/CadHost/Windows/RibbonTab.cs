@@ -1,4 +1,6 @@
 // Stand-in for a ribbon tab (Autodesk.Windows.RibbonTab).
+using System.Collections.ObjectModel;
+
 namespace Autodesk.Windows
 {
     public class RibbonTab
@@ -6,5 +8,6 @@ namespace Autodesk.Windows
         public string Title { get; set; }
         public string Id { get; set; }
         public bool IsVisible { get; set; } = true;
+        public Collection<RibbonPanel> Panels { get; } = new Collection<RibbonPanel>();
     }
 }

@@ -6,6 +6,6 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public class DisplayConfiguration : DBObject
     {
-        public ObjectId DisplaySetId { get; set; }
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId DisplaySetId { get; set; }
     }
 }

@@ -7,12 +7,12 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public class DisplayRepresentationIdCollection : IEnumerable
     {
-        private readonly List<ObjectId> ids;
+        private readonly List<Autodesk.AutoCAD.DatabaseServices.ObjectId> ids;
 
-        internal DisplayRepresentationIdCollection(IEnumerable<ObjectId> ids) { this.ids = new List<ObjectId>(ids); }
+        internal DisplayRepresentationIdCollection(IEnumerable<Autodesk.AutoCAD.DatabaseServices.ObjectId> ids) { this.ids = new List<Autodesk.AutoCAD.DatabaseServices.ObjectId>(ids); }
 
         public int Count => ids.Count;
-        public ObjectId this[int index] => ids[index];
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId this[int index] => ids[index];
         public IEnumerator GetEnumerator() => ids.GetEnumerator();
     }
 }

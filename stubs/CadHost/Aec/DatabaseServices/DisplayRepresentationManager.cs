@@ -11,12 +11,12 @@ namespace Autodesk.Aec.DatabaseServices
 
         public DisplayRepresentationManager(Database database) { this.database = database; }
 
-        public ObjectId DisplayConfigurationIdForCurrentViewport =>
-            database.Objects.OfType<DisplayConfiguration>().FirstOrDefault(c => !c.IsErased)?.ObjectId ?? ObjectId.Null;
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId DisplayConfigurationIdForCurrentViewport =>
+            database.Objects.OfType<DisplayConfiguration>().FirstOrDefault(c => !c.IsErased)?.ObjectId ?? Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
 
         /// The dictionary that holds the drawing's display representations by name; null when it has none.
-        public static ObjectId GetDisplayRepresentationsDictionary(Database database) =>
+        public static Autodesk.AutoCAD.DatabaseServices.ObjectId GetDisplayRepresentationsDictionary(Database database) =>
             database.Objects.OfType<DBDictionary>().FirstOrDefault(d => !d.IsErased
-                && d.Cast<DBDictionaryEntry>().Any(e => e.Value.GetObject(OpenMode.ForRead) is DisplayRepresentation))?.ObjectId ?? ObjectId.Null;
+                && d.Cast<DBDictionaryEntry>().Any(e => e.Value.GetObject(OpenMode.ForRead) is DisplayRepresentation))?.ObjectId ?? Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
     }
 }

@@ -7,7 +7,7 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public class DisplaySet : DBObject
     {
-        public List<ObjectId> RepresentationIds { get; set; } = new List<ObjectId>();
+        public List<Autodesk.AutoCAD.DatabaseServices.ObjectId> RepresentationIds { get; set; } = new List<Autodesk.AutoCAD.DatabaseServices.ObjectId>();
 
         public DisplayRepresentationIdCollection DisplayRepresentationIds => new DisplayRepresentationIdCollection(RepresentationIds);
     }

@@ -12,7 +12,7 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public class EditInPlaceProfile : Autodesk.AutoCAD.DatabaseServices.Entity
     {
-        public ObjectId EditorId { get; set; }
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId EditorId { get; set; }
         public List<Point2d> Vertices { get; set; } = new List<Point2d>();
         public List<int> RingSizes { get; set; } = new List<int>();
         public List<int> HiddenEdges { get; set; } = new List<int>();

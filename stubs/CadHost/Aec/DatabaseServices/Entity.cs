@@ -1,10 +1,13 @@
-// Stand-in for the CAD host's architecture layer: its entities, with their style.
-using Autodesk.AutoCAD.DatabaseServices;
+// Stand-in for the CAD host's architecture layer: its entities, with their style and the materials of
+// their components (ComponentNames and, by the same index, ComponentMaterials: MaterialDefinition ids).
+using System.Collections.Generic;
 
 namespace Autodesk.Aec.DatabaseServices
 {
     public abstract class Entity : Autodesk.AutoCAD.DatabaseServices.Entity
     {
-        public ObjectId StyleId { get; set; }
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId StyleId { get; set; }
+        public List<string> ComponentNames { get; set; }
+        public List<Autodesk.AutoCAD.DatabaseServices.ObjectId> ComponentMaterials { get; set; }
     }
 }

@@ -6,6 +6,6 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public class InplaceEditor : DBObject
     {
-        public ObjectId EntityId { get; set; }
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId EntityId { get; set; }
     }
 }

@@ -7,14 +7,14 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public class StreamVector
     {
-        private readonly Stack<ObjectId> displaySets = new Stack<ObjectId>();
+        private readonly Stack<Autodesk.AutoCAD.DatabaseServices.ObjectId> displaySets = new Stack<Autodesk.AutoCAD.DatabaseServices.ObjectId>();
 
         public StreamVector(Database database) { }
 
         /// The display set on top; null when nothing is pushed.
-        public ObjectId DisplaySetId => displaySets.Count == 0 ? ObjectId.Null : displaySets.Peek();
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId DisplaySetId => displaySets.Count == 0 ? Autodesk.AutoCAD.DatabaseServices.ObjectId.Null : displaySets.Peek();
 
-        public void PushDisplayParameters(ObjectId displayConfigurationId, Transaction transaction) =>
+        public void PushDisplayParameters(Autodesk.AutoCAD.DatabaseServices.ObjectId displayConfigurationId, Transaction transaction) =>
             displaySets.Push(((DisplayConfiguration)transaction.GetObject(displayConfigurationId, OpenMode.ForRead)).DisplaySetId);
 
         public void PopDisplayParameters() => displaySets.Pop();
