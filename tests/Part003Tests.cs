@@ -214,6 +214,13 @@ public class Part003Tests : IDisposable
         // An empty answer cancels.
         doc.SendStringToExecute("\n", true, false, false);
         Assert.False(Utilities.PointSnap("Select a point", ref name));
+        // A direction, a distance and a location given at the prompts.
+        doc.SendStringToExecute("60\n12.5\n3,4\n", true, false, false);
+        Assert.Equal("N 30°00'00\" E", Utilities.GetAngleFromPoints(4));
+        Assert.Equal("12.50", Utilities.GetDistanceFromPoints("0.00"));
+        var point = new Point3d();
+        Assert.True(Utilities.PickPoint(ref point));
+        Assert.Equal(new Point3d(3, 4, 0), point);
     }
 
     [Fact]
