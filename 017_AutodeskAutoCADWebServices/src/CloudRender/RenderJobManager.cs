@@ -314,7 +314,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
                         return;
                     }
 
-                    var results = RaaSClient.QueryStatus(rendering.Id.ToString());
+                    var results = RaaSClient.QueryStatus(new[] { rendering.Id.ToString() });
                     if (results != null && results.Length > 0)
                     {
                         var status = results[0];

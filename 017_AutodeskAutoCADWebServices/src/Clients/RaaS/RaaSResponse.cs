@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Autodesk.AutoCAD.WebServices.Clients.Nitrogen.FileIO;
-using Autodesk.AutoCAD.WebServices.Clients.Nitrogen.FileIO.Helper;
 using Autodesk.AutoCAD.WebServices.Clients.Nitrogen;
 
 namespace Autodesk.AutoCAD.WebServices.Clients.RaaS

@@ -1,6 +1,4 @@
 using System.Runtime.Serialization;
-using Autodesk.AutoCAD.WebServices.Clients.Nitrogen.FileIO;
-using Autodesk.AutoCAD.WebServices.Clients.Nitrogen.FileIO.Helper;
 
 namespace Autodesk.AutoCAD.WebServices.Clients.RaaS
 {
