@@ -1,0 +1,16 @@
+// Stand-in for a menu entry of the CAD host's ribbon (Autodesk.Windows.RibbonMenuItem): its text
+// (bound to a source), its images and the command it runs.
+using System.Windows.Data;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace Autodesk.Windows
+{
+    public class RibbonMenuItem : RibbonItem
+    {
+        public BindingBase TextBinding { get; set; }
+        public ImageSource Image { get; set; }
+        public ImageSource LargeImage { get; set; }
+        public ICommand CommandHandler { get; set; }
+    }
+}

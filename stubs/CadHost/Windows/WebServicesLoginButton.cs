@@ -1,0 +1,23 @@
+// Stand-in for the CAD host's web-services sign-in button (Autodesk.Windows.WebServicesLoginButton):
+// shows whether a user is signed in and holds the menu items of its drop-down; the console host has
+// no button to animate.
+using System;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.Internal;
+
+namespace Autodesk.Windows
+{
+    public class WebServicesLoginButton
+    {
+        public bool IsLoggedIn => WSUtils.IsLoggedIn();
+
+        public List<RibbonItem> Items { get; } = new List<RibbonItem>();
+
+        /// Raised when the user opens the button's drop-down menu.
+        public event EventHandler<EventArgs> DropDownOpened;
+
+        public void StartAnimation(WebServicesAnimationType type) { }
+
+        public void StopAnimation(WebServicesAnimationType type) { }
+    }
+}
