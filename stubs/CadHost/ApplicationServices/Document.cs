@@ -1,5 +1,5 @@
 // Stand-in for the CAD host's open drawing (Autodesk.AutoCAD.ApplicationServices.Document): its
-// database, its editor, and the command line it queues text to.
+// database, its editor, the command line it queues text to, and the events of its commands.
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 
@@ -24,5 +24,15 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             CadHost.Host.CommandLine.Send(command);
         }
+
+        /// Raised when a command returns, when a prompt of the host's own commands is cancelled, and
+        /// when a command throws.
+        public event CommandEventHandler CommandEnded;
+        public event CommandEventHandler CommandCancelled;
+        public event CommandEventHandler CommandFailed;
+
+        internal void RaiseCommandEnded(string globalName) => CommandEnded?.Invoke(this, new CommandEventArgs(globalName));
+        internal void RaiseCommandCancelled(string globalName) => CommandCancelled?.Invoke(this, new CommandEventArgs(globalName));
+        internal void RaiseCommandFailed(string globalName) => CommandFailed?.Invoke(this, new CommandEventArgs(globalName));
     }
 }

@@ -18,5 +18,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId BlockTableRecord { get; set; }
 
         public string Name => (BlockTableRecord.Target as BlockTableRecord)?.Name;
+
+        /// The stand-in has no dynamic blocks: each insert is of its own block definition.
+        public bool IsDynamicBlock => false;
+        public ObjectId DynamicBlockTableRecord => BlockTableRecord;
     }
 }

@@ -22,6 +22,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void DowngradeOpen() { OpenedAs = OpenMode.ForRead; }
         public virtual void Dispose() { }
 
+        /// Whether the object is of a class that a plug-in defines, not one of the host's own.
+        public static bool IsCustomObject(ObjectId id) => id.Target != null && id.Target.GetType().Assembly != typeof(DBObject).Assembly;
+
         /// Makes this object the owner of child; containers also keep it in their list.
         internal virtual void Own(DBObject child)
         {

@@ -16,6 +16,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             (typeof(BlockTable), typeof(BlockTableRecord), new[] { BlockTableRecord.ModelSpace, BlockTableRecord.PaperSpace }),
             (typeof(LayerTable), typeof(LayerTableRecord), new[] { "0" }),
+            (typeof(ViewTable), typeof(ViewTableRecord), new string[0]),
+            (typeof(ViewportTable), typeof(ViewportTableRecord), new string[0]),
         };
 
         private readonly List<DBObject> objects = new List<DBObject>();
@@ -34,6 +36,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public ObjectId BlockTableId => First(typeof(BlockTable));
         public ObjectId LayerTableId => First(typeof(LayerTable));
+        public ObjectId ViewTableId => First(typeof(ViewTable));
+        public ObjectId ViewportTableId => First(typeof(ViewportTable));
+
+        /// True once an object was added or opened for write since the drawing was read or saved
+        /// (the DBMOD system variable).
+        internal bool IsModified { get; set; }
         public ObjectId CurrentSpaceId =>
             objects.OfType<BlockTableRecord>().FirstOrDefault(r => !r.IsErased && r.Name == BlockTableRecord.ModelSpace)?.ObjectId ?? ObjectId.Null;
 
@@ -46,12 +54,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
             nextHandle = 1;
             CadHost.Host.DrawingFile.Read(this, fileName);
             Filename = fileName;
+            IsModified = false;
         }
 
         public void SaveAs(string fileName, DwgVersion version)
         {
             CadHost.Host.DrawingFile.Write(this, fileName);
             Filename = fileName;
+            IsModified = false;
         }
 
         public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int identifier)
@@ -85,6 +95,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             obj.Database = this;
             objects.Add(obj);
             byHandle[handle] = obj;
+            IsModified = true;
         }
 
         /// Adds each standard table and record that the drawing lacks.

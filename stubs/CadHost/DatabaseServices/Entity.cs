@@ -5,5 +5,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public string Layer { get; set; } = "0";
         public ObjectId BlockId => OwnerId;
+
+        /// Whether the entity lies in one plane: true for the stand-in's 2D entities, false for 3D
+        /// ones.
+        public virtual bool IsPlanar => true;
     }
 }

@@ -27,6 +27,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (Target.IsErased && !openErased)
                 throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.WasErased);
             Target.OpenedAs = mode;
+            if (mode == OpenMode.ForWrite && Target.Database != null)
+                Target.Database.IsModified = true;
             return Target;
         }
 

@@ -25,6 +25,8 @@ namespace CadHost.Host
         /// The host's own commands, by name; one line each.
         private static readonly Dictionary<string, Action> BuiltIn = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase)
         {
+            { "QSAVE", FileCommands.QSave },
+            { "-ETRANSMIT", FileCommands.ETransmit },
         };
 
         private static readonly Dictionary<string, MethodInfo> commands = new Dictionary<string, MethodInfo>(StringComparer.OrdinalIgnoreCase);
@@ -121,7 +123,7 @@ namespace CadHost.Host
 
             Type[] appTypes = assembly.GetCustomAttributes<ExtensionApplicationAttribute>().Select(a => a.Type).ToArray();
             if (appTypes.Length == 0)
-                appTypes = types.Where(t => !t.IsAbstract && typeof(IExtensionApplication).IsAssignableFrom(t)).ToArray();
+                appTypes = types.Where(t => !t.IsAbstract && IsExtensionApplication(t)).ToArray();
             foreach (Type type in appTypes)
             {
                 try
@@ -156,26 +158,66 @@ namespace CadHost.Host
             }
         }
 
+        /// False too for a type that can't be loaded here (one built on WPF, which Mono lacks).
+        private static bool IsExtensionApplication(Type type)
+        {
+            try
+            {
+                return typeof(IExtensionApplication).IsAssignableFrom(type);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
+        }
+
         private static void Run(string name)
         {
             CommandLine.InCommand = true;
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            string globalName = null;
+            Action<string> ended = null;
             try
             {
                 if (BuiltIn.TryGetValue(name, out Action action))
+                {
+                    globalName = name.ToUpperInvariant();
                     action();
+                }
                 else if (commands.TryGetValue(name, out MethodInfo method))
+                {
+                    globalName = method.GetCustomAttributes<CommandMethodAttribute>()
+                        .First(a => string.Equals(a.GlobalName, name, StringComparison.OrdinalIgnoreCase)).GlobalName;
                     method.Invoke(method.IsStatic ? null : CommandObject(method.DeclaringType), null);
+                }
                 else
                     Console.WriteLine("Unknown command: " + name);
+                ended = doc.RaiseCommandEnded;
+            }
+            catch (System.Exception ex) when (Unwrap(ex) is OperationCanceledException)
+            {
+                Console.WriteLine("*Cancel*");
+                ended = doc.RaiseCommandCancelled;
             }
             catch (System.Exception ex)
             {
                 Console.WriteLine("Command " + name + " failed: " + Describe(ex));
+                ended = doc.RaiseCommandFailed;
             }
             finally
             {
                 CommandLine.InCommand = false;
                 CommandLine.TakeSent();
+            }
+            // The document's command events, once the command is over.
+            try
+            {
+                if (globalName != null)
+                    ended(globalName);
+            }
+            catch (System.Exception ex)
+            {
+                Console.WriteLine("A handler of the end of " + name + " failed: " + Describe(ex));
             }
         }
 
@@ -222,9 +264,15 @@ namespace CadHost.Host
 
         private static string Describe(System.Exception ex)
         {
+            ex = Unwrap(ex);
+            return ex.GetType().FullName + ": " + ex.Message;
+        }
+
+        private static System.Exception Unwrap(System.Exception ex)
+        {
             while (ex is TargetInvocationException && ex.InnerException != null)
                 ex = ex.InnerException;
-            return ex.GetType().FullName + ": " + ex.Message;
+            return ex;
         }
     }
 }

@@ -1,0 +1,7 @@
+// Stand-in for the CAD host's viewport table (Autodesk.AutoCAD.DatabaseServices.ViewportTable).
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public class ViewportTable : SymbolTable
+    {
+    }
+}
