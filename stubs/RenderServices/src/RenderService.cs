@@ -9,6 +9,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text;
 using System.Web.Script.Serialization;
 
 namespace RenderServices
@@ -30,7 +31,7 @@ namespace RenderServices
         /// </summary>
         public Dictionary<string, bool> EmailNotifications { get; } = new Dictionary<string, bool>();
 
-        private Answer HandleGallery(HttpListenerRequest request, string[] path)
+        private Answer HandleGallery(Request request, string[] path)
         {
             var userId = request.QueryString["uid"];
             if (path.Length != 1 || path[0] != "DataProxy.aspx" || string.IsNullOrEmpty(userId))
@@ -41,7 +42,7 @@ namespace RenderServices
             return Answer.Text("OK", "text/plain");
         }
 
-        private Answer HandleRender(HttpListenerRequest request, string[] path)
+        private Answer HandleRender(Request request, string[] path)
         {
             var user = SignedUser(request);
             if (user == null)
@@ -50,11 +51,7 @@ namespace RenderServices
             }
             if (path.Length == 1 && path[0] == "render.ashx" && request.HttpMethod == "POST")
             {
-                string body;
-                using (var reader = new StreamReader(request.InputStream))
-                {
-                    body = reader.ReadToEnd();
-                }
+                var body = Encoding.UTF8.GetString(request.Body);
                 return StartRenderings(user, (Dictionary<string, object>)mJson.DeserializeObject(body));
             }
             if (path.Length == 1 && path[0] == "query.ashx" && request.HttpMethod == "GET")

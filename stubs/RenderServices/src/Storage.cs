@@ -27,7 +27,7 @@ namespace RenderServices
 
         private readonly Dictionary<string, StoredItem> mItems = new Dictionary<string, StoredItem>();
 
-        private Answer HandleStorage(HttpListenerRequest request, string[] path)
+        private Answer HandleStorage(Request request, string[] path)
         {
             if (path.Length < 8 || path[2] != "user" || path[4] != "service" || path[6] != "folder")
             {
@@ -125,14 +125,9 @@ namespace RenderServices
         /// The file part of a multipart/form-data body, or the whole body when it is not multipart
         /// (an empty body makes an empty file).
         /// </summary>
-        private static byte[] ReadUploadedContent(HttpListenerRequest request)
+        private static byte[] ReadUploadedContent(Request request)
         {
-            byte[] body;
-            using (var memory = new MemoryStream())
-            {
-                request.InputStream.CopyTo(memory);
-                body = memory.ToArray();
-            }
+            var body = request.Body;
             var contentType = request.ContentType ?? "";
             var at = contentType.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
             if (!contentType.StartsWith("multipart/form-data") || at < 0)
