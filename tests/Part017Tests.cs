@@ -58,6 +58,11 @@ public static class Part017HostCommands
     }
 }
 
+// Runs the host program in this process too (writing to the console, reading its input): alone.
+[CollectionDefinition("Part017", DisableParallelization = true)]
+public class Part017Collection { }
+
+[Collection("Part017")]
 public class Part017Tests : IDisposable
 {
     private static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;

@@ -16,7 +16,7 @@ namespace Autodesk.AutoCAD.Runtime
             this.values = values;
         }
 
-        public string Name { get; }
+        internal string Name { get; }
 
         /// The subkey at the path below this key, or null when the registry has no such key.
         public RegistryKey OpenSubKey(string name, RegistryKeyPermissionCheck permissionCheck, RegistryRights rights)

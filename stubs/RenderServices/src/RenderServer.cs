@@ -196,11 +196,6 @@ namespace RenderServices
             {
                 return new Answer { Code = HttpStatusCode.OK, Body = Encoding.UTF8.GetBytes(text), ContentType = contentType };
             }
-
-            public static Answer Bytes(byte[] data, string contentType)
-            {
-                return new Answer { Code = HttpStatusCode.OK, Body = data, ContentType = contentType };
-            }
         }
     }
 }

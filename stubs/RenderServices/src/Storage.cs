@@ -1,5 +1,6 @@
 // Stand-in for the cloud storage service: each user's folders and files under
-// /storage/{folders|files}/{version}/user/{user}/service/{service}/folder/{folder}[/file/{file}],
+// /storage/{folders|files}/{version}/user/{user}/service/{service}/folder/{folder} (list and create
+// folders; upload files),
 // answered in the storage service's XML. "@me" is the user whose token signed the request,
 // "@root" that user's top folder. File contents are kept in the server's data folder.
 using System;
@@ -64,15 +65,6 @@ namespace RenderServices
                 File.WriteAllBytes(ContentPath(file), content);
                 file.Size = content.Length;
                 return StorageResponse(new[] { file });
-            }
-            else if (path[0] == "files" && path.Length >= 10 && path[8] == "file" && request.HttpMethod == "GET")
-            {
-                StoredItem file;
-                if (!mItems.TryGetValue(path[9], out file) || file.IsFolder || file.ParentId != folder.Id)
-                {
-                    return Answer.Status(HttpStatusCode.NotFound);
-                }
-                return Answer.Bytes(File.ReadAllBytes(ContentPath(file)), file.MimeType);
             }
             return Answer.Status(HttpStatusCode.MethodNotAllowed);
         }
