@@ -5,6 +5,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
     public sealed class Application
     {
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
+        public static Autodesk.AutoCAD.Windows.StatusBar StatusBar { get; } = new Autodesk.AutoCAD.Windows.StatusBar();
 
         public static Autodesk.AutoCAD.Windows.Window MainWindow => Core.Application.MainWindow;
 

@@ -16,6 +16,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             (typeof(BlockTable), typeof(BlockTableRecord), new[] { BlockTableRecord.ModelSpace, BlockTableRecord.PaperSpace }),
             (typeof(LayerTable), typeof(LayerTableRecord), new[] { "0" }),
+            (typeof(LinetypeTable), typeof(LinetypeTableRecord), new[] { "ByBlock", "ByLayer", "Continuous" }),
+            (typeof(TextStyleTable), typeof(TextStyleTableRecord), new[] { "Standard" }),
+            (typeof(DimStyleTable), typeof(DimStyleTableRecord), new[] { "Standard" }),
             (typeof(ViewTable), typeof(ViewTableRecord), new string[0]),
             (typeof(ViewportTable), typeof(ViewportTableRecord), new string[0]),
         };
@@ -32,10 +35,25 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public TransactionManager TransactionManager { get; }
+
+        /// The drawing's annotation scales and other object contexts.
+        public ObjectContextManager ObjectContextManager { get; } = new ObjectContextManager();
+
+        /// The current annotation scale; at first the scale 1:1.
+        public AnnotationScale Cannoscale
+        {
+            get => cannoscale ?? (AnnotationScale)ObjectContextManager.GetContextCollection(ObjectContextManager.AnnotationScales).GetContext("1:1");
+            set => cannoscale = value;
+        }
+
+        private AnnotationScale cannoscale;
         public string Filename { get; private set; } = string.Empty;
 
         public ObjectId BlockTableId => First(typeof(BlockTable));
         public ObjectId LayerTableId => First(typeof(LayerTable));
+        public ObjectId LinetypeTableId => First(typeof(LinetypeTable));
+        public ObjectId TextStyleTableId => First(typeof(TextStyleTable));
+        public ObjectId DimStyleTableId => First(typeof(DimStyleTable));
         public ObjectId ViewTableId => First(typeof(ViewTable));
         public ObjectId ViewportTableId => First(typeof(ViewportTable));
 

@@ -34,6 +34,7 @@ namespace Autodesk.AutoCAD.Geometry
             return a < 0 ? a + 2 * Math.PI : a;
         }
         public Vector3d Negate() => new Vector3d(-X, -Y, -Z);
+        public double[] ToArray() => new[] { X, Y, Z };
         public Vector3d MultiplyBy(double s) => this * s;
         public Vector3d DivideBy(double s) => this / s;
         public Vector3d Add(Vector3d v) => this + v;

@@ -14,12 +14,14 @@ namespace Autodesk.AutoCAD.Runtime
         DuplicateRecordName,
         NullObjectId,
         NullObjectPointer,
+        WrongObjectType,
         WasErased,
         NotOpenForWrite,
         WrongDatabase,
         FileNotFound,
         FilerError,
         NotApplicable,
+        InvalidExtents,
         UserBreak
     }
 
@@ -51,4 +53,8 @@ namespace Autodesk.AutoCAD.Runtime
         ActionMacro = 134217728,
         NoInferConstraint = 1073741824
     }
+
+    public delegate void ModuleLoadAbortedEventHandler(object sender, DynamicLinkerEventArgs e);
+
+    public delegate void ModuleLoadedEventHandler(object sender, DynamicLinkerEventArgs e);
 }

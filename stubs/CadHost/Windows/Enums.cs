@@ -1,8 +1,14 @@
-// Stand-in for small enumerations of the CAD host's UI framework (Autodesk.Windows).
+// Stand-in for small enumerations of the CAD host's ribbon and UI framework (Autodesk.Windows).
 using System;
 
 namespace Autodesk.Windows
 {
+    public enum RibbonItemSize
+    {
+        Standard,
+        Large
+    }
+
     /// The standard buttons of a task dialog; a pressed one returns its dialog result id (in
     /// brackets).
     [Flags]

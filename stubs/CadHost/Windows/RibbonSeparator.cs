@@ -1,4 +1,4 @@
-// Stand-in for a separator line in the CAD host's ribbon and menus (Autodesk.Windows.RibbonSeparator).
+// Stand-in for a ribbon separator (Autodesk.Windows.RibbonSeparator).
 namespace Autodesk.Windows
 {
     public class RibbonSeparator : RibbonItem

@@ -11,7 +11,10 @@ namespace Autodesk.Windows
     {
         public bool IsLoggedIn => WSUtils.IsLoggedIn();
 
-        public List<RibbonItem> Items { get; } = new List<RibbonItem>();
+        private List<RibbonItem> items;
+
+        /// Made on first use: ribbon items hold WPF images, which Mono can't load.
+        public List<RibbonItem> Items => items ?? (items = new List<RibbonItem>());
 
         /// Raised when the user opens the button's drop-down menu.
         public event EventHandler<EventArgs> DropDownOpened;

@@ -1,17 +1,20 @@
 // Stand-in for the CAD host's core application object (Autodesk.AutoCAD.ApplicationServices.Core.Application):
-// its main window and its system variables. FILEDIA (1: file dialogs, 0: file names on the command
-// line) is kept here; DBMOD is 1 while the active drawing has changes not yet saved, else 0.
+// the same documents as Autodesk.AutoCAD.ApplicationServices.Application, the main window and the
+// system variables. FILEDIA (1: file dialogs, 0: file names on the command line) is kept here;
+// DBMOD is 1 while the active drawing has changes not yet saved, else 0.
 using System.Collections.Generic;
 using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.ApplicationServices.Core
 {
-    public sealed class Application
+    public static class Application
     {
         private static readonly Dictionary<string, object> variables = new Dictionary<string, object>(System.StringComparer.OrdinalIgnoreCase)
         {
             { "FILEDIA", (short)1 },
         };
+
+        public static DocumentCollection DocumentManager => Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager;
 
         /// The console host has no window of its own: its handle is zero.
         public static Autodesk.AutoCAD.Windows.Window MainWindow { get; } = new Autodesk.AutoCAD.Windows.Window();
@@ -19,7 +22,7 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static object GetSystemVariable(string name)
         {
             if (string.Equals(name, "DBMOD", System.StringComparison.OrdinalIgnoreCase))
-                return (short)(ApplicationServices.Application.DocumentManager.MdiActiveDocument?.Database.IsModified == true ? 1 : 0);
+                return (short)(DocumentManager.MdiActiveDocument?.Database.IsModified == true ? 1 : 0);
             if (!variables.TryGetValue(name, out object value))
                 throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput, name);
             return value;
