@@ -156,26 +156,32 @@ public class Part017Tests : IDisposable
 
     // Runs the host program in this process with 017 loaded and signs in as bob (RenderOnline on an
     // empty drawing: the sign-in, then the no-3D-object dialog, closed by an empty line).
-    private static void LoadAndSignIn(string registryFile)
+    private static string LoadAndSignIn(string registryFile)
     {
         TextReader stdin = Console.In;
+        TextWriter stdout = Console.Out;
+        var output = new StringWriter();
         Environment.SetEnvironmentVariable("CADHOST_REGISTRY", registryFile);
         try
         {
             Console.SetIn(new StringReader("RenderOnline\nbob\n\n"));
+            Console.SetOut(output);
             Assert.Equal(0, CadHost.Host.Program.Main(new[] { Path.Combine(Bin, "AcCloudRender.dll") }));
         }
         finally
         {
             Console.SetIn(stdin);
+            Console.SetOut(stdout);
             Environment.SetEnvironmentVariable("CADHOST_REGISTRY", null);
         }
+        return output.ToString();
     }
 
     [Fact]
     public void Loading017TakesTheServiceAddressesFromTheRegistry()
     {
-        LoadAndSignIn(registry);
+        // Initialize also hooks the render jobs to the balloons and the sign-in button.
+        Assert.DoesNotContain("failed", LoadAndSignIn(registry));
         Assert.Equal(server.RenderUrl, RaaSClient.ServiceUrl);
         Assert.Equal(server.StorageUrl, NitrogenClient.ServiceUrl);
         Assert.Equal(server.GalleryUrl, NeonClient.WebSiteUrl);
