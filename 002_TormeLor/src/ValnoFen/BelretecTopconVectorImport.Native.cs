@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace ValnoFen
 {
     /// <summary>
-    /// The native Topcon vector codec that BelretecTopconVectorImport points to once one is set.
+    /// The native vector codec that BelretecTopconVectorImport points to once one is set.
     /// </summary>
     internal struct TopconCodec
     {
