@@ -12,6 +12,8 @@ using Microsoft.Win32;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
 using Exception = System.Exception;
+using Registry = Microsoft.Win32.Registry;
+using RegistryKey = Microsoft.Win32.RegistryKey;
 
 namespace Autodesk.Aecc.Trimble.Import
 {

@@ -1,5 +1,6 @@
 // Stand-in for the CAD host's application object (Autodesk.AutoCAD.ApplicationServices.Application):
-// the open documents of the host program, its bound collections and its help.
+// the open documents of the host program, its main window, the WPF windows it shows, its bound
+// collections and its help.
 namespace Autodesk.AutoCAD.ApplicationServices
 {
     public sealed class Application
@@ -11,5 +12,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static void InvokeHelp(string helpFile, string helpTopic) =>
             System.Console.Out.WriteLine("Help: " + helpFile + (string.IsNullOrEmpty(helpTopic) ? "" : " " + helpTopic));
         public static Autodesk.AutoCAD.Windows.StatusBar StatusBar { get; } = new Autodesk.AutoCAD.Windows.StatusBar();
+
+        public static Autodesk.AutoCAD.Windows.Window MainWindow => Core.Application.MainWindow;
+
+        public static bool? ShowModalWindow(System.Windows.Window window) => window.ShowDialog();
+
+        public static void ShowModelessWindow(System.Windows.Window window) => window.Show();
     }
 }

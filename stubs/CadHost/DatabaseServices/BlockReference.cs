@@ -50,5 +50,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             base.Own(child);
             attributes.Add((AttributeReference)child);
         }
+
+        /// The stand-in has no dynamic blocks: each insert is of its own block definition.
+        public bool IsDynamicBlock => false;
+        public ObjectId DynamicBlockTableRecord => BlockTableRecord;
     }
 }

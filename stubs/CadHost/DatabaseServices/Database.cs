@@ -19,6 +19,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             (typeof(LinetypeTable), typeof(LinetypeTableRecord), new[] { "ByBlock", "ByLayer", "Continuous" }),
             (typeof(TextStyleTable), typeof(TextStyleTableRecord), new[] { "Standard" }),
             (typeof(DimStyleTable), typeof(DimStyleTableRecord), new[] { "Standard" }),
+            (typeof(ViewTable), typeof(ViewTableRecord), new string[0]),
+            (typeof(ViewportTable), typeof(ViewportTableRecord), new string[0]),
         };
 
         private readonly List<DBObject> objects = new List<DBObject>();
@@ -52,6 +54,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId LinetypeTableId => First(typeof(LinetypeTable));
         public ObjectId TextStyleTableId => First(typeof(TextStyleTable));
         public ObjectId DimStyleTableId => First(typeof(DimStyleTable));
+        public ObjectId ViewTableId => First(typeof(ViewTable));
+        public ObjectId ViewportTableId => First(typeof(ViewportTable));
+
+        /// True once an object was added or opened for write since the drawing was read or saved
+        /// (the DBMOD system variable).
+        internal bool IsModified { get; set; }
         /// Whether model space fills the window (true) or a layout's paper space shows.
         public bool TileMode { get; set; } = true;
         /// The paper space viewport; the stand-in draws no viewports.
@@ -68,12 +76,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
             nextHandle = 1;
             CadHost.Host.DrawingFile.Read(this, fileName);
             Filename = fileName;
+            IsModified = false;
         }
 
         public void SaveAs(string fileName, DwgVersion version)
         {
             CadHost.Host.DrawingFile.Write(this, fileName);
             Filename = fileName;
+            IsModified = false;
         }
 
         public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int identifier)
@@ -107,6 +117,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             obj.Database = this;
             objects.Add(obj);
             byHandle[handle] = obj;
+            IsModified = true;
         }
 
         /// Adds each standard table and record that the drawing lacks.

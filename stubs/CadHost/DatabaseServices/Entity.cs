@@ -32,5 +32,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable);
         }
+
+        /// Whether the entity lies in one plane: true for the stand-in's 2D entities, false for 3D
+        /// ones.
+        public virtual bool IsPlanar => true;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's view record (Autodesk.AutoCAD.DatabaseServices.ViewTableRecord): what a
+// Stand-in for the CAD host's named view (Autodesk.AutoCAD.DatabaseServices.ViewTableRecord): what a
 // view shows, by its center and size in drawing units.
 using Autodesk.AutoCAD.Geometry;
 
