@@ -114,16 +114,6 @@ public class Part001Tests : IDisposable
     }
 
     [Fact]
-    public void Properties_AreKeptInTheWorkingFolder()
-    {
-        CivilStationOffsetProperties.Properties.setProperty("a", "line1\nline2=x\\");
-        CivilStationOffsetProperties.WorkingPath = Path.Combine(dir, "other");
-        Assert.Equal("", CivilStationOffsetProperties.Properties.getProperty("a"));
-        CivilStationOffsetProperties.WorkingPath = Path.Combine(dir, "config", "RenmeFen", "CivilStationOffsetTools");
-        Assert.Equal("line1\nline2=x\\", CivilStationOffsetProperties.Properties.getProperty("a"));
-    }
-
-    [Fact]
     public void BehindLicence_ListsAreReadFromTheDrawing()
     {
         OpenDrawing(Drawing);

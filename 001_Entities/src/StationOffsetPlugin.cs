@@ -11,7 +11,7 @@ using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
 using RenmeFen.CivilStationOffsetTools.Entities;
 using RenmeFen.CivilStationOffsetTools.Licensing;
-using Application = Autodesk.AutoCAD.ApplicationServices.Application;
+using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 public sealed partial class StationOffsetPlugin : IExtensionApplication
 {
