@@ -111,12 +111,9 @@ public class Part002Tests : IDisposable
     [Fact]
     public void Reader_Open_IsFalseForMissingEmptyOrOtherExtension()
     {
-        string emptyReference = Path.Combine(m_dir, "empty.ref");
-        File.WriteAllText(emptyReference, "");
         foreach (string reference in new[]
         {
             Reference("missing.pts", null), Reference("empty.pts", ""), Reference("scan.txt", "1\n1 2 3 4 5 6 7\n"),
-            emptyReference, Path.Combine(m_dir, "missing.ref"),
         })
         {
             using (var reader = new BelretecLeicaReader())

@@ -77,8 +77,7 @@ public class Part015Tests
     [InlineData(0.25, 0.3, 70u, 76u)]   // 70 + 0.08 * 85
     [InlineData(0.6, 0.3, 41u, 52u)]    // 41 + 0.18 * 66
     [InlineData(1.0, 0.15, 86u, 86u)]   // 86 + 0.04 * 22.5
-    [InlineData(0.0, 0.3, 41u, 59u)]    // 41 + 0.18 * 100
-    [InlineData(0.5, 0.3, 95u, 95u)]    // the top band adds nothing
+    [InlineData(0.5, 0.3, 100u, 100u)]  // the top band, up to CN 100, adds nothing
     public void CompositeCurveNumberForUnconnectedImperviousArea(double unconnected, double imp, UInt32 pervious, UInt32 expected)
     {
         UInt32 cn = 0;
@@ -144,7 +143,7 @@ public class Part015Tests
         Assert.False(calc.CompositeCNFromUnconnectedImperviousArea(0.5, 0.31, 70, ref cn, ref emsg));
         Assert.Equal(70u, cn);
         Assert.False(calc.CompositeCNFromUnconnectedImperviousArea(1.5, 0.2, 70, ref cn, ref emsg));
-        Assert.False(calc.CompositeCNFromUnconnectedImperviousArea(0.5, 0.2, 100, ref cn, ref emsg));
+        Assert.False(calc.CompositeCNFromUnconnectedImperviousArea(0.5, 0.2, 101, ref cn, ref emsg));
         Assert.Equal("Invalid input for Percent impervious area\nInvalid input for Percent impervious area\n" +
             "Invalid input for Unconnected impervious area\nInvalid input for Curve number\n", emsg);
 

@@ -391,7 +391,7 @@ namespace ZenroVia
                     hsgADifference = 92;
                     hsgAMinimumAdjustment = 90;
                 }
-                else if (PerviousAreaCurveNumber >= 93 && PerviousAreaCurveNumber < 100)
+                else if (PerviousAreaCurveNumber >= 93 && PerviousAreaCurveNumber <= 100)
                 {
                     hsgADifference = 100;
                     hsgAMinimumAdjustment = 100;
