@@ -27,6 +27,9 @@ PropertySetDefinition handle=30 Name=DoorData
 PropertyDefinition owner=30 Name=Width DataType=Real DefaultData=0.9
 PropertyDefinition owner=30 Name=OnLayer Automatic=true Source=Layer DataType=Text
 PropertySet owner=21 PropertySetDefinition=30 Values=""Width=1.2""
+PropertySetDefinition handle=31 Name=Internal IsVisible=false
+PropertyDefinition owner=31 Name=Code DataType=Text DefaultData=X
+PropertySet owner=21 PropertySetDefinition=31
 MaterialDefinition handle=50 Name=Concrete
 Slab handle=51 ComponentNames=Body ComponentMaterials=50 Vertices=0,0,0;4,0,0;4,3,0;0,3,0;1,1,0;2,1,0;2,2,0 LoopVertexCounts=4;3
 EntityInterference handle=40 HostId=51 InterferenceId=10 Additive=true
@@ -168,6 +171,7 @@ Line owner=132 EndPoint=2,0,0
         Assert.Contains("  Notes = Check the clearance | (none)  <> differs\n  ReferenceDocuments = [(104)] | []  <> differs\n", outputs[0]);
         Assert.DoesNotContain("DoorData", outputs[0]);   // no property sets, no provider
         Assert.Contains("    Width = 1.2 | 1.5  <> differs\n    OnLayer = 0 | 0\n", outputs[1]);
+        Assert.DoesNotContain("Internal", outputs[1]);                   // a hidden set definition
         Assert.Contains("  Location = {X=10, Y=7.5, Z=0} | {X=10, Y=5, Z=0}  <> differs\n", outputs[1]);
         Assert.DoesNotContain("differs", outputs[2]);
     }
@@ -197,11 +201,12 @@ Line owner=132 EndPoint=2,0,0
         Database db = Open(dir);
         var text = (DBText)Id(db, 0x12).GetObject(OpenMode.ForRead);
         var properties = new DBTextProperties(text);
+        text.Annotative = AnnotativeStates.False;                        // not annotative: shown
         properties.collectValues();
         IPropertyDescriptor height = (IPropertyDescriptor)properties.PropertyDescriptors[0];
-        Assert.Equal(2.5, properties.getValue(height));                  // not annotative: shown
+        Assert.Equal(2.5, properties.getValue(height));
 
-        text.Annotative = AnnotativeStates.False;                        // must carry the current scale
+        text.Annotative = AnnotativeStates.True;                         // must carry the current scale
         properties.collectValues();
         Assert.Equal("Not shown at the current annotation scale", properties.getValue(height));
         var position = (Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AnnoPerScaleRep.Point3d)properties.getValue((IPropertyDescriptor)properties.PropertyDescriptors[3]);

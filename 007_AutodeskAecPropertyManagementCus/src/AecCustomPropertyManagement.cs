@@ -1136,10 +1136,10 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AnnoPerScaleRe
             if (obj is DBObject)
             {
                 dbObj = obj as DBObject;
-                // Objects in any annotative state other than False, including NotApplicable, count
-                // as supported without any check of their scales. Only non-annotative objects are
-                // tested against the current scale below.
-                if (AnnotativeStates.False != dbObj.Annotative)
+                // Objects that are not annotative (False or NotApplicable) count as supported
+                // without any check of their scales. Only annotative objects are tested against the
+                // current scale below.
+                if (AnnotativeStates.True != dbObj.Annotative)
                 {
                     return true;
                 }

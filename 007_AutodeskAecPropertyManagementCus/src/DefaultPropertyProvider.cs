@@ -24,7 +24,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 	{
 		private ObjectIdCollection	m_propSets;
 		private ArrayList	m_objects;
-		private bool	m_visible = true;
+		private bool	m_visible = false;
 
 		protected PropertySetsDescriptor(){}
 
