@@ -36,6 +36,27 @@ public static class Part017HostCommands
         }
     }
 
+    // Prints the text of each message box from here on, before the host answers it (the platform's
+    // message box keeps its text in a field of its own).
+    [CommandMethod("Part017PrintMessageBoxes")]
+    public static void PrintMessageBoxes()
+    {
+        System.Windows.Forms.Application.AddMessageFilter(new MessageBoxPrinter());
+    }
+
+    private class MessageBoxPrinter : System.Windows.Forms.IMessageFilter
+    {
+        private readonly HashSet<System.Windows.Forms.Form> printed = new HashSet<System.Windows.Forms.Form>();
+
+        public bool PreFilterMessage(ref System.Windows.Forms.Message m)
+        {
+            foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms)
+                if (box.Modal && printed.Add(box))
+                    Console.WriteLine("Message box: " + box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(box));
+            return false;
+        }
+    }
+
     // Starts a render job of every view with the settings dialog's defaults, as RenderOnline does
     // once its dialogs close, and prints each status the job takes.
     [CommandMethod("Part017RenderJob")]
@@ -281,7 +302,8 @@ public class Part017Tests : IDisposable
 
         // A 3D drawing with a view and changes: the question to save, then QSAVE writes the file.
         string house = Drawing("house.dwg", "Solid3d", "ViewTableRecord Name=Front");
-        Host(house, "Part017AddSolid\nRenderOnline\nbob\nCancel\n");
+        Assert.Contains("Message box: Do you want to save the changes you made to " + house + "?",
+            Host(house, "Part017PrintMessageBoxes\nPart017AddSolid\nRenderOnline\nbob\nCancel\n"));
         Assert.Single(File.ReadAllLines(Path.Combine(temp, "house.dwg")), l => l.StartsWith("Solid3d"));
         Host(house, "Part017AddSolid\nRenderOnline\nbob\nOK\n");
         Assert.Equal(2, File.ReadAllLines(Path.Combine(temp, "house.dwg")).Count(l => l.StartsWith("Solid3d")));

@@ -67,7 +67,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 				this.mCallbackFileSaved.Invoke(true);
 				return true;
 			}
-			else if (MessageBox.Show(LocalResources.PromptSaveFile, LocalResources.SaveDrawing_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.OK)
+			else if (MessageBox.Show(string.Format(LocalResources.PromptSaveFile, str), LocalResources.SaveDrawing_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.OK)
 			{
 				// The user declined, so false is returned and the callback is never invoked.
 				return false;
