@@ -66,8 +66,12 @@ public class Part006Tests : IDisposable
         Assert.Equal(3, styles.Split('\n').Count(l => l.StartsWith("  #")));
         uint dashdot = uint.Parse(System.Text.RegularExpressions.Regex.Match(styles, @"#(\d+) DASHDOT").Groups[1].Value);
         Assert.Contains("LineStyle=" + dashdot + " ", Section(output, "Entities", "Log"));
-        // Text styles by name; the block with its origin, its attribute definition and its line.
-        Assert.Matches(@"#\d+ Roman\n", output);
+        // Text styles by name, case aside: the drawing's Standard is the project's own (#24), and
+        // the attribute finds Roman; the block with its origin, its attribute definition and its line.
+        string roman = System.Text.RegularExpressions.Regex.Match(output, @"#(\d+) Roman\n").Groups[1].Value;
+        Assert.Equal(2, Section(output, "Text styles", "Blocks").Split('\n').Count(l => l.StartsWith("  #")));
+        Assert.Contains("Warning: A text style by the name Standard already exists", output);
+        Assert.Contains("TextStyleSerial=" + roman + " ", Section(output, "Entities", "Log"));
         string blocks = Section(output, "Blocks", "Entities");
         Assert.Contains("Door origin=(1,2,0)", blocks);
         Assert.Contains("Attribute layer=Notes TagString=NUMBER PromptString=No. DefaultString=1", blocks);

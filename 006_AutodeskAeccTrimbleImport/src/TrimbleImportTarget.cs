@@ -305,11 +305,10 @@ namespace Autodesk.Aecc.Trimble.Import
 
     public uint GetTextStyleIndex(string stylename)
     {
-      // The lookup is case-sensitive, while initTextStyleTable stores lowercased names. Mixed-case
-      // names fall through to the search for "standard".
-      if (m_TextStyleTable.ContainsKey(stylename))
+      // Names are kept lowercased, as initTextStyleTable stores them.
+      if (m_TextStyleTable.ContainsKey(stylename.ToLower()))
       {
-        return (uint)m_TextStyleTable[stylename];
+        return (uint)m_TextStyleTable[stylename.ToLower()];
       }
 
       TextStyleCollection textstyleCol = (TextStyleCollection)m_Project.GetMemberContainer(MandatoryContainers.MCTextStyle);
@@ -328,7 +327,7 @@ namespace Autodesk.Aecc.Trimble.Import
     {
       // A duplicate name only raises a warning, and only when the importer is a C3DImporter. The
       // existing serial stays in place.
-      if (m_TextStyleTable.Contains(name))
+      if (m_TextStyleTable.Contains(name.ToLower()))
       {
         string strMsg = AeccTBCImportRes.AECC_TBCI_TEXTSTYLE_EXISTS;
         string msg = string.Format(strMsg, name);
@@ -342,7 +341,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
       TextStyle ts = (TextStyle)m_Project.GetMemberContainer(MandatoryContainers.MCTextStyle).Add(typeof(TextStyle));
       ts.StyleName = name;
-      m_TextStyleTable.Add(name, ts.SerialNumber);
+      m_TextStyleTable.Add(name.ToLower(), ts.SerialNumber);
     }
 
     public void AddBlockView(string name, BlockView view)
