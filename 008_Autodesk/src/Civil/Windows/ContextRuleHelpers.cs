@@ -17,7 +17,7 @@ using Autodesk.Civil.Land.DatabaseServices;
 using Autodesk.Civil.Roadway.DatabaseServices;
 using Autodesk.Civil.PipeNetwork.DatabaseServices;
 using TransactionManager = Autodesk.AutoCAD.DatabaseServices.TransactionManager;
-using Section = Autodesk.Civil.Land.DatabaseServices.Section;
+using Section = Autodesk.Civil.DatabaseServices.Section;
 using SectionView = Autodesk.Civil.Land.DatabaseServices.SectionView;
 
 
