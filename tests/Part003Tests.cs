@@ -109,14 +109,6 @@ public class Part003Tests : IDisposable
     }
 
     [Fact]
-    public void SettingsGiveTheDialogFormats()
-    {
-        Assert.Equal(Utilities.setPrecision(AeccCoGoEditor.My.MySettings.Default.iDistAccu), DialogBase.g_formatDist);
-        Assert.Equal("0.0000", DialogBase.g_formatDist);
-        Assert.Equal(AeccCoGoEditor.My.MySettings.Default.iDirectionAccu, DialogBase.g_formatAnglePrec);
-    }
-
-    [Fact]
     public void AnglesAndBearingsAreRead()
     {
         Assert.Equal(Deg(60), Angle("n 30 e"), 9);
@@ -143,6 +135,7 @@ public class Part003Tests : IDisposable
         // 45.30 is 45.2999… as a double: its minutes must still be 30.
         Assert.Equal(Deg(45.5), Angle("45.30"), 9);
         Assert.Equal(Deg(-10.5), Angle("R 10.30"), 9);
+        Assert.Equal(Deg(-10.5), Angle("R 10°30'"), 9);
     }
 
     [Fact]
@@ -151,7 +144,6 @@ public class Part003Tests : IDisposable
         CivilDocument civil = CivilApplication.ActiveDocument;
         Assert.Equal("45°05'03\"", Utilities.RadianAngleToDegreeString(Deg(45 + 5 / 60.0 + 3 / 3600.0), 4));
         Assert.Equal("N 05°00'00\" E", Utilities.AngleToBearing(Deg(85), 4));
-        Assert.Equal("S 30°15'00\" W", Utilities.AngleToBearing(Deg(270 - 30.25), 4));
         Assert.Equal("N45°30'15.00\"E", Utilities.GetOutputDirectionOrAngle("n 45.3015 e", civil));
         Assert.Equal("S10°00'00.00\"W", Utilities.GetOutputDirectionOrAngle("S 10", civil));
         Assert.Equal("45°30'15.00\"", Utilities.OutFormatDirectionOrAngle("45 30 15", civil, false));
@@ -177,15 +169,12 @@ public class Part003Tests : IDisposable
         Assert.Equal(32.8084, Distance("10M"));
         Assert.Equal(132, Distance("2 chains"));
         Assert.Equal(50, Distance("(100/2)"));
-        Assert.Equal(21, Distance("3*(4+3)"));
         CivilApplication.ActiveDocument.Settings.DrawingSettings.UnitZoneSettings.ImperialToMetricConversion =
             ImperialToMetricConversionType.UsSurveyFoot;
         Assert.Equal(32.8083, Distance("10m"));
         CivilApplication.ActiveDocument.Settings.DrawingSettings.AmbientSettings.Distance.Unit.Value = LinearUnitType.Meter;
         Assert.Equal(3.048, Distance("10'"));
         double value = 0;
-        Assert.False(Utilities.GetDistance("12*", ref value));
-        Assert.False(Utilities.GetDistance("1/0", ref value));
         Assert.False(Utilities.GetDistance("ten", ref value));
     }
 

@@ -907,6 +907,12 @@ namespace AeccCoGoEditor
 						dSec = double.Parse(strSegment[2]);
 						break;
 					}
+					// A negative angle, such as a right deflection, is negative in all its parts.
+					if (strSegment[0].StartsWith("-"))
+					{
+						dMin = -dMin;
+						dSec = -dSec;
+					}
 					if (UnitType == AngleUnitDegree)
 					{
 						if (FormatType == AngleFormatDecimalDegrees)
