@@ -146,6 +146,7 @@ public class Part017Tests : IDisposable
         };
         start.EnvironmentVariables["MONO_IOMAP"] = "all";
         start.EnvironmentVariables["CADHOST_REGISTRY"] = registryFile ?? registry;
+        start.EnvironmentVariables["TMPDIR"] = temp;
         var output = new StringBuilder();
         var seen = new ManualResetEventSlim(until == null);
         DataReceivedEventHandler read = (s, e) =>
@@ -276,7 +277,7 @@ public class Part017Tests : IDisposable
         Assert.Equal(3, stored.Count);
         Assert.Single(stored, f => Encoding.UTF8.GetString(f).StartsWith("SPD scene of house.dwg\nobjects 3\nSolid3d"));
         Assert.Equal(2, stored.Count(f => f[0] == 0xFF && f[1] == 0xD8));
-        Assert.Empty(Directory.GetDirectories(Path.GetTempPath(), "etransmit*").Where(d => Directory.GetCreationTimeUtc(d) > DateTime.UtcNow.AddMinutes(-2)));
+        Assert.Empty(Directory.GetDirectories(temp, "etransmit*"));
     }
 
     [Fact]
