@@ -149,12 +149,14 @@ public class Part006Tests : IDisposable
         string drawing = Drawing("units.dwg",
             "LayerTableRecord Name=E",
             "Circle Layer=E Center=10,20,0 Radius=2",
+            "Polyline Layer=E Points=0,0;10,0 ConstantWidth=2",
             "DBText Layer=E TextString=T Position=1,1,0 Height=1");
         string feet = Host(out int code, drawing, "Feet");
         Assert.Equal(0, code);
         Assert.Contains("FileUnit = Feet", feet);
         Assert.Contains("Circle layer=E CenterPoint=(3.048,6.096,0) Radius=0.6096", feet);
         Assert.Contains("Height=0.3048", feet);
+        Assert.Contains("PolyLine layer=E ConstantWidth=0.6096", feet);
         // Miles is offered in the grid, but UnitsTools can't convert it: the import is undone.
         string miles = Host(out code, drawing, "Miles");
         Assert.Equal(1, code);
@@ -174,6 +176,7 @@ public class Part006Tests : IDisposable
             "AlignmentLine owner=A0 StartPoint=0,0 EndPoint=100,0",
             "AlignmentArc owner=A0 StartPoint=100,0 EndPoint=150,50 Radius=50",
             "AlignmentLine owner=A0 StartPoint=150,50 EndPoint=150,150",
+            "AlignmentArc owner=A0 StartPoint=150,150 EndPoint=150,150 Radius=50",
             "Profile handle=B0 owner=A0 Name=FG StyleId=50",
             "ProfileTangent owner=B0 StartStation=0 EndStation=80 StartElevation=100 EndElevation=104",
             "ProfileParabolaSymmetric owner=B0 StartStation=80 EndStation=120 PVIElevation=105 GradeIn=0.05 GradeOut=-0.02",
@@ -184,6 +187,8 @@ public class Part006Tests : IDisposable
         // 100 ft, a quarter circle of 50 ft turning left, 100 ft north: the arc ends where the chord says.
         Assert.Contains("HorizontalAlignment CL1 layer=C-ALIGN start=(0,0) length=84.8989 Line->(30.48,0) Arc(R=15.24 Left)->(45.72,15.24) Line->(45.72,45.72)", entities);
         // The profile's colour is by layer, so it comes from its style's layer.
+        // An arc of no chord is left out with a warning that names its points and the alignment.
+        Assert.Contains("Warning: The start point (150,150) is the same as the end point (150,150) on alignment CL1.  ", output);
         Assert.Contains("VerticalAlignment FG layer=C-PROF color=0,255,255 start=0/30.48 VPI=24.384/31.6992 VPI=30.48/32.004(6.096+6.096) VPI=60.96/31.3944", entities);
     }
 
@@ -228,6 +233,13 @@ public class Part006Tests : IDisposable
         // With two corridors in the drawing, layer names keep the corridor's name.
         string two = Host(out code, Drawing("two.dwg", Corridor.Concat(new[] { "Corridor Name=Empty" }).ToArray()));
         Assert.Contains("Breakline Crown layer=Road_FL_Crown", two);
+        // The progress the host follows names the corridor and counts its baselines.
+        var importer = new Autodesk.Aecc.Trimble.Import.C3DImporter();
+        var progress = new System.Collections.Generic.List<string>();
+        importer.Progress += (sender, e) => progress.Add(e.ProgressDescription);
+        importer.Import(drawing, new Trimble.Vce.Core.Components.Project(), new Trimble.Vce.Data.ImportInformation(), null, out bool recompute);
+        Assert.Contains("Corridor Road", progress);
+        Assert.Contains(progress, m => m.EndsWith("\nCorridor baseline 1 of 1"));
     }
 
     [Fact]

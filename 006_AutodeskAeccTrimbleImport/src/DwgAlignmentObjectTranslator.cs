@@ -109,8 +109,8 @@ namespace Autodesk.Aecc.Trimble.Import
                             hAlign.AppendArc(CurveDirection, CurveRadius, ArcDelta, CurveDirection2);
                         }
                         else
-                            logWarningMessage(AeccTBCImportRes.AECC_TBCI_ZERO_LENGTH_CHORD_ALIGN +
-                                alignment.Name, hAlign.SerialNumber);
+                            logWarningMessage(string.Format(AeccTBCImportRes.AECC_TBCI_ZERO_LENGTH_CHORD_ALIGN,
+                                subArc.StartPoint, subArc.EndPoint, alignment.Name), hAlign.SerialNumber);
                     }
                     else if (curSub.SubEntityType == CivilLandDbAux.AlignmentSubEntityType.Line)
                     {

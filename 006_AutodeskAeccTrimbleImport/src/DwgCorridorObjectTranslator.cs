@@ -76,7 +76,7 @@ namespace Autodesk.Aecc.Trimble.Import
         {
             RawDataBlock dataBlock = m_TargetData.ImportedFile as RawDataBlock;
 
-            string strProgress = AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_MAIN + mCorridor.Name;
+            string strProgress = string.Format(AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_MAIN, mCorridor.Name);
             BaselineCollection baselines = mCorridor.Baselines;
             this.reportProgressMessage(strProgress);
             int index_subAssembly = 0;
@@ -87,7 +87,7 @@ namespace Autodesk.Aecc.Trimble.Import
                 m_NumBaselinesRead++;
                 int regionNumber = 1;
 
-                string strTmpSub = AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_BASELINE + (index_baseline++).ToString() + " of " + baselines.Count.ToString();
+                string strTmpSub = string.Format(AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_BASELINE, index_baseline++) + " of " + baselines.Count.ToString();
                 // Create the FeatureLine vertex or break lines
                 if(m_ImportCorridorFeatureLines == true)
                 {

@@ -29,7 +29,7 @@ namespace Autodesk.Aecc.Trimble.Import
             // The property is set to zero for a PolyLine with multiple 
             // constant widths, and to the constant width of the PolyLine 
             // in the other cases.
-            if (line.HasWidth == false)
+            if (line.HasWidth)
             {
                 polylineData.m_ConstantWidth = UnitsTools.ToNormalizedUnit(line.ConstantWidth);
             }
