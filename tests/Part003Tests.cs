@@ -136,6 +136,7 @@ public class Part003Tests : IDisposable
         Assert.Equal(Deg(45.5), Angle("45.30"), 9);
         Assert.Equal(Deg(-10.5), Angle("R 10.30"), 9);
         Assert.Equal(Deg(-10.5), Angle("R 10°30'"), 9);
+        Assert.Equal(Deg(-10.5), Angle("R 10 30"), 9);
     }
 
     [Fact]

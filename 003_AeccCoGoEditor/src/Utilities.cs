@@ -340,15 +340,16 @@ namespace AeccCoGoEditor
 					}
 					else if (Strings.Left(strDegrees, 1) == "R")
 					{
-						// A right deflection is turned into a negative angle. Spaces are removed
-						// so that "R 10" becomes "-10", which the numeric parser accepts.
+						// A right deflection is turned into a negative angle. The spaces after
+						// the sign are removed so that "R 10" becomes "-10", which the numeric
+						// parser accepts, and "R 10 30" keeps its minutes apart as "-10 30".
 						strDegrees = strDegrees.Replace("R", "-");
-						strDegrees = strDegrees.Replace(" ", "");
+						strDegrees = "-" + strDegrees.Substring(1).Trim();
 					}
 					else if (Strings.Left(strDegrees, 1) == Utilities.sLR)
 					{
 						strDegrees = strDegrees.Replace(Utilities.sLR, "-");
-						strDegrees = strDegrees.Replace(" ", "");
+						strDegrees = "-" + strDegrees.Substring(1).Trim();
 					}
 					return DMS(strDegrees, ref dblDegrees, false);
 				}
