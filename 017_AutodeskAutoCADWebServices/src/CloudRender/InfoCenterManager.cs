@@ -151,7 +151,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 									{
 										// The failure balloon appears only when the job asks for
 										// it, and it has no action.
-										pDispatcher.BeginInvoke(new Action(() => paletteManager.ShowBalloon("RenderJobFailed", "CloudRender", LocalResources.InfoCenter_RenderFailed, LocalResources.InfoCenter_RenderFailed_Detail, null, null)), new object[0]);
+										pDispatcher.BeginInvoke(new Action(() => paletteManager.ShowBalloon("RenderJobFailed", "CloudRender", LocalResources.InfoCenter_RenderFailed, string.Format(LocalResources.InfoCenter_RenderFailed_Detail, job.Name), null, null)), new object[0]);
 									}
 									break;
 								}
