@@ -4,6 +4,5 @@ namespace Autodesk.Civil
 {
     public struct AeccDbCrossingPressurePipeProfileLabel
     {
-        public long handle;
     }
 }

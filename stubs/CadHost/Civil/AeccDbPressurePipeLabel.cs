@@ -4,6 +4,5 @@ namespace Autodesk.Civil
 {
     public struct AeccDbPressurePipeLabel
     {
-        public long handle;
     }
 }

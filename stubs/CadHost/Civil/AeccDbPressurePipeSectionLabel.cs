@@ -4,6 +4,5 @@ namespace Autodesk.Civil
 {
     public struct AeccDbPressurePipeSectionLabel
     {
-        public long handle;
     }
 }

@@ -4,6 +4,5 @@ namespace Autodesk.Civil
 {
     public struct AeccDbSectionPressurePipeNetwork
     {
-        public long handle;
     }
 }

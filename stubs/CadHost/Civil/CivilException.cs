@@ -3,6 +3,5 @@ namespace Autodesk.Civil
 {
     public class CivilException : System.Exception
     {
-        public CivilException(string message) : base(message) { }
     }
 }

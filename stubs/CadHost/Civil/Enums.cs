@@ -34,7 +34,7 @@ namespace Autodesk.Civil
         Civil3D2021 = 2021,
     }
 
-    public enum AlignmentType { Centerline, Offset, CurbReturn, Utility, Rail }
+    public enum AlignmentType { Centerline, Offset, CurbReturn, Utility }
 
     /// <summary>Dynamic objects follow the objects they were made from; static ones don't.</summary>
     public enum AlignmentUpdateType { Static, Dynamic }

@@ -5,7 +5,5 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public abstract class Anchor : DBObject
     {
-        /// <summary>The entity the anchor places.</summary>
-        public Autodesk.AutoCAD.DatabaseServices.ObjectId AnchoredEntityId { get; set; }
     }
 }

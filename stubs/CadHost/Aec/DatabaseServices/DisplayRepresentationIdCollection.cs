@@ -11,8 +11,6 @@ namespace Autodesk.Aec.DatabaseServices
 
         internal DisplayRepresentationIdCollection(IEnumerable<Autodesk.AutoCAD.DatabaseServices.ObjectId> ids) { this.ids = new List<Autodesk.AutoCAD.DatabaseServices.ObjectId>(ids); }
 
-        public int Count => ids.Count;
-        public Autodesk.AutoCAD.DatabaseServices.ObjectId this[int index] => ids[index];
         public IEnumerator GetEnumerator() => ids.GetEnumerator();
     }
 }

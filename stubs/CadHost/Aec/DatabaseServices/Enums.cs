@@ -7,8 +7,7 @@ namespace Autodesk.Aec.DatabaseServices
     public enum Operation
     {
         Add,
-        Subtract,
-        Intersect
+        Subtract
     }
 
     /// <summary>Whether an entity bounds spaces automatically.</summary>
@@ -47,8 +46,6 @@ namespace Autodesk.Aec.DatabaseServices
     public enum CellAdjustmentType
     {
         None,
-        Grow,
-        Shrink,
-        GrowOrShrink
+        Grow
     }
 }

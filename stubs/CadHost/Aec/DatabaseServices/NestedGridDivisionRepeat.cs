@@ -7,7 +7,6 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public class NestedGridDivisionRepeat : DBObject
     {
-        public double CellSize { get; set; }
         public DistributionFlags DistributionFlags { get; set; }
         public DivisionDirection DivisionDirection { get; set; }
         public CellAdjustmentType CellAdjustment { get; set; }

@@ -6,7 +6,5 @@ namespace Autodesk.Aec.DatabaseServices
 {
     public class NestedGridInfillDefinition : DBObject
     {
-        public string Name { get; set; }
-        public double PanelThickness { get; set; }
     }
 }

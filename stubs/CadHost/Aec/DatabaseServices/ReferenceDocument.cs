@@ -10,7 +10,6 @@ namespace Autodesk.Aec.DatabaseServices
         public const string ExtensionDictionaryName = "AEC_REFERENCE_DOCUMENTS";
 
         public string FileName { get; set; }
-        public string Description { get; set; }
 
         public override string ToString()
         {

@@ -1,6 +1,5 @@
 // Stand-in for the CAD host's property-management framework: the properties of one object and
 // their collected values.
-using System;
 using System.Collections;
 
 namespace Autodesk.Aec.PropertyManagement
@@ -9,11 +8,8 @@ namespace Autodesk.Aec.PropertyManagement
     {
         IObjectProperties Parent { get; }
         object TargetObject { get; }
-        Type ClassType { get; }
-        string Name { get; }
         string DisplayName { get; }
         ArrayList PropertyDescriptors { get; }
-        IDictionary PropertyValues { get; }
         void collectPropertyDescriptors();
         bool collectValues();
         object getValue(IPropertyDescriptor propDesc);

@@ -4,8 +4,6 @@ namespace Autodesk.Aec.PropertyManagement
     public interface IPropertyDescriptor
     {
         string Name { get; }
-        string DisplayName { get; }
-        string Description { get; }
         CompareType CompareType { get; }
         bool UsedInCompare { get; }
         object getValue(object obj);

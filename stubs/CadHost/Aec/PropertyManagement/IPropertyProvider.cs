@@ -1,6 +1,5 @@
 // Stand-in for the CAD host's property-management framework: the properties of one object, or of
 // two objects side by side, under one heading of the property palette, and the providers below it.
-using System;
 using System.Collections;
 
 namespace Autodesk.Aec.PropertyManagement
@@ -9,11 +8,7 @@ namespace Autodesk.Aec.PropertyManagement
     {
         string Name { get; }
         string DisplayName { get; }
-        string Description { get; }
-        Type ClassType { get; }
-        IPropertyProvider ParentProvider { get; }
         ArrayList ChildProviders { get; }
-        int ObjectCount { get; }
         bool DifferencesOnly { get; set; }
         IObjectProperties objectPropertiesAt(int index);
         bool collectPropertyDescriptors();

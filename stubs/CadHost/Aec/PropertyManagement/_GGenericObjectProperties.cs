@@ -5,7 +5,6 @@ namespace Autodesk.Aec.PropertyManagement
     /// <summary>The properties that type T declares, as its ClassDescriptor lists them.</summary>
     public class _GGenericObjectProperties<T> : _GSimpleObjectProperties<T>
     {
-        public _GGenericObjectProperties() { }
         public _GGenericObjectProperties(object obj) : base(obj) { }
         public _GGenericObjectProperties(object obj, IObjectProperties parent) : base(obj, parent) { }
 

@@ -11,11 +11,5 @@ namespace Autodesk.Aec.PropertyManagement
         {
             DefaultCount = 4;
         }
-
-        public _GGetVerticesPropertyDescriptorShort(string name, LocalizableString locName, BuiltinType type, UserInterfaceEditorType editor)
-            : base(name, locName, type, editor)
-        {
-            DefaultCount = 4;
-        }
     }
 }

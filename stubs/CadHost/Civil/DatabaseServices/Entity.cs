@@ -17,7 +17,6 @@ namespace Autodesk.Civil.DatabaseServices
         }
 
         public string Name { get; set; } = "";
-        public string Description { get; set; }
         public Autodesk.AutoCAD.DatabaseServices.ObjectId StyleId { get; set; }
         public IntPtr UnmanagedObject { get; }
         public bool AutoDelete { get; }

@@ -3,16 +3,12 @@
 // anonymous block of those pieces.
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.Civil.DatabaseServices
 {
     public class Pipe : Autodesk.AutoCAD.DatabaseServices.Entity
     {
         private readonly List<Autodesk.AutoCAD.DatabaseServices.Entity> pieces = new List<Autodesk.AutoCAD.DatabaseServices.Entity>();
-
-        public Point3d StartPoint { get; set; }
-        public Point3d EndPoint { get; set; }
 
         public override void Explode(DBObjectCollection entitySet)
         {

@@ -29,7 +29,6 @@ namespace Autodesk.Civil.DatabaseServices
         public ProfileEntityCollection Entities => new ProfileEntityCollection(entities);
 
         public double StartingStation => entities.Count == 0 ? 0 : entities[0].StartStation;
-        public double EndingStation => entities.Count == 0 ? 0 : entities[entities.Count - 1].EndStation;
 
         public double ElevationAt(double station)
         {

@@ -14,8 +14,6 @@ namespace Autodesk.Civil.DatabaseServices
 
         internal ProfilePVICollection(Profile profile) { this.profile = profile; }
 
-        public int Count => profile.PVIPoints.Count;
-
         /// A PVI at a station that has one already is refused.
         public ProfilePVI AddPVI(double station, double elevation)
         {

@@ -3,15 +3,12 @@
 // anonymous block of those pieces.
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.Civil.DatabaseServices
 {
     public class Structure : Autodesk.AutoCAD.DatabaseServices.Entity
     {
         private readonly List<Autodesk.AutoCAD.DatabaseServices.Entity> pieces = new List<Autodesk.AutoCAD.DatabaseServices.Entity>();
-
-        public Point3d Position { get; set; }
 
         public override void Explode(DBObjectCollection entitySet)
         {

@@ -49,9 +49,6 @@ namespace Autodesk.Civil.Internal
                 run.ReferenceProfileId = profileId;
         }
 
-        public static ObjectId getReferenceProfile(AeccDbPressurePipeNetwork* network, ObjectId alignmentId) =>
-            Find(network, alignmentId)?.ReferenceProfileId ?? ObjectId.Null;
-
         public static void resetReferenceProfile(AeccDbPressurePipeNetwork* network, ObjectId alignmentId) =>
             setReferenceProfile(network, alignmentId, ObjectId.Null);
 

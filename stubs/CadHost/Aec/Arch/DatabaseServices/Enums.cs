@@ -5,9 +5,7 @@ namespace Autodesk.Aec.Arch.DatabaseServices
     public enum ShapeType
     {
         Box,
-        Cylinder,
         Extrusion,
-        Revolve,
-        FreeForm
+        Revolve
     }
 }

@@ -7,7 +7,6 @@ namespace Autodesk.Aec.Structural.DatabaseServices
 {
     public class MemberComponent : DBObject
     {
-        public string Name { get; set; }
         public Autodesk.AutoCAD.DatabaseServices.ObjectId StartShapeId { get; set; }
         public Autodesk.AutoCAD.DatabaseServices.ObjectId EndShapeId { get; set; }
         public Vector2d StartOffset { get; set; }

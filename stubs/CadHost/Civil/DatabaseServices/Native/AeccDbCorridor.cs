@@ -4,6 +4,5 @@ namespace Autodesk.Civil.DatabaseServices.Native
 {
     public struct AeccDbCorridor
     {
-        public long handle;
     }
 }

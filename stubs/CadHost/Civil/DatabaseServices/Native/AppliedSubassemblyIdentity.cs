@@ -4,8 +4,5 @@ namespace Autodesk.Civil.DatabaseServices.Native
 {
     public struct AppliedSubassemblyIdentity
     {
-        public long baselineHandle;
-        public double station;
-        public int index;
     }
 }

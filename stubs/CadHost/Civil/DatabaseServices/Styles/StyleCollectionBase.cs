@@ -21,8 +21,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
         public int Count => Ids().Count();
 
-        public ObjectId this[int index] => Ids()[index];
-
         public ObjectId this[string name]
         {
             get

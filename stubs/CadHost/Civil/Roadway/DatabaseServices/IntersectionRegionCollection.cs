@@ -12,7 +12,6 @@ namespace Autodesk.Civil.Roadway.DatabaseServices
 
         internal IntersectionRegionCollection(IEnumerable<IntersectionRegion> regions) { this.regions = regions.ToList(); }
 
-        public int Count => regions.Count;
         public IEnumerator<IntersectionRegion> GetEnumerator() => regions.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

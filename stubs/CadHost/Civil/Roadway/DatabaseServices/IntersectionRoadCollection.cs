@@ -12,7 +12,6 @@ namespace Autodesk.Civil.Roadway.DatabaseServices
 
         internal IntersectionRoadCollection(IEnumerable<IntersectionRoad> roads) { this.roads = roads.ToList(); }
 
-        public int Count => roads.Count;
         public IEnumerator<IntersectionRoad> GetEnumerator() => roads.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
