@@ -46,11 +46,6 @@ namespace Trimble.Vce.Data
         private readonly List<string> m_Files = new List<string>();
         private readonly List<LogMessage> m_Messages = new List<LogMessage>();
 
-        public IList<string> Files
-        {
-            get { return m_Files; }
-        }
-
         public IList<LogMessage> Messages
         {
             get { return m_Messages; }
@@ -175,11 +170,6 @@ namespace Trimble.Vce.Data.RawData
         public List<string> FeatureCodingData
         {
             get { return m_FeatureCodingData; }
-        }
-
-        public List<ArrayList> Notes
-        {
-            get { return m_Notes; }
         }
 
         public void AddNote(ArrayList note)

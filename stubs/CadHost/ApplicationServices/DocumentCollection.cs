@@ -42,8 +42,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
             return Open(db, fileName);
         }
 
-        public Document GetDocument(Database db) => documents.FirstOrDefault(d => d.Database == db);
-
         public IEnumerator GetEnumerator() => documents.GetEnumerator();
 
         /// Opens a document on db and makes it the active one (the host program's start).

@@ -47,8 +47,6 @@ namespace Autodesk.AutoCAD.Colors
             }
         }
 
-        public static Color FromRgb(byte red, byte green, byte blue) => new Color(ColorMethod.ByColor, 0, red, green, blue);
-
         public override string ToString() =>
             ColorMethod == ColorMethod.ByColor ? Red + "," + Green + "," + Blue : ColorMethod + (ColorMethod == ColorMethod.ByAci ? " " + ColorIndex : "");
     }

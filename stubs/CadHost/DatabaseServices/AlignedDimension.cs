@@ -8,8 +8,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public Point3d XLine1Point { get; set; }
         public Point3d XLine2Point { get; set; }
-        public Point3d DimLinePoint { get; set; }
-
-        public double Measurement => XLine1Point.DistanceTo(XLine2Point);
     }
 }

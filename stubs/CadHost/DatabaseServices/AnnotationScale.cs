@@ -7,6 +7,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public double PaperUnits { get; set; } = 1;
         public double DrawingUnits { get; set; } = 1;
-        public double Scale => PaperUnits / DrawingUnits;
     }
 }

@@ -11,8 +11,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal AttributeCollection(List<AttributeReference> attributes) { this.attributes = attributes; }
 
-        public int Count => attributes.Count(a => !a.IsErased);
-
         public IEnumerator<ObjectId> GetEnumerator() => attributes.Where(a => !a.IsErased).Select(a => a.ObjectId).ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

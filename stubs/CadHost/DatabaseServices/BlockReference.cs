@@ -14,12 +14,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public BlockReference() { }
 
-        public BlockReference(Point3d position, ObjectId blockTableRecord)
-        {
-            Position = position;
-            BlockTableRecord = blockTableRecord;
-        }
-
         /// An insert at the origin of an anonymous block made of the given pieces.
         internal BlockReference(IEnumerable<Entity> pieces)
         {

@@ -10,13 +10,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public Circle() { }
 
-        public Circle(Point3d center, Vector3d normal, double radius)
-        {
-            Center = center;
-            Normal = normal;
-            Radius = radius;
-        }
-
         public Point3d Center { get; set; }
         public double Radius { get; set; }
         public double Thickness { get; set; }

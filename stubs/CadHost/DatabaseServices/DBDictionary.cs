@@ -16,10 +16,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public List<string> Names { get; set; } = new List<string>();
 
-        public int Count => Entries().Count();
-
-        public bool Contains(string entryName) => Entries().Any(e => string.Equals(e.Key, entryName, StringComparison.OrdinalIgnoreCase));
-
         /// The entry of that name, case aside.
         public ObjectId GetAt(string entryName)
         {
@@ -29,25 +25,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     return entry.Value;
             }
             throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.KeyNotFound, entryName);
-        }
-
-        /// Adds (or replaces) the entry of that name.
-        public ObjectId SetAt(string searchKey, DBObject newValue)
-        {
-            if (newValue.Database == null)
-                Database.AddObject(newValue);
-            int index = Names.FindIndex(n => string.Equals(n, searchKey, StringComparison.OrdinalIgnoreCase));
-            if (index >= 0 && index < entries.Count)
-            {
-                entries[index] = newValue;
-                newValue.OwnerId = ObjectId;
-            }
-            else
-            {
-                Names.Add(searchKey);
-                Own(newValue);
-            }
-            return newValue.ObjectId;
         }
 
         public IEnumerator<DBDictionaryEntry> GetEnumerator() => Entries().ToList().GetEnumerator();

@@ -17,7 +17,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId OwnerId { get; internal set; }
         public bool IsErased { get; private set; }
         public bool IsWriteEnabled => OpenedAs == OpenMode.ForWrite;
-        public bool IsReadEnabled => true;
 
         /// The dictionary this object owns (owner= in the drawing file), or null.
         public ObjectId ExtensionDictionary =>

@@ -6,7 +6,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class DBPoint : Entity
     {
         public DBPoint() { }
-        public DBPoint(Point3d position) { Position = position; }
 
         public Point3d Position { get; set; }
         public double Thickness { get; set; }

@@ -9,6 +9,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double Dimscale { get; set; } = 1;
         public Point3d TextPosition { get; set; }
         public double TextRotation { get; set; }
-        public string DimensionText { get; set; }
     }
 }

@@ -6,7 +6,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public abstract class Entity : DBObject
     {
         public string Layer { get; set; } = "0";
-        public ObjectId BlockId => OwnerId;
 
         /// The name of the block the entity belongs to.
         public string BlockName => (OwnerId.Target as BlockTableRecord)?.Name;

@@ -6,15 +6,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum OpenMode
     {
         ForRead = 0,
-        ForWrite = 1,
-        ForNotify = 2
+        ForWrite = 1
     }
 
     [Flags]
     public enum TableBreakOptions
     {
         None = 0,
-        EnableBreaking = 1,
         RepeatTopLabels = 2,
         RepeatBottomLabels = 4,
         AllowManualPositions = 8,
@@ -37,9 +35,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public enum DwgVersion
     {
-        Current,
-        Newest,
-        MC0To0
+        Current
     }
 
     public enum FindFileHint
@@ -103,21 +99,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public enum FlowDirection
     {
-        LeftToRight = 1,
-        TopToBottom = 3,
-        ByStyle = 5
+        LeftToRight = 1
     }
 
     public enum LineSpacingStyle
     {
-        AtLeast = 1,
-        Exactly = 2
+        AtLeast = 1
     }
 
     public enum AnnotationType
     {
         MText = 0,
-        Fcf = 1,
         BlockReference = 2,
         NoAnnotation = 3
     }
@@ -125,20 +117,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum HatchPatternType
     {
         UserDefined = 0,
-        PreDefined = 1,
-        CustomDefined = 2
+        PreDefined = 1
     }
 
     public enum HatchObjectType
     {
-        HatchObject = 0,
-        GradientObject = 1
+        HatchObject = 0
     }
 
     public enum HatchStyle
     {
-        Normal = 0,
-        Outer = 1,
-        Ignore = 2
+        Normal = 0
     }
 }

@@ -6,7 +6,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public short Vertex0 { get; set; }
         public short Vertex1 { get; set; }
-        public short Vertex2 { get; set; }
-        public short Vertex3 { get; set; }
     }
 }

@@ -3,9 +3,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public class LayerTableRecord : SymbolTableRecord
     {
-        public bool IsFrozen { get; set; }
-        public bool IsOff { get; set; }
-        public bool IsLocked { get; set; }
         public Autodesk.AutoCAD.Colors.Color Color { get; set; } = Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 7);
 
         /// The layer's colour index; setting it sets Color (the drawing file stores this).

@@ -20,8 +20,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double Thickness { get; set; }
         public Vector3d Normal { get; set; } = Vector3d.ZAxis;
 
-        public Vector3d Delta => StartPoint.GetVectorTo(EndPoint);
-
         /// Angle of the line from the X axis, counter-clockwise, 0 to 2π.
         public double Angle
         {

@@ -18,8 +18,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// The context of that name, or null.
         public ObjectContext GetContext(string name) => contexts.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
 
-        public bool HasContext(string name) => GetContext(name) != null;
-
         public void AddContext(ObjectContext context)
         {
             context.CollectionName = Name;

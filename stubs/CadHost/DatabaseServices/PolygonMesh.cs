@@ -9,8 +9,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public class PolygonMesh : Entity, IEnumerable
     {
-        public short MSize { get; set; }
-        public short NSize { get; set; }
 
         public IEnumerator GetEnumerator()
         {

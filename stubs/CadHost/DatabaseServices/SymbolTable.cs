@@ -24,7 +24,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public bool Has(string key) => Find(key) != null;
-        public bool Has(ObjectId id) => records.Any(r => !r.IsErased && r.ObjectId == id);
 
         public ObjectId Add(SymbolTableRecord value)
         {

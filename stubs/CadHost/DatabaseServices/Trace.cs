@@ -8,8 +8,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Trace : Entity
     {
         public List<Point3d> Points { get; set; } = new List<Point3d>();
-        public double Thickness { get; set; }
-        public Vector3d Normal { get; set; } = Vector3d.ZAxis;
 
         public Point3d GetPointAt(short index) => index < Points.Count ? Points[index] : Points[Points.Count - 1];
 

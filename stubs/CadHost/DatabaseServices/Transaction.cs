@@ -18,7 +18,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public DBObject GetObject(ObjectId id, OpenMode mode) => id.GetObject(mode, false);
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => id.GetObject(mode, openErased);
-        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayers) => id.GetObject(mode, openErased);
 
         public void AddNewlyCreatedDBObject(DBObject obj, bool add)
         {

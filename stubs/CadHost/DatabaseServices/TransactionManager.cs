@@ -13,7 +13,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal Database Database { get; }
 
         public Transaction TopTransaction => open.Count == 0 ? null : open[open.Count - 1];
-        public int NumberOfActiveTransactions => open.Count;
 
         public Transaction StartTransaction() => Started(new Transaction(this));
         public OpenCloseTransaction StartOpenCloseTransaction() => (OpenCloseTransaction)Started(new OpenCloseTransaction(this));

@@ -24,8 +24,6 @@ namespace Autodesk.AutoCAD.EditorInput
             Console.Out.Flush();
         }
 
-        public PromptEntityResult GetEntity(string message) => GetEntity(new PromptEntityOptions(message));
-
         public PromptEntityResult GetEntity(PromptEntityOptions options)
         {
             while (true)

@@ -11,8 +11,6 @@ namespace Autodesk.AutoCAD.EditorInput
         private readonly List<(Type Type, bool ExactMatch)> allowed = new List<(Type, bool)>();
 
         public PromptEntityOptions(string message) : base(message) { }
-
-        public bool AllowNone { get; set; }
         internal string RejectMessage { get; private set; }
 
         public void SetRejectMessage(string message) { RejectMessage = message; }
@@ -22,8 +20,6 @@ namespace Autodesk.AutoCAD.EditorInput
         {
             allowed.Add((type, exactMatch));
         }
-
-        public void RemoveAllowedClass(Type type) { allowed.RemoveAll(a => a.Type == type); }
 
         internal bool Allows(Type type) =>
             allowed.Count == 0 || allowed.Any(a => a.ExactMatch ? a.Type == type : a.Type.IsAssignableFrom(type));

@@ -9,6 +9,5 @@ namespace Autodesk.AutoCAD.EditorInput
         internal PromptEntityResult(PromptStatus status, ObjectId id) : base(status, null) { ObjectId = id; }
 
         public ObjectId ObjectId { get; }
-        public Point3d PickedPoint { get; }
     }
 }

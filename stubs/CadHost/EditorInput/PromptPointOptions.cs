@@ -6,9 +6,5 @@ namespace Autodesk.AutoCAD.EditorInput
     public sealed class PromptPointOptions : PromptOptions
     {
         public PromptPointOptions(string message) : base(message) { }
-
-        public bool AllowNone { get; set; }
-        public bool UseBasePoint { get; set; }
-        public Point3d BasePoint { get; set; }
     }
 }

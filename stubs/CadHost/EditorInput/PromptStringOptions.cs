@@ -6,7 +6,5 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptStringOptions(string message) : base(message) { }
 
         public bool AllowSpaces { get; set; }
-        public string DefaultValue { get; set; }
-        public bool UseDefaultValue { get; set; }
     }
 }

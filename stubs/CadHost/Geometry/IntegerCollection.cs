@@ -6,6 +6,5 @@ namespace Autodesk.AutoCAD.Geometry
     public class IntegerCollection : List<int>
     {
         public IntegerCollection() { }
-        public IntegerCollection(int[] values) : base(values) { }
     }
 }

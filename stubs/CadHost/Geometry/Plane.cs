@@ -5,7 +5,6 @@ namespace Autodesk.AutoCAD.Geometry
 {
     public class Plane
     {
-        public Plane() : this(Point3d.Origin, Vector3d.ZAxis) { }
 
         public Plane(Point3d origin, Vector3d normal)
         {

@@ -11,13 +11,8 @@ namespace Autodesk.AutoCAD.Geometry
         public double X { get; }
         public double Y { get; }
 
-        public static Point2d Origin => new Point2d(0, 0);
-
         public Vector2d GetVectorTo(Point2d point) => new Vector2d(point.X - X, point.Y - Y);
         public double GetDistanceTo(Point2d point) => GetVectorTo(point).Length;
-        public Point2d Add(Vector2d vector) => this + vector;
-        public Point2d Subtract(Vector2d vector) => this - vector;
-        public bool IsEqualTo(Point2d point) => GetDistanceTo(point) <= Tolerance.Global.EqualPoint;
 
         public static Point2d operator +(Point2d p, Vector2d v) => new Point2d(p.X + v.X, p.Y + v.Y);
         public static Point2d operator -(Point2d p, Vector2d v) => new Point2d(p.X - v.X, p.Y - v.Y);

@@ -17,8 +17,6 @@ namespace Autodesk.AutoCAD.Geometry
         public Vector3d GetVectorTo(Point3d point) => new Vector3d(point.X - X, point.Y - Y, point.Z - Z);
         public double DistanceTo(Point3d point) => GetVectorTo(point).Length;
         public Point3d Add(Vector3d vector) => this + vector;
-        public Point3d Subtract(Vector3d vector) => this - vector;
-        public Vector3d GetAsVector() => new Vector3d(X, Y, Z);
         public double[] ToArray() => new[] { X, Y, Z };
         public Point2d Convert2d(Plane plane) => new Point2d(X, Y);
         public bool IsEqualTo(Point3d point) => DistanceTo(point) <= Tolerance.Global.EqualPoint;
@@ -34,7 +32,6 @@ namespace Autodesk.AutoCAD.Geometry
         public static Point3d operator +(Point3d p, Vector3d v) => new Point3d(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
         public static Point3d operator -(Point3d p, Vector3d v) => new Point3d(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-        public static Point3d operator *(Matrix3d m, Point3d p) => p.TransformBy(m);
         public static bool operator ==(Point3d a, Point3d b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
         public static bool operator !=(Point3d a, Point3d b) => !(a == b);
         public override bool Equals(object obj) => obj is Point3d p && p == this;

@@ -6,11 +6,5 @@ namespace Autodesk.AutoCAD.Geometry
     public class Point3dCollection : Collection<Point3d>
     {
         public Point3dCollection() { }
-
-        public Point3dCollection(Point3d[] points)
-        {
-            foreach (Point3d p in points)
-                Add(p);
-        }
     }
 }

@@ -11,24 +11,12 @@ namespace Autodesk.AutoCAD.Geometry
         public double X { get; }
         public double Y { get; }
 
-        public static Vector2d XAxis => new Vector2d(1, 0);
-        public static Vector2d YAxis => new Vector2d(0, 1);
-
         public double Length => Math.Sqrt(X * X + Y * Y);
         /// Angle from the X axis, counter-clockwise, 0 to 2π.
         public double Angle { get { double a = Math.Atan2(Y, X); return a < 0 ? a + 2 * Math.PI : a; } }
-
-        public Vector2d GetNormal() { double l = Length; return new Vector2d(X / l, Y / l); }
         public double DotProduct(Vector2d v) => X * v.X + Y * v.Y;
-        public double GetAngleTo(Vector2d v) => Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / (Length * v.Length))));
         public Vector2d Negate() => new Vector2d(-X, -Y);
-        public Vector2d GetPerpendicularVector() => new Vector2d(-Y, X);
-
-        public static Vector2d operator +(Vector2d a, Vector2d b) => new Vector2d(a.X + b.X, a.Y + b.Y);
-        public static Vector2d operator -(Vector2d a, Vector2d b) => new Vector2d(a.X - b.X, a.Y - b.Y);
-        public static Vector2d operator -(Vector2d a) => a.Negate();
         public static Vector2d operator *(Vector2d a, double s) => new Vector2d(a.X * s, a.Y * s);
-        public static Vector2d operator *(double s, Vector2d a) => a * s;
         public static Vector2d operator /(Vector2d a, double s) => new Vector2d(a.X / s, a.Y / s);
         public static bool operator ==(Vector2d a, Vector2d b) => a.X == b.X && a.Y == b.Y;
         public static bool operator !=(Vector2d a, Vector2d b) => !(a == b);

@@ -35,19 +35,7 @@ namespace Autodesk.AutoCAD.Geometry
         }
         public Vector3d Negate() => new Vector3d(-X, -Y, -Z);
         public double[] ToArray() => new[] { X, Y, Z };
-        public Vector3d MultiplyBy(double s) => this * s;
-        public Vector3d DivideBy(double s) => this / s;
-        public Vector3d Add(Vector3d v) => this + v;
-        public Vector3d Subtract(Vector3d v) => this - v;
-        public Vector2d Convert2d(Plane plane) => new Vector2d(X, Y);
-        public bool IsEqualTo(Vector3d v) => (this - v).Length <= Tolerance.Global.EqualVector;
         public bool IsParallelTo(Vector3d v) => CrossProduct(v).Length <= Tolerance.Global.EqualVector * Length * v.Length;
-        public bool IsPerpendicularTo(Vector3d v) => Math.Abs(DotProduct(v)) <= Tolerance.Global.EqualVector * Length * v.Length;
-        public Vector3d GetPerpendicularVector()
-        {
-            Vector3d a = Math.Abs(X) < 0.9 ? XAxis : YAxis;
-            return CrossProduct(a).GetNormal();
-        }
         public Vector3d TransformBy(Matrix3d m)
         {
             return new Vector3d(
@@ -55,14 +43,10 @@ namespace Autodesk.AutoCAD.Geometry
                 m[1, 0] * X + m[1, 1] * Y + m[1, 2] * Z,
                 m[2, 0] * X + m[2, 1] * Y + m[2, 2] * Z);
         }
-        public Vector3d RotateBy(double angle, Vector3d axis) => TransformBy(Matrix3d.Rotation(angle, axis, Point3d.Origin));
 
         public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-        public static Vector3d operator -(Vector3d a) => a.Negate();
         public static Vector3d operator *(Vector3d a, double s) => new Vector3d(a.X * s, a.Y * s, a.Z * s);
-        public static Vector3d operator *(double s, Vector3d a) => a * s;
-        public static Vector3d operator *(Matrix3d m, Vector3d v) => v.TransformBy(m);
         public static Vector3d operator /(Vector3d a, double s) => new Vector3d(a.X / s, a.Y / s, a.Z / s);
         public static bool operator ==(Vector3d a, Vector3d b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
         public static bool operator !=(Vector3d a, Vector3d b) => !(a == b);

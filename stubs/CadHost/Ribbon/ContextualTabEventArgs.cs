@@ -7,7 +7,6 @@ namespace Autodesk.AutoCAD.Ribbon
 {
     public class ContextualTabEventArgs : EventArgs
     {
-        public ContextualTabEventArgs(IList<RibbonTab> displayedTabs) { DisplayedTabs = displayedTabs; }
 
         public IList<RibbonTab> DisplayedTabs { get; }
     }

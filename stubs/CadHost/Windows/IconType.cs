@@ -5,7 +5,5 @@ namespace Autodesk.AutoCAD.Windows
     {
         None = 0,
         Information = 1,
-        Warning = 2,
-        Critical = 3,
     }
 }

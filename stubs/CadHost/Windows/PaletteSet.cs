@@ -26,7 +26,6 @@ namespace Autodesk.AutoCAD.Windows
         public Size MinimumSize { get; set; }
         public Size Size { get; set; }
         public DockSides DockEnabled { get; set; }
-        public int Count => palettes.Count;
 
         public void Add(string name, System.Windows.Forms.Control control) =>
             palettes.Add(new KeyValuePair<string, System.Windows.Forms.Control>(name, control));

@@ -9,9 +9,5 @@ namespace Autodesk.AutoCAD.Windows
         ShowPropertiesMenu = 2,
         ShowAutoHideButton = 4,
         ShowCloseButton = 8,
-        NameEditable = 16,
-        ShowTabForSingle = 64,
-        UsePaletteNameAsTitleForSingle = 128,
-        Snappable = 32,
     }
 }

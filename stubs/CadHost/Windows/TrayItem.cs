@@ -8,7 +8,6 @@ namespace Autodesk.AutoCAD.Windows
     public class TrayItem
     {
         public string ToolTipText { get; set; }
-        public Icon Icon { get; set; }
         public bool Visible { get; set; }
 
         public void ShowBubbleWindow(TrayItemBubbleWindow bubble)
