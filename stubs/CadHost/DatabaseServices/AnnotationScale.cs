@@ -4,8 +4,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class AnnotationScale : ObjectContext
     {
         public AnnotationScale() { }
-
-        public double PaperUnits { get; set; } = 1;
-        public double DrawingUnits { get; set; } = 1;
     }
 }

@@ -21,14 +21,6 @@ namespace Autodesk.AutoCAD.Geometry
         public Point2d Convert2d(Plane plane) => new Point2d(X, Y);
         public bool IsEqualTo(Point3d point) => DistanceTo(point) <= Tolerance.Global.EqualPoint;
 
-        public Point3d TransformBy(Matrix3d m)
-        {
-            return new Point3d(
-                m[0, 0] * X + m[0, 1] * Y + m[0, 2] * Z + m[0, 3],
-                m[1, 0] * X + m[1, 1] * Y + m[1, 2] * Z + m[1, 3],
-                m[2, 0] * X + m[2, 1] * Y + m[2, 2] * Z + m[2, 3]);
-        }
-
         public static Point3d operator +(Point3d p, Vector3d v) => new Point3d(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
         public static Point3d operator -(Point3d p, Vector3d v) => new Point3d(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);

@@ -14,9 +14,6 @@ namespace Autodesk.AutoCAD.Geometry
         public double Length => Math.Sqrt(X * X + Y * Y);
         /// Angle from the X axis, counter-clockwise, 0 to 2π.
         public double Angle { get { double a = Math.Atan2(Y, X); return a < 0 ? a + 2 * Math.PI : a; } }
-        public double DotProduct(Vector2d v) => X * v.X + Y * v.Y;
-        public Vector2d Negate() => new Vector2d(-X, -Y);
-        public static Vector2d operator *(Vector2d a, double s) => new Vector2d(a.X * s, a.Y * s);
         public static Vector2d operator /(Vector2d a, double s) => new Vector2d(a.X / s, a.Y / s);
         public static bool operator ==(Vector2d a, Vector2d b) => a.X == b.X && a.Y == b.Y;
         public static bool operator !=(Vector2d a, Vector2d b) => !(a == b);

@@ -33,21 +33,12 @@ namespace Autodesk.AutoCAD.Geometry
             double a = Math.Atan2(p.DotProduct(w), p.DotProduct(u));
             return a < 0 ? a + 2 * Math.PI : a;
         }
-        public Vector3d Negate() => new Vector3d(-X, -Y, -Z);
         public double[] ToArray() => new[] { X, Y, Z };
         public bool IsParallelTo(Vector3d v) => CrossProduct(v).Length <= Tolerance.Global.EqualVector * Length * v.Length;
-        public Vector3d TransformBy(Matrix3d m)
-        {
-            return new Vector3d(
-                m[0, 0] * X + m[0, 1] * Y + m[0, 2] * Z,
-                m[1, 0] * X + m[1, 1] * Y + m[1, 2] * Z,
-                m[2, 0] * X + m[2, 1] * Y + m[2, 2] * Z);
-        }
 
         public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3d operator *(Vector3d a, double s) => new Vector3d(a.X * s, a.Y * s, a.Z * s);
-        public static Vector3d operator /(Vector3d a, double s) => new Vector3d(a.X / s, a.Y / s, a.Z / s);
         public static bool operator ==(Vector3d a, Vector3d b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
         public static bool operator !=(Vector3d a, Vector3d b) => !(a == b);
         public override bool Equals(object obj) => obj is Vector3d v && v == this;

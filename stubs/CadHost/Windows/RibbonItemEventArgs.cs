@@ -5,7 +5,5 @@ namespace Autodesk.Windows
 {
     public class RibbonItemEventArgs : EventArgs
     {
-
-        public RibbonItem Item { get; }
     }
 }
