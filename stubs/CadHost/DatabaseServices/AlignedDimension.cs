@@ -1,12 +1,7 @@
-// Stand-in for the CAD host's aligned dimension (Autodesk.AutoCAD.DatabaseServices.AlignedDimension):
-// the distance between its two extension-line points.
-using Autodesk.AutoCAD.Geometry;
-
+// Stand-in for the CAD host's aligned dimension (Autodesk.AutoCAD.DatabaseServices.AlignedDimension).
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public class AlignedDimension : Dimension
     {
-        public Point3d XLine1Point { get; set; }
-        public Point3d XLine2Point { get; set; }
     }
 }
