@@ -1,5 +1,5 @@
 // Stand-in for the CAD host's face of a polyface mesh (Autodesk.AutoCAD.DatabaseServices.FaceRecord):
-// the one-based indices of its (up to four) vertices.
+// the one-based indices of its vertices.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public class FaceRecord : Vertex

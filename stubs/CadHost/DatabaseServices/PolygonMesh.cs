@@ -9,7 +9,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public class PolygonMesh : Entity, IEnumerable
     {
-
         public IEnumerator GetEnumerator()
         {
             IEnumerable<ObjectId> ids = Database == null ? Enumerable.Empty<ObjectId>() :

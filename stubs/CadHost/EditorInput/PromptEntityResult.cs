@@ -1,6 +1,5 @@
 // Stand-in for the CAD host's entity prompt result (Autodesk.AutoCAD.EditorInput.PromptEntityResult).
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.EditorInput
 {

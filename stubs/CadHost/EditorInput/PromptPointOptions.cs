@@ -1,6 +1,4 @@
 // Stand-in for the CAD host's point prompt options (Autodesk.AutoCAD.EditorInput.PromptPointOptions).
-using Autodesk.AutoCAD.Geometry;
-
 namespace Autodesk.AutoCAD.EditorInput
 {
     public sealed class PromptPointOptions : PromptOptions

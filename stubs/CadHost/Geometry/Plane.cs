@@ -5,7 +5,6 @@ namespace Autodesk.AutoCAD.Geometry
 {
     public class Plane
     {
-
         public Plane(Point3d origin, Vector3d normal)
         {
             PointOnPlane = origin;

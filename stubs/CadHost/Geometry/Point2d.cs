@@ -1,5 +1,4 @@
 // Stand-in for the CAD host's 2D point (Autodesk.AutoCAD.Geometry.Point2d).
-using System;
 using System.Globalization;
 
 namespace Autodesk.AutoCAD.Geometry

@@ -1,5 +1,4 @@
 // Stand-in for the CAD host's 3D point (Autodesk.AutoCAD.Geometry.Point3d).
-using System;
 using System.Globalization;
 
 namespace Autodesk.AutoCAD.Geometry

@@ -7,7 +7,6 @@ namespace Autodesk.AutoCAD.Ribbon
 {
     public class ContextualTabEventArgs : EventArgs
     {
-
         public IList<RibbonTab> DisplayedTabs { get; }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the CAD host's status-bar tray item (Autodesk.AutoCAD.Windows.TrayItem): its bubble
 // window is written to standard output, as the command-line host shows it.
 using System;
-using System.Drawing;
 
 namespace Autodesk.AutoCAD.Windows
 {
