@@ -1,6 +1,5 @@
 // Stand-in for the CAD host's entity prompt result (Autodesk.AutoCAD.EditorInput.PromptEntityResult).
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.EditorInput
 {
@@ -9,6 +8,5 @@ namespace Autodesk.AutoCAD.EditorInput
         internal PromptEntityResult(PromptStatus status, ObjectId id) : base(status, null) { ObjectId = id; }
 
         public ObjectId ObjectId { get; }
-        public Point3d PickedPoint { get; }
     }
 }
