@@ -1,4 +1,5 @@
 // Stand-in for the CAD host's drawable object (Autodesk.AutoCAD.DatabaseServices.Entity).
+using System.Collections.Generic;
 using Autodesk.AutoCAD.Colors;
 
 namespace Autodesk.AutoCAD.DatabaseServices
@@ -26,10 +27,26 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// The box around the entity; an entity with no geometry has none.
         public virtual Extents3d GeometricExtents => throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.InvalidExtents);
 
+        private readonly List<Entity> pieces = new List<Entity>();
+
+        /// True for an object that the drawing file gives with the entities it is drawn with, as
+        /// objects it owns (the civil objects); it explodes into an insert of an anonymous block of
+        /// those pieces.
+        internal virtual bool IsDrawnWithPieces => false;
+
         /// Adds the simpler entities this one breaks into; an entity that doesn't break up refuses.
         public virtual void Explode(DBObjectCollection entitySet)
         {
-            throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable);
+            if (!IsDrawnWithPieces)
+                throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable);
+            entitySet.Add(new BlockReference(pieces));
+        }
+
+        internal override void Own(DBObject child)
+        {
+            base.Own(child);
+            if (IsDrawnWithPieces)
+                pieces.Add((Entity)child);
         }
 
         /// Whether the entity lies in one plane: true for the stand-in's 2D entities, false for 3D

@@ -3,7 +3,6 @@
 // is drawn with the entities the drawing
 // file gives as objects it owns, and explodes into an insert of an anonymous block of those pieces.
 using System;
-using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 
@@ -11,7 +10,7 @@ namespace Autodesk.Civil.DatabaseServices
 {
     public class ProfileView : Graph
     {
-        private readonly List<Autodesk.AutoCAD.DatabaseServices.Entity> pieces = new List<Autodesk.AutoCAD.DatabaseServices.Entity>();
+        internal override bool IsDrawnWithPieces => true;
 
         public ObjectId AlignmentId { get; set; }
         public Point3d Location { get; set; }
@@ -31,17 +30,6 @@ namespace Autodesk.Civil.DatabaseServices
             };
             var modelSpace = (BlockTableRecord)SymbolUtilityServices.GetBlockModelSpaceId(alignmentId.Database).GetObject(OpenMode.ForWrite);
             return modelSpace.AppendEntity(view);
-        }
-
-        public override void Explode(DBObjectCollection entitySet)
-        {
-            entitySet.Add(new BlockReference(pieces));
-        }
-
-        internal override void Own(DBObject child)
-        {
-            base.Own(child);
-            pieces.Add((Autodesk.AutoCAD.DatabaseServices.Entity)child);
         }
     }
 }

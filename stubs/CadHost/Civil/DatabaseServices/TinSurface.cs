@@ -11,7 +11,7 @@ namespace Autodesk.Civil.DatabaseServices
 {
     public class TinSurface : Surface
     {
-        private readonly List<Autodesk.AutoCAD.DatabaseServices.Entity> pieces = new List<Autodesk.AutoCAD.DatabaseServices.Entity>();
+        internal override bool IsDrawnWithPieces => true;
 
         public List<Point3d> Points { get; set; } = new List<Point3d>();
 
@@ -29,17 +29,6 @@ namespace Autodesk.Civil.DatabaseServices
                 sum += p.Z / d2;
             }
             return sum / weights;
-        }
-
-        public override void Explode(DBObjectCollection entitySet)
-        {
-            entitySet.Add(new BlockReference(pieces));
-        }
-
-        internal override void Own(DBObject child)
-        {
-            base.Own(child);
-            pieces.Add((Autodesk.AutoCAD.DatabaseServices.Entity)child);
         }
     }
 }
