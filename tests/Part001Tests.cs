@@ -171,6 +171,28 @@ public class Part001Tests : IDisposable
     }
 
     [Fact]
+    public void BehindLicence_AgreementDialogStoresDeclineAndAccept()
+    {
+        // The host's own answer to modal dialogs presses the button named by the next line.
+        var answer = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler),
+            typeof(CadHost.Host.Program).GetMethod("AnswerModalDialog", BindingFlags.Static | BindingFlags.NonPublic));
+        Func<bool> hasAccepted = () => (bool)typeof(StationOffsetPlugin).GetMethod("HasAcceptedEula", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+        CommandLine.Reset(new StringReader("Decline\nAccept\n"));
+        System.Windows.Forms.Application.Idle += answer;
+        try
+        {
+            Assert.False(hasAccepted());
+            Assert.Equal("False", CivilStationOffsetProperties.Properties.getProperty(Bk(-1752775943)));
+            Assert.True(hasAccepted());
+            Assert.True(hasAccepted()); // stored: no dialog, which would close unanswered
+        }
+        finally
+        {
+            System.Windows.Forms.Application.Idle -= answer;
+        }
+    }
+
+    [Fact]
     public void LicencePathButton_ImportsTheProductKeyFile()
     {
         OpenDrawing(Drawing);

@@ -1148,10 +1148,9 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
         string currentDirectory;
         char directoryChar;
         string sourcePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
-        // The path is cut at the last backslash, so this assumes a Windows path.
-        sourcePath = sourcePath.Substring(0, sourcePath.LastIndexOf('\\'));
-        currentDirectory = sourcePath + System.IO.Path.DirectorySeparatorChar;
         directoryChar = System.IO.Path.DirectorySeparatorChar;
+        sourcePath = sourcePath.Substring(0, sourcePath.LastIndexOf(directoryChar));
+        currentDirectory = sourcePath + directoryChar;
 
         return currentDirectory;
     }
