@@ -167,6 +167,11 @@ public class Part016Tests : IDisposable
         XmlElement atc = Run(Write("old.atc", "<Palette><Tool Name='Line'/></Palette>"), Write("new.atc", "<Palette><Tool Name='Line'/><Tool Name='Arc'/></Palette>"));
         Assert.Equal("Arc", atc.SelectSingleNode("AddedValues/AddedValue[@key='/Palette[1]/Tool[2]/@Name']/@value").Value);
         Assert.Equal(1, atc.SelectNodes("*/*").Count);
+        // An element with neither attributes nor content is a value of its own path.
+        atc = Run(Write("old2.atc", "<ToolPalette><Tools><Tool Name='Line'/></Tools><Source/></ToolPalette>"),
+            Write("new2.atc", "<ToolPalette><Tools><Tool Name='Line'/></Tools></ToolPalette>"));
+        Assert.Equal("/ToolPalette[1]/Source[1]", atc.SelectSingleNode("RemovedFiles/RemovedValue/@key").Value);
+        Assert.Equal(1, atc.SelectNodes("*/*").Count);
     }
 
     [Fact]

@@ -6,9 +6,10 @@ using System.Xml;
 namespace Autodesk.AutoCAD.ADMigrator
 {
     /// <summary>
-    /// Compares two XML settings files (.aws or .atc) value by value. Every attribute and every
-    /// element text becomes one value keyed by its path, for example
-    /// "/Palette[1]/Tool[2]/@Name", and the values are compared as the alias-file comparer does,
+    /// Compares two XML settings files (.aws or .atc) value by value. Every attribute, every
+    /// element text and every element with neither attributes nor content becomes one value keyed
+    /// by its path, for example "/Palette[1]/Tool[2]/@Name" (an empty element's value is empty),
+    /// and the values are compared as the alias-file comparer does,
     /// so the report is a CPPgpCompareResult. Both kinds are read the same way.
     /// </summary>
     public class CPXmlCompare : ICompare
@@ -51,6 +52,10 @@ namespace Autodesk.AutoCAD.ADMigrator
         /// </summary>
         private static void addValues(XmlElement element, string path, NameValueCollection values)
         {
+            if (!element.HasAttributes && !element.HasChildNodes)
+            {
+                values.Add(path, string.Empty);
+            }
             foreach (XmlAttribute attribute in element.Attributes)
             {
                 values.Add(path + "/@" + attribute.Name, attribute.Value);
