@@ -303,6 +303,7 @@ namespace Pipes
                             pvis.AddPVI(startPoint, zStart - arcPixeles);
 
                             MyClass.ExcelDataAccessories accessory = null;
+                            double endStation;
 
                             // The plan end of a piece is set by the first limit it would pass: the
                             // alignment end, then the row's PkEnd, and otherwise the full piece
@@ -317,11 +318,11 @@ namespace Pipes
 
                                 if (accessory != null)
                                 {
-                                    civilAlignment.PointLocation(accessory.pk, 0, ref x, ref y);
+                                    endStation = accessory.pk;
                                 }
                                 else
                                 {
-                                    civilAlignment.PointLocation(civilAlignment.EndingStation, 0, ref x, ref y);
+                                    endStation = civilAlignment.EndingStation;
                                 }
 
 
@@ -334,11 +335,11 @@ namespace Pipes
 
                                 if (accessory != null)
                                 {
-                                    civilAlignment.PointLocation(accessory.pk, 0, ref x, ref y);
+                                    endStation = accessory.pk;
                                 }
                                 else
                                 {
-                                    civilAlignment.PointLocation(structInfo.PkEnd, 0, ref x, ref y);
+                                    endStation = structInfo.PkEnd;
                                 }
 
 
@@ -352,17 +353,18 @@ namespace Pipes
 
                                 if (accessory != null)
                                 {
-                                    civilAlignment.PointLocation(accessory.pk, 0, ref x, ref y);
+                                    endStation = accessory.pk;
 
                                 }
                                 else
                                 {
-                                    civilAlignment.PointLocation(startPoint + lengthTube, 0, ref x, ref y);
+                                    endStation = startPoint + lengthTube;
                                 }
                             }
 
 
-                            z = surfaceProfile.ElevationAt(startPoint + lengthTube);
+                            civilAlignment.PointLocation(endStation, 0, ref x, ref y);
+                            z = surfaceProfile.ElevationAt(endStation);
                             var zEnd = z - distanceToSurf - newDiameter;
                             Point3d endP = new Point3d(x, y, zEnd);
                             LineSegment3d line = new LineSegment3d(startP, endP);
