@@ -45,7 +45,7 @@ namespace Pipes
             int index = 0;
             foreach (ComboBoxItems item in items)
             {
-                if ((string)Properties.Settings.Default[setting] == "")
+                if (j == 0 && (string)Properties.Settings.Default[setting] == "")
                 {
                     Properties.Settings.Default[setting] = item.Name;
                     Properties.Settings.Default.Save();
