@@ -135,6 +135,8 @@ public class Part012Tests : IDisposable
         Assert.Equal(Failure, dc.C_DownloadFile(outside));
         Assert.Equal(Failure, dc.C_DeleteFile(outside));
         Assert.False(dc.C_CreateFolder(Path.GetDirectoryName(outside)));
+        // Beside the workspace, under a name that begins with its folder's: the walk up ends at the root.
+        Assert.False(dc.C_CreateFolder(Path.Combine(root, "workspace_old", "Sheets")));
         Assert.False(dc.C_IsItemExist(outside));
     }
 

@@ -131,7 +131,9 @@ namespace Autodesk.DesktopConnector.API
             var results = new List<WorkspacePathToItemResult>();
             foreach (var path in fullPathToWorkspaceItems)
             {
-                var drive = path == null ? null : drives.FirstOrDefault(d => d.RelativePathOf(path) != null);
+                if (path == null)
+                    throw new ArgumentNullException(nameof(fullPathToWorkspaceItems));
+                var drive = drives.FirstOrDefault(d => d.RelativePathOf(path) != null);
                 if (drive == null)
                 {
                     results.Add(new WorkspacePathToItemResult { Result = Result.NotInWorkspace });
