@@ -114,7 +114,7 @@ public class Part006Tests : IDisposable
             "Xline Layer=E BasePoint=2,2,0 UnitDir=1,0,0",
             "ProxyEntity handle=A4 Layer=E",
             "Circle owner=A4 Layer=E Center=7,7,0 Radius=1",
-            "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1"));
+            "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1 ColorIndex=2"));
         Assert.Equal(0, code);
         string entities = Section(output, "Entities", "Log");
         foreach (string type in new[] { "Point", "Line", "Arc", "Ellipse", "ThreeDPoly", "Spline", "ThreeDFace",
@@ -138,7 +138,8 @@ public class Part006Tests : IDisposable
         Assert.Contains("Ray layer=E Point0=(1,1,0) UnitVector=(0,1,0)", entities);
         Assert.Contains("Circle layer=E CenterPoint=(7,7,0) Radius=1", entities);
         // A hatch is made only with its pattern file, here beside the drawing; metres scale it by 0.3048.
-        Assert.Contains("PatternName=ANSI31 PatternScale=0.3048 PatternSpace=1 PatternType=Predefined BoundingBox=(3,4,1)..(3,4,1)", entities);
+        // It takes its layer, colour and visibility as every other entity does.
+        Assert.Matches(@" Hatch layer=E .*PatternName=ANSI31 PatternScale=0.3048 PatternSpace=1 PatternType=Predefined BoundingBox=\(3,4,1\)..\(3,4,1\) .*Color=255,255,0 Visible=True ", entities);
         File.Delete(Path.Combine(dir, "acad.pat"));
         Assert.DoesNotContain(" Hatch layer=", Host(out code, Path.Combine(dir, "entities.dwg")));
     }

@@ -582,6 +582,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
       global::Trimble.Vce.ForeignCad.Hatch.HatchData data = new global::Trimble.Vce.ForeignCad.Hatch.HatchData();
       applyLinearData(hatch, target, data);
+      applyViewableData(hatch, target, data);
       data.m_EntityThickness = 0;
       data.m_Normal = new Vector3D(hatch.Normal.X, hatch.Normal.Y, hatch.Normal.Z);
 
