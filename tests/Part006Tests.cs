@@ -290,4 +290,22 @@ public class Part006Tests : IDisposable
         Assert.Contains("Error: AutoCAD Core translation error: TextData.m_Height is not a number", output);
         Assert.Single(Section(output, "Entities", "Log").Split('\n'), l => l.StartsWith("  #"));
     }
+
+    [Fact]
+    public void ImportIntoProjectWithClashingStylesRenamesThemToFreeNames()
+    {
+        var project = new Trimble.Vce.Core.Components.Project();
+        var lineStyles = (Trimble.Vce.Core.Components.MemberContainer)project.GetMemberContainer(Trimble.Vce.Interfaces.Client.MandatoryContainers.MCLineStyle);
+        var textStyles = (Trimble.Vce.Core.Components.MemberContainer)project.GetMemberContainer(Trimble.Vce.Interfaces.Client.MandatoryContainers.MCTextStyle);
+        foreach (string name in new[] { "Fence", "Fence1", "Fence2", "FENCE" })
+        {
+            ((Trimble.Vce.SurveyCAD.ProjectLineStyle)lineStyles.Add(typeof(Trimble.Vce.SurveyCAD.ProjectLineStyle))).LSName = name;
+            ((Trimble.Vce.Core.Components.TextStyle)textStyles.Add(typeof(Trimble.Vce.Core.Components.TextStyle))).StyleName = name;
+        }
+        var importer = new Autodesk.Aecc.Trimble.Import.C3DImporter();
+        Assert.NotNull(importer.Import(Drawing("styles.dwg", "Line StartPoint=0,0,0 EndPoint=1,0,0"), project, new Trimble.Vce.Data.ImportInformation(), null, out bool recompute));
+        // The last Fence takes the next name that none of the others holds, case aside.
+        Assert.Equal(new[] { "Continuous", "Fence", "Fence1", "Fence2", "FENCE3" }, lineStyles.Members.Cast<Trimble.Vce.SurveyCAD.ProjectLineStyle>().Select(l => l.LSName));
+        Assert.Equal(new[] { "Standard", "Fence", "Fence1", "Fence2", "FENCE3" }, textStyles.Members.Cast<Trimble.Vce.Core.Components.TextStyle>().Select(t => t.StyleName));
+    }
 }

@@ -458,7 +458,7 @@ namespace Autodesk.Aecc.Trimble.Import
         while (m_LineStyleTable.ContainsKey(newname))
         {
           count++;
-          newname += count.ToString();
+          newname = cpLineStyle.LSName.ToLower() + count.ToString();
         }
         if (String.Compare(newname, cpLineStyle.LSName, true) != 0)
         {
@@ -494,7 +494,7 @@ namespace Autodesk.Aecc.Trimble.Import
         while (m_TextStyleTable.ContainsKey(newname))
         {
           count++;
-          newname += count.ToString();
+          newname = cpTextStyle.StyleName.ToLower() + count.ToString();
         }
         if (String.Compare(newname, cpTextStyle.StyleName, true) != 0)
         {
