@@ -292,6 +292,31 @@ public class Part006Tests : IDisposable
     }
 
     [Fact]
+    public void DrawingLayersKeepTheirColoursAndTakeTheLayerPrefix()
+    {
+        string drawing = Drawing("layers.dwg",
+            "LayerTableRecord Name=0 ColorIndex=1",
+            "LayerTableRecord Name=Walls ColorIndex=3",
+            "Line StartPoint=0,0,0 EndPoint=1,0,0",
+            "Circle Layer=Walls Center=0,0,0 Radius=1");
+        // The drawing's layer 0 is the project's own (#8), with the drawing's colour.
+        string plain = Host(out int code, drawing);
+        Assert.Equal(0, code);
+        Assert.Contains("#8 0 color=255,0,0", plain);
+        Assert.Contains("Warning: A layer by the name 0 already exists", plain);
+        // With a prefix each drawing layer is made under the prefixed name, and its entities go there.
+        string prefixed = Host(out code, drawing, "LayerPrefix=SRV_");
+        Assert.Equal(0, code);
+        string layers = Section(prefixed, "Layers", "Line styles");
+        Assert.Matches(@"#\d+ SRV_0 color=255,0,0", layers);
+        Assert.Matches(@"#\d+ SRV_Walls color=0,255,0", layers);
+        Assert.DoesNotContain(" Walls", layers);
+        string entities = Section(prefixed, "Entities", "Log");
+        Assert.Contains("Line layer=SRV_0 ", entities);
+        Assert.Contains("Circle layer=SRV_Walls ", entities);
+    }
+
+    [Fact]
     public void ImportIntoProjectWithClashingStylesRenamesThemToFreeNames()
     {
         var project = new Trimble.Vce.Core.Components.Project();

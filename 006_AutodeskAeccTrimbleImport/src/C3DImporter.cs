@@ -100,6 +100,7 @@ namespace Autodesk.Aecc.Trimble.Import
                 // Initialize and configure the import target.
                 this.m_ImportTarget = new TrimbleImportTarget(iProject, this.m_ImportSource.DwgName);
                 this.m_ImportTarget.Importer = this;
+                this.m_ImportTarget.LayerPrefix = this.m_Settings.LayerPrefix;
 
                 // Settings for corridors.
                 DwgCorridorObjectTranslator.ImportCorridorFeatureLines = this.m_Settings.ImportCorridorFeatureLines;

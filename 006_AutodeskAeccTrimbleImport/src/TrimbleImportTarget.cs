@@ -133,7 +133,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
     public uint GetLayerIndex(string name)
     {
-      return m_LayerManager.GetLayerIndex(name);
+      return m_LayerManager.GetLayerIndex(m_LayerPrefix + name);
     }
 
     public uint GetLinetypeIndex(string name)
@@ -146,8 +146,6 @@ namespace Autodesk.Aecc.Trimble.Import
     public void CreateLayer(string name, int colorIndex)
     {
       string newName = name;
-      // m_LayerPrefix is initialised empty and nothing in this class sets it, so names pass
-      // through unchanged here.
       if ( m_LayerPrefix.Length > 0 )
       {
         newName = m_LayerPrefix + name;
@@ -392,6 +390,14 @@ namespace Autodesk.Aecc.Trimble.Import
       m_DataBlock = null;
     }
 
+    public string LayerPrefix
+    {
+      set
+      {
+        m_LayerPrefix = value;
+      }
+    }
+
     public IMemberManagement Container
     {
       get
@@ -423,12 +429,6 @@ namespace Autodesk.Aecc.Trimble.Import
     {
       LayerCollection cpLayers = (LayerCollection)m_Project.GetMemberContainer(MandatoryContainers.MCLayer);
       m_LayerManager = new LayerManager(cpLayers);
-
-      foreach (Layer cpLayer in cpLayers)
-      {
-        // Existing layers are registered under lowercased names.
-        m_LayerManager.AddLayerInfo(cpLayer.Name.ToLower(System.Globalization.CultureInfo.CurrentCulture), (int)cpLayer.SerialNumber);
-      }
     }
 
     private void initLinetypeTable()
