@@ -114,7 +114,7 @@ public class Part006Tests : IDisposable
             "Xline Layer=E BasePoint=2,2,0 UnitDir=1,0,0",
             "ProxyEntity handle=A4 Layer=E",
             "Circle owner=A4 Layer=E Center=7,7,0 Radius=1",
-            "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1"));
+            "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1 ColorIndex=2"));
         Assert.Equal(0, code);
         string entities = Section(output, "Entities", "Log");
         foreach (string type in new[] { "Point", "Line", "Arc", "Ellipse", "ThreeDPoly", "Spline", "ThreeDFace",
@@ -138,7 +138,8 @@ public class Part006Tests : IDisposable
         Assert.Contains("Ray layer=E Point0=(1,1,0) UnitVector=(0,1,0)", entities);
         Assert.Contains("Circle layer=E CenterPoint=(7,7,0) Radius=1", entities);
         // A hatch is made only with its pattern file, here beside the drawing; metres scale it by 0.3048.
-        Assert.Contains("PatternName=ANSI31 PatternScale=0.3048 PatternSpace=1 PatternType=Predefined BoundingBox=(3,4,1)..(3,4,1)", entities);
+        // It takes its layer, colour and visibility as every other entity does.
+        Assert.Matches(@" Hatch layer=E .*PatternName=ANSI31 PatternScale=0.3048 PatternSpace=1 PatternType=Predefined BoundingBox=\(3,4,1\)..\(3,4,1\) .*Color=255,255,0 Visible=True ", entities);
         File.Delete(Path.Combine(dir, "acad.pat"));
         Assert.DoesNotContain(" Hatch layer=", Host(out code, Path.Combine(dir, "entities.dwg")));
     }
@@ -288,5 +289,48 @@ public class Part006Tests : IDisposable
         Assert.Contains("Error: Import Entity Failure", output);
         Assert.Contains("Error: AutoCAD Core translation error: TextData.m_Height is not a number", output);
         Assert.Single(Section(output, "Entities", "Log").Split('\n'), l => l.StartsWith("  #"));
+    }
+
+    [Fact]
+    public void DrawingLayersKeepTheirColoursAndTakeTheLayerPrefix()
+    {
+        string drawing = Drawing("layers.dwg",
+            "LayerTableRecord Name=0 ColorIndex=1",
+            "LayerTableRecord Name=Walls ColorIndex=3",
+            "Line StartPoint=0,0,0 EndPoint=1,0,0",
+            "Circle Layer=Walls Center=0,0,0 Radius=1");
+        // The drawing's layer 0 is the project's own (#8), with the drawing's colour.
+        string plain = Host(out int code, drawing);
+        Assert.Equal(0, code);
+        Assert.Contains("#8 0 color=255,0,0", plain);
+        Assert.Contains("Warning: A layer by the name 0 already exists", plain);
+        // With a prefix each drawing layer is made under the prefixed name, and its entities go there.
+        string prefixed = Host(out code, drawing, "LayerPrefix=SRV_");
+        Assert.Equal(0, code);
+        string layers = Section(prefixed, "Layers", "Line styles");
+        Assert.Matches(@"#\d+ SRV_0 color=255,0,0", layers);
+        Assert.Matches(@"#\d+ SRV_Walls color=0,255,0", layers);
+        Assert.DoesNotContain(" Walls", layers);
+        string entities = Section(prefixed, "Entities", "Log");
+        Assert.Contains("Line layer=SRV_0 ", entities);
+        Assert.Contains("Circle layer=SRV_Walls ", entities);
+    }
+
+    [Fact]
+    public void ImportIntoProjectWithClashingStylesRenamesThemToFreeNames()
+    {
+        var project = new Trimble.Vce.Core.Components.Project();
+        var lineStyles = (Trimble.Vce.Core.Components.MemberContainer)project.GetMemberContainer(Trimble.Vce.Interfaces.Client.MandatoryContainers.MCLineStyle);
+        var textStyles = (Trimble.Vce.Core.Components.MemberContainer)project.GetMemberContainer(Trimble.Vce.Interfaces.Client.MandatoryContainers.MCTextStyle);
+        foreach (string name in new[] { "Fence", "Fence1", "Fence2", "FENCE" })
+        {
+            ((Trimble.Vce.SurveyCAD.ProjectLineStyle)lineStyles.Add(typeof(Trimble.Vce.SurveyCAD.ProjectLineStyle))).LSName = name;
+            ((Trimble.Vce.Core.Components.TextStyle)textStyles.Add(typeof(Trimble.Vce.Core.Components.TextStyle))).StyleName = name;
+        }
+        var importer = new Autodesk.Aecc.Trimble.Import.C3DImporter();
+        Assert.NotNull(importer.Import(Drawing("styles.dwg", "Line StartPoint=0,0,0 EndPoint=1,0,0"), project, new Trimble.Vce.Data.ImportInformation(), null, out bool recompute));
+        // The last Fence takes the next name that none of the others holds, case aside.
+        Assert.Equal(new[] { "Continuous", "Fence", "Fence1", "Fence2", "FENCE3" }, lineStyles.Members.Cast<Trimble.Vce.SurveyCAD.ProjectLineStyle>().Select(l => l.LSName));
+        Assert.Equal(new[] { "Standard", "Fence", "Fence1", "Fence2", "FENCE3" }, textStyles.Members.Cast<Trimble.Vce.Core.Components.TextStyle>().Select(t => t.StyleName));
     }
 }

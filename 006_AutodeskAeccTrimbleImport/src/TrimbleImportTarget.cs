@@ -133,7 +133,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
     public uint GetLayerIndex(string name)
     {
-      return m_LayerManager.GetLayerIndex(name);
+      return m_LayerManager.GetLayerIndex(m_LayerPrefix + name);
     }
 
     public uint GetLinetypeIndex(string name)
@@ -146,8 +146,6 @@ namespace Autodesk.Aecc.Trimble.Import
     public void CreateLayer(string name, int colorIndex)
     {
       string newName = name;
-      // m_LayerPrefix is initialised empty and nothing in this class sets it, so names pass
-      // through unchanged here.
       if ( m_LayerPrefix.Length > 0 )
       {
         newName = m_LayerPrefix + name;
@@ -392,6 +390,14 @@ namespace Autodesk.Aecc.Trimble.Import
       m_DataBlock = null;
     }
 
+    public string LayerPrefix
+    {
+      set
+      {
+        m_LayerPrefix = value;
+      }
+    }
+
     public IMemberManagement Container
     {
       get
@@ -423,12 +429,6 @@ namespace Autodesk.Aecc.Trimble.Import
     {
       LayerCollection cpLayers = (LayerCollection)m_Project.GetMemberContainer(MandatoryContainers.MCLayer);
       m_LayerManager = new LayerManager(cpLayers);
-
-      foreach (Layer cpLayer in cpLayers)
-      {
-        // Existing layers are registered under lowercased names.
-        m_LayerManager.AddLayerInfo(cpLayer.Name.ToLower(System.Globalization.CultureInfo.CurrentCulture), (int)cpLayer.SerialNumber);
-      }
     }
 
     private void initLinetypeTable()
@@ -458,7 +458,7 @@ namespace Autodesk.Aecc.Trimble.Import
         while (m_LineStyleTable.ContainsKey(newname))
         {
           count++;
-          newname += count.ToString();
+          newname = cpLineStyle.LSName.ToLower() + count.ToString();
         }
         if (String.Compare(newname, cpLineStyle.LSName, true) != 0)
         {
@@ -494,7 +494,7 @@ namespace Autodesk.Aecc.Trimble.Import
         while (m_TextStyleTable.ContainsKey(newname))
         {
           count++;
-          newname += count.ToString();
+          newname = cpTextStyle.StyleName.ToLower() + count.ToString();
         }
         if (String.Compare(newname, cpTextStyle.StyleName, true) != 0)
         {
@@ -582,6 +582,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
       global::Trimble.Vce.ForeignCad.Hatch.HatchData data = new global::Trimble.Vce.ForeignCad.Hatch.HatchData();
       applyLinearData(hatch, target, data);
+      applyViewableData(hatch, target, data);
       data.m_EntityThickness = 0;
       data.m_Normal = new Vector3D(hatch.Normal.X, hatch.Normal.Y, hatch.Normal.Z);
 
