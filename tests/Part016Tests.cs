@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Reflection;
 using System.Xml;
 using Xunit;
@@ -124,7 +125,7 @@ public class Part016Tests : IDisposable
         Write("base/migrationdatafile.xml", "<a/>");
         XmlElement root = Run(Path.Combine(dir, "base"), Path.Combine(dir, "ref"));
         Assert.Equal("added.txt", Text(root, "AddedFiles/Filename").Trim('/', '\\'));
-        Assert.Equal("removed.txt", Text(root, "RemovedFiles/Filename").Trim('/', '\\'));
+        Assert.Equal("removed.txt", string.Join(" ", root.SelectNodes("RemovedFiles/Filename").Cast<XmlNode>().Select(n => n.InnerText.Trim('/', '\\'))));
         Assert.Equal(2, root.SelectNodes("ModifiedFiles/Filename").Count);
         Assert.Equal("Files are different!", Text(root, "ModifiedFiles/Filename/FileCompareRoot"));
         Assert.Equal("*CIRCLE2", root.SelectSingleNode("ModifiedFiles/Filename/PGPCompareRoot/ModifiedValues/ModifiedValue[@key='C']/@Newvalue").Value);
@@ -173,7 +174,7 @@ public class Part016Tests : IDisposable
     public void UsageForWrongArgumentsMissingPathOrTwoKinds()
     {
         string a = Write("a.txt", "a"), pgp = Write("a.pgp", "A, *ARC");
-        foreach (string[] args in new[] { new[] { a }, new[] { a, a, "o.xml", "x" }, new[] { a, Path.Combine(dir, "missing.txt") }, new[] { a, pgp } })
+        foreach (string[] args in new[] { new[] { a }, new[] { a, a, Path.Combine(dir, "o.xml"), "x" }, new[] { a, Path.Combine(dir, "missing.txt") }, new[] { a, pgp } })
         {
             string console;
             Assert.Equal(1, Main(args, out console));
