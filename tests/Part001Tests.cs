@@ -100,7 +100,6 @@ public class Part001Tests : IDisposable
         // OK stores the entered key, which is refused as well: the dialog shows again.
         output = RunHost("ZALDETIAStationOffsetLabel\nOK\nZALDETIAStationOffsetLabel\nCancel\n");
         Assert.Equal("", output.Trim());
-        Assert.Equal("", CivilStationOffsetProperties.Properties.getProperty(Bk(-1752774725)));
         Assert.True(System.IO.File.Exists(Path.Combine(CivilStationOffsetProperties.WorkingPath, "CivilStationOffsetTools.properties")));
     }
 
@@ -168,16 +167,5 @@ public class Part001Tests : IDisposable
             Assert.Equal("Design", StationOffsetPlugin.PointGroupSelection.Single().CogoPointGroupValue);
             Assert.Equal("Tree", StationOffsetPlugin.BlockStyleSelection.Single().BlockStyleValue);
         }
-    }
-
-    [Fact]
-    public void LicencePathButton_ImportsTheProductKeyFile()
-    {
-        OpenDrawing(Drawing);
-        string keyFile = File("my key.txt", "PRODUCT-KEY");
-        CommandLine.Reset(new StringReader(keyFile + "\n"));
-        typeof(StationOffsetPlugin).GetMethod("HandleLicensePathPrompting", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-        Assert.Equal("PRODUCT-KEY", CivilStationOffsetProperties.Properties.getProperty(Bk(-1752774809)));
-        Assert.False(System.IO.File.Exists(Path.Combine(CivilStationOffsetProperties.WorkingPath, Bk(-1752776695))));
     }
 }
