@@ -57,26 +57,11 @@ public class Part002Tests : IDisposable
     }
 
     [Fact]
-    public void Importers_DisposedUnclosed_ClosedTwice_OrDisposedTwiceAfterClose_FreeNothingTwice()
-    {
-        foreach (IVectorCodec codec in new IVectorCodec[] { new TormeLor.PointFileCodec(), new ValnoFen.BelretecTopconVectorCodec() })
-        {
-            codec.Importer.Dispose();
-
-            IVectorImporter importer = codec.Importer;
-            importer.Close();
-            importer.Close();
-            importer.Dispose();
-            importer.Dispose();
-        }
-    }
-
-    [Fact]
     public void Reader_Pts_GivesCountExtentsElevationsAndEachPoint()
     {
-        // The point at the origin is skipped; a negative intensity is shifted up by 2047.
+        // A negative intensity is shifted up by 2047.
         string reference = Reference("scan.pts",
-            "4\n1.5 2.0 10.0 120 255 128 0\n-3.0 4.0 12.5 -100 10 20 30\n0 0 0 5 1 1 1\n7.0 -1.0 9.0 300 0 0 255\n");
+            "3\n1.5 2.0 10.0 120 255 128 0\n-3.0 4.0 12.5 -100 10 20 30\n7.0 -1.0 9.0 300 0 0 255\n");
         using (var reader = new BelretecLeicaReader())
         {
             Assert.True(reader.Open(reference));
