@@ -121,22 +121,17 @@ public class Part003Tests : IDisposable
         Assert.Equal(Deg(45 + 30 / 60.0 + 15 / 3600.0), Angle("45°30'15\""), 9);
         Assert.Equal(Deg(-10), Angle("R 10"), 9);
         Assert.Equal(Deg(10), Angle("L10"), 9);
+        // 45.30 is 45.2999… as a double: its minutes must still be 30.
+        Assert.Equal(Deg(45.5), Angle("45.30"), 9);
+        Assert.Equal(Deg(-10.5), Angle("R 10.30"), 9);
+        Assert.Equal(Deg(-10.5), Angle("R 10°30'"), 9);
+        Assert.Equal(Deg(-10.5), Angle("R 10 30"), 9);
         double value = 0;
         Assert.False(Utilities.GetAngleFromString("U 10", ref value));
         Assert.False(Utilities.GetAngleFromString("", ref value));
         // Angles in grads.
         CivilApplication.ActiveDocument.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value = AngleUnitType.Grad;
         Assert.Equal(Math.PI / 2, Angle("100"), 9);
-    }
-
-    [Fact]
-    public void DegreesMinutesSecondsNumbersKeepTheirMinutesAndSign()
-    {
-        // 45.30 is 45.2999… as a double: its minutes must still be 30.
-        Assert.Equal(Deg(45.5), Angle("45.30"), 9);
-        Assert.Equal(Deg(-10.5), Angle("R 10.30"), 9);
-        Assert.Equal(Deg(-10.5), Angle("R 10°30'"), 9);
-        Assert.Equal(Deg(-10.5), Angle("R 10 30"), 9);
     }
 
     [Fact]
@@ -148,19 +143,14 @@ public class Part003Tests : IDisposable
         Assert.Equal("N45°30'15.00\"E", Utilities.GetOutputDirectionOrAngle("n 45.3015 e", civil));
         Assert.Equal("S10°00'00.00\"W", Utilities.GetOutputDirectionOrAngle("S 10", civil));
         Assert.Equal("45°30'15.00\"", Utilities.OutFormatDirectionOrAngle("45 30 15", civil, false));
+        Assert.Equal("45°30'15.50\"", Utilities.OutFormatDirectionOrAngle("45 30 15.5", civil, false));
         Assert.Equal("1..16°52'47.36\"", Utilities.GetOutputDirectionOrAngle("1..16.524736", civil));
         string a = "2..1.23456";
         Assert.True(Utilities.GetPrecisionedGradsOrRadians(ref a, 2));
         Assert.Equal("2..1.23", a);
         civil.Settings.DrawingSettings.AmbientSettings.Angle.Format.Value = AngleFormatType.DecimalDegreesMinutesSeconds;
         Assert.Equal("10.300000", Utilities.OutFormatDirectionOrAngle("370.3", civil, false));
-    }
-
-    [Fact]
-    public void SecondsCarryAndOneDigitFractionsAreTenths()
-    {
-        Assert.Equal("45°30'15.50\"", Utilities.ConvertDMSToDMS("45", "30", "15.5"));
-        Assert.Equal("46.301525", Utilities.ConvertDMSToDecimalDMS("45", "89", "75.25"));
+        Assert.Equal("46.301525", Utilities.OutFormatDirectionOrAngle("45 89 75.25", civil, false));
     }
 
     [Fact]
