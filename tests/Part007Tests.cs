@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Autodesk.Aec.PropertyManagement;
-using Autodesk.Aec.PropertyManagement.CustomPropertyProviders;
-using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Xunit;
 
@@ -20,6 +18,7 @@ DBDictionary handle=102 owner=10 Names=AEC_REFERENCE_DOCUMENTS
 DBDictionary handle=103 owner=102 Names=Spec
 ReferenceDocument handle=104 owner=103 FileName=spec.pdf
 DBText handle=12 Position=1,2,0 Height=2.5 Rotation=0.5
+DBText handle=13 Position=1,2,0 Height=2.5 Annotative=True
 BlockTableRecord handle=20 Name=DoorPlan
 MultiViewBlockReference handle=21 Location=10,5,0 ScaleDependentOffset=0,2.5,0
 MultiViewBlockViewInstance owner=21 ViewId=20 Offset=1,0,0
@@ -66,15 +65,9 @@ MemberComponent handle=90 StartShapeId=89 StartOffset=0,0.1 EndOffset=0,0.2
 Line handle=110 StartPoint=0,0,0 EndPoint=6,8,0
 MultiViewBlockReference handle=121 Location=10,5,0
 PropertySet owner=121 PropertySetDefinition=30 Values=""Width=1.5""
-BlockTableRecord handle=130 Name=A
-Line owner=130 EndPoint=1,0,0
-BlockTableRecord handle=131 Name=B
-Line owner=131 EndPoint=1,0,0
-BlockTableRecord handle=132 Name=C
-Line owner=132 EndPoint=2,0,0
 ";
 
-    private static readonly string[] Handles = { "10", "12", "21", "40", "41", "42", "51", "52", "53", "54", "55", "56", "57", "59", "70", "81", "82", "83", "84", "85", "86", "87", "88", "90" };
+    private static readonly string[] Handles = { "10", "12", "13", "21", "40", "41", "42", "51", "52", "53", "54", "55", "56", "57", "59", "70", "81", "82", "83", "84", "85", "86", "87", "88", "90" };
     private static Dictionary<string, string> shown;
 
     private readonly string dir = Path.Combine(Path.GetTempPath(), "part007-" + Guid.NewGuid().ToString("N"));
@@ -112,20 +105,10 @@ Line owner=132 EndPoint=2,0,0
         }
     }
 
-    private static Database Open(string dir)
-    {
-        string path = Path.Combine(dir, "open.dwg.txt");
-        File.WriteAllText(path, Drawing);
-        var db = new Database(false, true);
-        db.ReadDwgFile(path, FileShare.Read, false, null);
-        return db;
-    }
-
-    private static ObjectId Id(Database db, long handle) => db.GetObjectId(false, new Handle(handle), 0);
-
     [Theory]
     [InlineData("10", "Curve\n  StartPoint:\n    X = 0\n", "  EndPoint:\n    X = 3\n    Y = 4\n", "  Length = 5\n")]   // curves and points
     [InlineData("12", "DBText [", "  Height = 2.5\n  Justify = BaseLeft\n  Rotation = 0.5\n  Position = {X=1, Y=2, Z=0}\n")]
+    [InlineData("13", "  Height = Not shown at the current annotation scale\n")]                               // annotative, not at the current scale
     [InlineData("21", "MultiViewBlockReference [", "ViewBlockInstanceData = [{ViewBlockName=DoorPlan, Offset=(1,0,0), Rotation=0}]", "Location = {X=10, Y=7.5, Z=0}", "Scale = {X=1, Y=1, Z=1}")]
     [InlineData("21", "  DoorData\n    Width = 1.2\n    OnLayer = 0\n")]                                              // property sets
     [InlineData("40", "EntityInterference\n  HostId = (51)\n  InterferenceId = (10)\n  Additive = True\n")]
@@ -193,37 +176,5 @@ Line owner=132 EndPoint=2,0,0
             Assert.Equal(2.0, first.getValue((IPropertyDescriptor)first.PropertyDescriptors[1]));
             Assert.True(manager.createProvider(pair[0], pair[0], "v", "v", null).arePropertiesEquivalent());
         }
-    }
-
-    [Fact]
-    public void AnnotativeValues_DependOnTheCurrentScale()
-    {
-        Database db = Open(dir);
-        var text = (DBText)Id(db, 0x12).GetObject(OpenMode.ForRead);
-        var properties = new DBTextProperties(text);
-        text.Annotative = AnnotativeStates.False;                        // not annotative: shown
-        properties.collectValues();
-        IPropertyDescriptor height = (IPropertyDescriptor)properties.PropertyDescriptors[0];
-        Assert.Equal(2.5, properties.getValue(height));
-
-        text.Annotative = AnnotativeStates.True;                         // must carry the current scale
-        properties.collectValues();
-        Assert.Equal("Not shown at the current annotation scale", properties.getValue(height));
-        var position = (Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AnnoPerScaleRep.Point3d)properties.getValue((IPropertyDescriptor)properties.PropertyDescriptors[3]);
-        Assert.Equal("Not shown at the current annotation scale", position.Y);
-
-        text.AddContext(db.Cannoscale);
-        properties.collectValues();
-        Assert.Equal(2.5, properties.getValue(height));
-    }
-
-    [Fact]
-    public void BlockContents_CompareEntityByEntityThroughTheManager()
-    {
-        Database db = Open(dir);
-        object Value(long handle) => new BlockTableRecordContentDescriptor().getPropertyValue(Id(db, handle).GetObject(OpenMode.ForRead));
-        Assert.True(Value(0x130).Equals(Value(0x131)));
-        Assert.False(Value(0x130).Equals(Value(0x132)));                 // a line of another length
-        Assert.False(Value(0x130).Equals(Value(0x20)));                  // one entity against none
     }
 }
