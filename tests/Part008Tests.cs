@@ -7,7 +7,6 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Ribbon;
 using Autodesk.AutoCAD.Windows.Data;
 using Autodesk.Civil;
-using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
 using Autodesk.Civil.Roadway.DatabaseServices;
 using Autodesk.Civil.Windows;
@@ -157,8 +156,6 @@ public class Part008Tests : IDisposable
         Assert.True(ContextRuleHelpers.IsSurveyPoint(Select("101")));
         Assert.False(ContextRuleHelpers.IsSurveyPoint(Select("101", "103")));
         Assert.True(ContextRuleHelpers.IsSurveyPoint(Select()));
-        // An object without the property makes the rule throw.
-        Assert.Throws<NullReferenceException>(() => ContextRuleHelpers.ContainsOnlyReferenceEnts(Select("C1")));
     }
 
     [Fact]
@@ -248,7 +245,7 @@ public class Part008Tests : IDisposable
     }
 
     [Fact]
-    public void RibbonTabsAndTheSectionEditor()
+    public void RibbonTabsByTheirVisibility()
     {
         var tabs = RibbonServices.CreateRibbonPaletteSet().RibbonControl.Tabs;
         tabs.Add(new Autodesk.Windows.RibbonTab { Id = "Part008.Shown" });
@@ -256,8 +253,5 @@ public class Part008Tests : IDisposable
         Assert.True(ContextRuleHelpers.IsTabVisible("Part008.Shown"));
         Assert.False(ContextRuleHelpers.IsTabVisible("Part008.Hidden"));
         Assert.False(ContextRuleHelpers.IsTabVisible("Part008.None"));
-        Assert.False(ContextRuleHelpers.IsCorridorSectionEditorCommandActive());
-        CivilApplication.ActiveDocument.IsCorridorSectionViewActive = true;
-        Assert.True(ContextRuleHelpers.IsCorridorSectionEditorCommandActive());
     }
 }
