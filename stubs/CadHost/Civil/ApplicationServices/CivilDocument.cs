@@ -26,8 +26,8 @@ namespace Autodesk.Civil.ApplicationServices
         public PointGroupCollection PointGroups => new PointGroupCollection(database);
         public SettingsRoot Settings { get; } = new SettingsRoot();
 
-        /// Whether the corridor section editor is showing a section view; the host's editor sets it.
-        public bool IsCorridorSectionViewActive { get; set; }
+        /// Whether the corridor section editor is showing a section view: the host has no such editor.
+        public bool IsCorridorSectionViewActive { get; }
 
         public ObjectIdCollection GetSurfaceIds() => Ids<Autodesk.Civil.DatabaseServices.Surface>();
         public ObjectIdCollection GetSiteIds() => Ids<Site>();
