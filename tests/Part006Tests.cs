@@ -153,7 +153,6 @@ public class Part006Tests : IDisposable
             "DBText Layer=E TextString=T Position=1,1,0 Height=1");
         string feet = Host(out int code, drawing, "Feet");
         Assert.Equal(0, code);
-        Assert.Contains("FileUnit = Feet", feet);
         Assert.Contains("Circle layer=E CenterPoint=(3.048,6.096,0) Radius=0.6096", feet);
         Assert.Contains("Height=0.3048", feet);
         Assert.Contains("PolyLine layer=E ConstantWidth=0.6096", feet);

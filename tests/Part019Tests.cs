@@ -49,7 +49,6 @@ public class Part019Tests : IDisposable
     public void Host_Loads019_AndItsCommandsQueueTheHostsViewFrameAndSheetCommands()
     {
         string output = Host("showFormCreateViewFrame\nshowFormCreateSheets\n");
-        Assert.DoesNotContain("failed", output);
         Assert.Equal(new[] { "Unknown command: CREATEVIEWFRAMES", "Unknown command: CREATESHEETS" },
             output.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0));
     }
