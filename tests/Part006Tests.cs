@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Part 006: the drawing importer, each job run through the survey host program (SurveyHost.Program.Run,
@@ -114,12 +115,15 @@ public class Part006Tests : IDisposable
             "Xline Layer=E BasePoint=2,2,0 UnitDir=1,0,0",
             "ProxyEntity handle=A4 Layer=E",
             "Circle owner=A4 Layer=E Center=7,7,0 Radius=1",
-            "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1 ColorIndex=2"));
+            "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1 ColorIndex=2",
+            "LayerTableRecord Name=Topo",
+            "Hatch handle=A5 Layer=Topo PatternName=ANSI31",
+            "Circle owner=A5 Layer=Topo Center=0,0,0 Radius=1"));
         Assert.Equal(0, code);
         string entities = Section(output, "Entities", "Log");
         foreach (string type in new[] { "Point", "Line", "Arc", "Ellipse", "ThreeDPoly", "Spline", "ThreeDFace",
             "Solid", "Trace", "MLine", "Leader", "Text", "MText", "Ray", "XLine", "Hatch" })
-            Assert.Single(entities.Split('\n'), l => l.Contains(" " + type + " layer="));
+            Assert.Single(entities.Split('\n'), l => l.Contains(" " + type + " layer=E"));
         Assert.Equal(2, entities.Split('\n').Count(l => l.Contains(" Circle layer=E")));
         Assert.Equal(2, entities.Split('\n').Count(l => l.Contains(" PolyLine layer=E")));
 
@@ -140,6 +144,9 @@ public class Part006Tests : IDisposable
         // A hatch is made only with its pattern file, here beside the drawing; metres scale it by 0.3048.
         // It takes its layer, colour and visibility as every other entity does.
         Assert.Matches(@" Hatch layer=E .*PatternName=ANSI31 PatternScale=0.3048 PatternSpace=1 PatternType=Predefined BoundingBox=\(3,4,1\)..\(3,4,1\) .*Color=255,255,0 Visible=True ", entities);
+        // A hatch's loop becomes a project entity of its own, which the hatch names by its serial.
+        string circle = Regex.Match(entities, @"#(\d+) Circle layer=Topo CenterPoint=\(0,0,0\) Radius=1 ").Groups[1].Value;
+        Assert.Matches(@" Hatch layer=Topo .*NumberOfLoops=1 Boundaries=\[\[" + circle + @"\]\] ", entities);
         File.Delete(Path.Combine(dir, "acad.pat"));
         Assert.DoesNotContain(" Hatch layer=", Host(out code, Path.Combine(dir, "entities.dwg")));
     }

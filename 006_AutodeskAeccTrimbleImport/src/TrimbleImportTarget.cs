@@ -654,9 +654,8 @@ namespace Autodesk.Aecc.Trimble.Import
       data.m_Boundaries = new uint[hatch.NumberOfLoops][];
       for (int i = 0; i < hatch.NumberOfLoops; ++i)
       {
-        // retObj is never assigned, so any hatch with at least one loop returns 0 before its
-        // entity is created.
         object retObj = null;
+        ((Autodesk.AutoCAD.Interop.Common.AcadHatch)hatch.AcadObject).GetLoopAt(i, out retObj);
         if (retObj == null)
         {
           return 0;
@@ -666,6 +665,8 @@ namespace Autodesk.Aecc.Trimble.Import
 
         for (int j = 0; j < loops.Length; ++j)
         {
+          DBObject boundary = (DBObject)loops.GetValue(j);
+          data.m_Boundaries[i][j] = Importer.GetTranslator(boundary.GetType()).Translate(boundary, source, target);
         }
       }
 

@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's hatch (Autodesk.AutoCAD.DatabaseServices.Hatch): a pattern filling the
 // loops that the drawing file gives as curves the hatch owns. Its extents are its loops', or its
-// pattern origin at its elevation when it has none.
+// pattern origin at its elevation when it has none. Its COM face gives loop i's boundary objects as
+// an array holding the one curve the drawing file gives for that loop.
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AutoCAD.Colors;
@@ -40,6 +41,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         object AcadHatch.GradientColor1 => GradientColor1;
         object AcadHatch.GradientColor2 => GradientColor2;
         bool AcadHatch.GradientCentered => GradientShift == 0;
+        void AcadHatch.GetLoopAt(int index, out object loop) => loop = new object[] { loops[index] };
 
         public override Extents3d GeometricExtents
         {
