@@ -105,11 +105,11 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
         catch (System.Exception exc)
         {
             // If the exception happens before the form exists, LabelForm is still null here and
-            // setting the icon on the next line throws.
+            // the report keeps its default icon.
             Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             var report = new IDSUtils.General.ErrorReportDialog(true, string.Empty)
             {
-                Icon = LabelForm.Icon
+                Icon = LabelForm != null ? LabelForm.Icon : null
             };
             report.ShowErrorReportDialog(version.ToString(), exc, StringResources.bk(-1752775525));
         }
@@ -538,6 +538,10 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
         Line line = new Line(centerpoint, new Point3d(newpoint.X, newpoint.Y, 0));
 
         double cY, cX;
+
+        // A vertical chord has no finite slope, so the tag steps along Y away from newpoint.
+        if (centerpoint.X == newpoint.X)
+            return new Point2d(centerpoint.X, centerpoint.Y + (newpoint.Y < centerpoint.Y ? radius : -radius));
 
         // For chords that are closer to horizontal, the method steps radius along X. For steep
         // chords it steps along Y, which avoids dividing by a near-zero slope.
