@@ -1047,7 +1047,6 @@ namespace AeccCoGoEditor
 					myT.Commit();
 					myT.Dispose();
 					tm.Dispose();
-					db.Dispose();
 				}
 			}
 			catch (Exception exc123)
@@ -1460,7 +1459,7 @@ namespace AeccCoGoEditor
 				Editor ed = dm.MdiActiveDocument.Editor;
 				var db = dm.MdiActiveDocument.Database;
 				var tm = db.TransactionManager;
-				using (tm.StartTransaction())
+				using (Transaction layerTr = tm.StartTransaction())
 				{
 					var acLypeTbl = (LayerTable)(tm.GetObject(db.LayerTableId, OpenMode.ForRead, false));
 					ObjectIdCollection _LayerCollection = new ObjectIdCollection();
@@ -1471,8 +1470,11 @@ namespace AeccCoGoEditor
 					{
 						LayerTableRecord acLyrTblRec = new LayerTableRecord();
 						acLyrTblRec.Name = sLayer;
+						acLypeTbl.UpgradeOpen();
 						holdObject = acLypeTbl.Add(acLyrTblRec);
+						tm.AddNewlyCreatedDBObject(acLyrTblRec, true);
 					}
+					layerTr.Commit();
 					return holdObject;
 				}
 			}
