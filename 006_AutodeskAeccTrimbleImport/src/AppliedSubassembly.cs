@@ -22,11 +22,11 @@ namespace Autodesk.Aecc.Trimble.Import
 		private CalculatedLinkCollection m_CalculatedLinkCollection;
 
 		/// <summary>
-		/// The name argument is not stored here; Name stays null until assigned, so no requested
-		/// name matches it before then.
+		/// The name argument is stored as Name, so requested names can match it.
 		/// </summary>
 		public AppliedSubassembly(string name, int sourceId)
 		{
+			Name = name;
 			m_SourceId = sourceId;
 			m_IsShape = false;
 		}
