@@ -16,6 +16,7 @@ namespace Autodesk.Aecc.Trimble.Import
         private Database m_Db;
         private Transaction m_Transaction;
         private ulong m_ObjectCount;
+        private Database m_PrevWorkingDb;
 
         public C3DImportSource(String fileName)
         {
@@ -105,13 +106,14 @@ namespace Autodesk.Aecc.Trimble.Import
 
         public void Open()
         {
+            m_PrevWorkingDb = HostApplicationServices.WorkingDatabase;
             //read drawing
             m_Db = new Database(false, true);
             // FileShare.Read lets other processes read the file while it is open here, but not
             // write to it.
             m_Db.ReadDwgFile(m_DwgFileName, FileShare.Read, true, null);
             // Made the working database so that code run during import resolves against this
-            // drawing; Close resets it to null.
+            // drawing; Close restores the previous working database.
             HostApplicationServices.WorkingDatabase = m_Db;
 
 
@@ -132,7 +134,8 @@ namespace Autodesk.Aecc.Trimble.Import
             m_Transaction.Dispose();
             m_Transaction = null;
 
-            HostApplicationServices.WorkingDatabase = null;
+            HostApplicationServices.WorkingDatabase = m_PrevWorkingDb;
+            m_PrevWorkingDb = null;
             m_Db.Dispose();
             m_Db = null;
         }
