@@ -276,9 +276,8 @@ public class Part006Tests : IDisposable
         {
             string output = Host(out int code, file);
             Assert.Equal(1, code);
-            // Open throws before the transaction starts, so the importer's own clean-up throws.
-            Assert.Contains("Import failed: System.NullReferenceException", output);
             Assert.Contains("Import failed: no imported file", output);
+            Assert.DoesNotContain("NullReferenceException", output);
         }
     }
 

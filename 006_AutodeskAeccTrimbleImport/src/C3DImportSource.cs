@@ -130,9 +130,13 @@ namespace Autodesk.Aecc.Trimble.Import
 
         public void Close()
         {
-            // Disposing the transaction comes before disposing the database it belongs to.
-            m_Transaction.Dispose();
-            m_Transaction = null;
+            // Disposing the transaction comes before disposing the database it belongs to. There is
+            // none when Open threw before starting it.
+            if (m_Transaction != null)
+            {
+                m_Transaction.Dispose();
+                m_Transaction = null;
+            }
 
             HostApplicationServices.WorkingDatabase = m_PrevWorkingDb;
             m_PrevWorkingDb = null;
@@ -146,7 +150,10 @@ namespace Autodesk.Aecc.Trimble.Import
         }
         public void Abort()
         {
-            m_Transaction.Abort();
+            if (m_Transaction != null)
+            {
+                m_Transaction.Abort();
+            }
         }
 
 		/// <summary>

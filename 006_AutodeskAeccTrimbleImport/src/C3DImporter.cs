@@ -76,6 +76,8 @@ namespace Autodesk.Aecc.Trimble.Import
             // exception is only written to debug output, so the caller still gets ImportedFile.
             try
             {
+                this.m_ImportSource = null;
+                this.m_ImportTarget = null;
                 m_ImportInfo = importInformation;
                 m_ImportInfo.AddFile(fileName);
                 // m_IsHostAppInitialized is never set to true here, so HostApp.Initialize runs on
@@ -122,18 +124,27 @@ namespace Autodesk.Aecc.Trimble.Import
             catch (Exception e)
             {
                 // If the constructor of C3DImportSource or of the target throws, that field is
-                // null or holds the last import's value, and the catch and finally then act on it.
-                this.m_ImportSource.Abort();
-                this.m_ImportTarget.Undo();
+                // null, and the catch and finally skip it.
+                if (this.m_ImportSource != null)
+                {
+                    this.m_ImportSource.Abort();
+                }
+                if (this.m_ImportTarget != null)
+                {
+                    this.m_ImportTarget.Undo();
+                }
                 System.Diagnostics.Debug.WriteLine(e);
             }
             finally
             {
                 // Closing the import also involves closing the imported and updated
                 // database.
-                this.m_ImportSource.Close();
+                if (this.m_ImportSource != null)
+                {
+                    this.m_ImportSource.Close();
+                }
             }
-            return this.m_ImportTarget.ImportedFile;
+            return this.m_ImportTarget != null ? this.m_ImportTarget.ImportedFile : null;
         }
 
         #endregion
