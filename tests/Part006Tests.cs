@@ -184,10 +184,12 @@ public class Part006Tests : IDisposable
             "AlignmentArc owner=A0 StartPoint=100,0 EndPoint=150,50 Radius=50",
             "AlignmentLine owner=A0 StartPoint=150,50 EndPoint=150,150",
             "AlignmentArc owner=A0 StartPoint=150,150 EndPoint=150,150 Radius=50",
+            "Profile owner=A0 Name=EG StyleId=50 PVIPoints=0,100;200,103",
             "Profile handle=B0 owner=A0 Name=FG StyleId=50",
             "ProfileTangent owner=B0 StartStation=0 EndStation=80 StartElevation=100 EndElevation=104",
             "ProfileParabolaSymmetric owner=B0 StartStation=80 EndStation=120 PVIElevation=105 GradeIn=0.05 GradeOut=-0.02",
-            "ProfileTangent owner=B0 StartStation=120 EndStation=200 StartElevation=104.6 EndElevation=103"), "Feet");
+            "ProfileTangent owner=B0 StartStation=120 EndStation=200 StartElevation=104.6 EndElevation=103",
+            "Alignment Name=Empty Layer=C-ALIGN"), "Feet");
         Assert.Equal(0, code);
         string entities = Section(output, "Entities", "Log");
         Assert.Contains("ProfileView\n", entities);
@@ -197,6 +199,10 @@ public class Part006Tests : IDisposable
         // An arc of no chord is left out with a warning that names its points and the alignment.
         Assert.Contains("Warning: The start point (150,150) is the same as the end point (150,150) on alignment CL1.  ", output);
         Assert.Contains("VerticalAlignment FG layer=C-PROF color=0,255,255 start=0/30.48 VPI=24.384/31.6992 VPI=30.48/32.004(6.096+6.096) VPI=60.96/31.3944", entities);
+        // A profile of no entities and an alignment of none come through without a failure.
+        Assert.Contains("VerticalAlignment EG layer=C-PROF color=0,255,255 start=0/30.48\n", entities);
+        Assert.Contains("HorizontalAlignment Empty layer=C-ALIGN", entities);
+        Assert.DoesNotContain("Import Entity Failure", output);
     }
 
     static readonly string[] Corridor =

@@ -50,12 +50,15 @@ namespace Autodesk.Aecc.Trimble.Import
             hAlign.Color = System.Drawing.Color.Red;
             hAlign.Layer = target.GetLayerIndex(((Entity)alignment).Layer);
             // The reference location is the start point of the first sub-entity of the entity with
-            // order 0; this assumes the collection is not empty, which holds here only for
-            // reference alignments.
-            CivilLandDbAux.AlignmentEntity curEntity = alignEntities.GetEntityByOrder(0);
-            hAlign.ReferenceLocation = new Trimble_Geometry.Point3D(
-                UnitsTools.ToNormalizedUnit(curEntity[0].StartPoint.X),
-                UnitsTools.ToNormalizedUnit(curEntity[0].StartPoint.Y));
+            // order 0; it is only set when the collection is not empty.
+            CivilLandDbAux.AlignmentEntity curEntity = null;
+            if (alignEntities.Count > 0)
+            {
+                curEntity = alignEntities.GetEntityByOrder(0);
+                hAlign.ReferenceLocation = new Trimble_Geometry.Point3D(
+                    UnitsTools.ToNormalizedUnit(curEntity[0].StartPoint.X),
+                    UnitsTools.ToNormalizedUnit(curEntity[0].StartPoint.Y));
+            }
 
             int i;
             CivilLandDbAux.AlignmentSubEntity curSub;
@@ -98,6 +101,8 @@ namespace Autodesk.Aecc.Trimble.Import
                             // example, chord 10 and radius 10 give theta = asin(0.5), about 0.5236
                             // rad, so the delta is about 1.047 rad (60°).
                             double theta = System.Math.Asin(CurveLength.Value / 2.0 / (double)CurveRadius);
+                            if (subArc.Length > System.Math.PI * subArc.Radius)
+                                theta = System.Math.PI - theta;
                             Trimble_Parameters.ArcDelta ArcDelta = new Trimble_Parameters.ArcDelta(theta * 2);
                             // The chord bearing is turned back by half the delta to get the
                             // tangent bearing at the arc start: it goes one way for a right-hand
@@ -144,13 +149,13 @@ namespace Autodesk.Aecc.Trimble.Import
                         }
                         else
                         {
-                            // Ten steps of one tenth of the station range each. Floating-point
-                            // drift can add an eleventh short step, because the loop tests with <
-                            // against EndStation.
+                            // Ten steps of one tenth of the station range each. The loop stops
+                            // half a step before EndStation, so floating-point drift cannot add
+                            // an eleventh step.
                             double dStep = (subSpiral.EndStation - subSpiral.StartStation) * 0.1;
                             double dStation = subSpiral.StartStation;
 
-                            while (dStation < subSpiral.EndStation)
+                            while (dStation < subSpiral.EndStation - dStep * 0.5)
                             {
                                 double dOffset = 0;
                                 double dNorthing = 0;
@@ -211,12 +216,12 @@ namespace Autodesk.Aecc.Trimble.Import
                 }
 
                 CivilLandDbAux.ProfileEntityCollection profileEntities = curVertCollection.Entities;
-                bool processed = false;
-                uint processEnt = profileEntities.FirstEntity;
+                bool processed = 0 == profileEntities.Count;
+                uint processEnt = processed ? 0u : profileEntities.FirstEntity;
 
                 // The profile entities are walked as a linked list from FirstEntity through
-                // EntityAfter until LastEntity is reached. A profile with no entities, or a chain
-                // that never reaches LastEntity, is not guarded against.
+                // EntityAfter until LastEntity is reached. A profile with no entities is skipped;
+                // a chain that never reaches LastEntity is not guarded against.
                 while (!processed)
                 {
                     CivilLandDbAux.ProfileEntity pEnt = profileEntities.EntityAtId(processEnt);

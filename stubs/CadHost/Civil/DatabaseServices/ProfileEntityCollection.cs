@@ -20,6 +20,7 @@ namespace Autodesk.Civil.DatabaseServices
             }
         }
 
+        public int Count => entities.Count;
         public uint FirstEntity => entities.Count == 0 ? 0 : 1u;
         public uint LastEntity => (uint)entities.Count;
 
