@@ -49,6 +49,7 @@ public class Part006Tests : IDisposable
             "TextStyleTableRecord handle=A0 Name=Roman",
             "BlockTableRecord handle=B0 Name=Door Origin=1,2,0",
             "AttributeDefinition owner=B0 Layer=Notes Tag=NUMBER Prompt=No. TextString=1 Height=0.25 TextStyleId=A0",
+            "AttributeDefinition owner=B0 Layer=Notes Tag=WIDTH Height=0.25 HorizontalMode=TextAlign Position=0,0,0 AlignmentPoint=0.9,0,0",
             "Line owner=B0 Layer=Walls StartPoint=0,0,0 EndPoint=0.9,0,0",
             "Line Layer=Walls StartPoint=0,0,0 EndPoint=10,0,0 Linetype=DASHDOT",
             "BlockReference handle=C0 Layer=Walls BlockTableRecord=B0 Position=5,0,0",
@@ -76,6 +77,8 @@ public class Part006Tests : IDisposable
         string blocks = Section(output, "Blocks", "Entities");
         Assert.Contains("Door origin=(1,2,0)", blocks);
         Assert.Contains("Attribute layer=Notes TagString=NUMBER PromptString=No. DefaultString=1", blocks);
+        // Aligned text keeps its second point.
+        Assert.Contains("InsertionPoint=(0,0,0) TextalignmentPoint=(0.9,0,0) Alignment=ALIGNED", blocks);
         Assert.Contains("Line layer=Walls V1=(0,0,0) V2=(0.9,0,0)", blocks);
         // The insert refers to the block and to its attribute entity.
         string door = System.Text.RegularExpressions.Regex.Match(blocks, @"#(\d+) Door").Groups[1].Value;

@@ -59,12 +59,10 @@ namespace Autodesk.Aecc.Trimble.Import
             data.m_Backward = attrDef.IsMirroredInX;
             data.m_UpsideDown = attrDef.IsMirroredInY;
 
-            // For aligned, fit and left justification the text alignment point is taken from the
+            // For left justification the text alignment point is taken from the
             // insertion position. Every other justification uses the definition's own alignment
             // point.
-            if (data.m_Alignment == AcAlignment.ALIGNED ||
-                data.m_Alignment == AcAlignment.FIT ||
-                data.m_Alignment == AcAlignment.LEFT)
+            if (data.m_Alignment == AcAlignment.LEFT)
             {
                 data.m_TextalignmentPoint = new Point3D(positionArray[0], positionArray[1], positionArray[2]);
             }
