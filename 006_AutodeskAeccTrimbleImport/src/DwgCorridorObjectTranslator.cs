@@ -120,7 +120,7 @@ namespace Autodesk.Aecc.Trimble.Import
                         {
                             m_NumAssembliesRead++;
                             // AssemblyID is read but not used further in this method.
-                            int AssemblyID = appliedAssembly.AssemblyId.OldIdPtr.ToInt32();
+                            int AssemblyID = unchecked((int)appliedAssembly.AssemblyId.OldIdPtr.ToInt64());
 
                             AppliedAssembly a = new AppliedAssembly("AppliedAssembly " + index_appliedSubAss++);
 
@@ -128,7 +128,7 @@ namespace Autodesk.Aecc.Trimble.Import
                             foreach (Autodesk.Civil.Roadway.DatabaseServices.AppliedSubassembly appliedSub in appliedSubassemblies)
                             {
                                 m_NumSubassembliesRead++;
-                                int subAssemblyID = appliedSub.SubassemblyId.OldIdPtr.ToInt32();
+                                int subAssemblyID = unchecked((int)appliedSub.SubassemblyId.OldIdPtr.ToInt64());
                                 AppliedSubassembly a1 = new AppliedSubassembly("AppliedSubassembly " + index_subAssembly++, subAssemblyID);
 
                                 Point3d point1 = appliedSub.OriginStationOffsetElevationToBaseline;

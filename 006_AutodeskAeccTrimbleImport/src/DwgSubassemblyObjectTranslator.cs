@@ -27,7 +27,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
             String name = assembly.Name;
             String val = null;
-            int hand = assembly.ObjectId.OldIdPtr.ToInt32();
+            int hand = unchecked((int)assembly.ObjectId.OldIdPtr.ToInt64());
 
             // Keys are display names, and Dictionary.Add throws on a duplicate, so two parameters
             // sharing a display name abort the whole translation.
