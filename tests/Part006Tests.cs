@@ -121,7 +121,8 @@ public class Part006Tests : IDisposable
             "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1 ColorIndex=2",
             "LayerTableRecord Name=Topo",
             "Hatch handle=A5 Layer=Topo PatternName=ANSI31",
-            "Circle owner=A5 Layer=Topo Center=0,0,0 Radius=1"));
+            "Circle owner=A5 Layer=Topo Center=0,0,0 Radius=1",
+            "Leader Layer=Topo Points=0,0,0;1,0,0;2,0,0;3,0,0;4,0,0;5,0,0;6,0,0;7,0,0 DimensionStyle=D1"));
         Assert.Equal(0, code);
         string entities = Section(output, "Entities", "Log");
         foreach (string type in new[] { "Point", "Line", "Arc", "Ellipse", "ThreeDPoly", "Spline", "ThreeDFace",
@@ -150,6 +151,8 @@ public class Part006Tests : IDisposable
         // A hatch's loop becomes a project entity of its own, which the hatch names by its serial.
         string circle = Regex.Match(entities, @"#(\d+) Circle layer=Topo CenterPoint=\(0,0,0\) Radius=1 ").Groups[1].Value;
         Assert.Matches(@" Hatch layer=Topo .*NumberOfLoops=1 Boundaries=\[\[" + circle + @"\]\] ", entities);
+        // A leader's last sample is its end point.
+        Assert.Contains("Leader layer=Topo Points=[(0,0,0) (0.7,0,0) (1.4,0,0) (2.1,0,0) (2.8,0,0) (3.5,0,0) (4.2,0,0) (4.9,0,0) (5.6,0,0) (6.3,0,0) (7,0,0)]", entities);
         File.Delete(Path.Combine(dir, "acad.pat"));
         Assert.DoesNotContain(" Hatch layer=", Host(out code, Path.Combine(dir, "entities.dwg")));
     }

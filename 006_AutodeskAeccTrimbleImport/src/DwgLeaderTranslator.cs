@@ -141,14 +141,13 @@ namespace Autodesk.Aecc.Trimble.Import
                 // give a step of 0.2 and sample 0, 0.2, and so on up to 2.
                 double incrementSize = (endOffset - startOffset) / NUM_SEGMENTS;
                 double theOffset = startOffset;
-                // This is a floating-point accumulation, so the last sample depends on rounding
-                // against the end parameter.
-                while (theOffset <= endOffset)
+                // Each sample is computed from its index, and the last sample is the end parameter.
+                for (int i = 0; i <= (int)NUM_SEGMENTS; i++)
                 {
+                    theOffset = (i == (int)NUM_SEGMENTS) ? endOffset : startOffset + i * incrementSize;
                     Point3d point3d = UnitsTools.ToNormalizedUnit(
                         dwgLeader.GetPointAtParameter(theOffset));
                     foreignCadLeader.m_Points.Add(new Point3D(point3d.X, point3d.Y, point3d.Z));
-                    theOffset += incrementSize;
                 }
 
                 // No annotative object supported in drawing to explode
