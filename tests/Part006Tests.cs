@@ -121,6 +121,7 @@ public class Part006Tests : IDisposable
             "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1 ColorIndex=2",
             "LayerTableRecord Name=Topo",
             "Hatch handle=A5 Layer=Topo PatternName=ANSI31",
+            "DBText Layer=Topo TextString=C Position=1,1,0 Height=0.5 HorizontalMode=TextCenter AlignmentPoint=3,1,0",
             "Circle owner=A5 Layer=Topo Center=0,0,0 Radius=1",
             "Leader Layer=Topo Points=0,0,0;1,0,0;2,0,0;3,0,0;4,0,0;5,0,0;6,0,0;7,0,0 DimensionStyle=D1"));
         Assert.Equal(0, code);
@@ -144,6 +145,7 @@ public class Part006Tests : IDisposable
         Assert.Contains("LeaderType=LineWithArrow DimStyleName=Arrows DimTAD=1 TextGap=0.1 DimensionLineColor=253:0,0,0", entities);
         Assert.Contains("Text layer=E Height=0.5 WidthFactor=1 Oblique=0 Point0=(1,1,0) TextString=Text RotateAngle=0 BackWard=False Alignment=Right AlignmentPoint=(3,1,0)", entities);
         Assert.Contains("Ray layer=E Point0=(1,1,0) UnitVector=(0,1,0)", entities);
+        Assert.Matches(@"Text layer=Topo .* Alignment=\w*Center AlignmentPoint=\(3,1,0\)", entities);
         Assert.Contains("Circle layer=E CenterPoint=(7,7,0) Radius=1", entities);
         // A hatch is made only with its pattern file, here beside the drawing; metres scale it by 0.3048.
         // It takes its layer, colour and visibility as every other entity does.

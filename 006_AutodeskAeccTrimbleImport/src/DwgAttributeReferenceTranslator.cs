@@ -71,11 +71,9 @@ namespace Autodesk.Aecc.Trimble.Import
 				viewcadAttributeReference.m_Backward = attributeRefObj.IsMirroredInX;
 				viewcadAttributeReference.m_UpsideDown = attributeRefObj.IsMirroredInY;
 
-				// For left, middle and center alignment the insertion position doubles as the
-				// alignment point; for all other alignments the converted AlignmentPoint is used.
-				if (viewcadAttributeReference.m_Alignment == AcAlignment.acAlignMiddle ||
-				    viewcadAttributeReference.m_Alignment == AcAlignment.acAlignCenter ||
-				    viewcadAttributeReference.m_Alignment == AcAlignment.acAlignLeft)
+				// For left alignment the insertion position doubles as the alignment point; for all
+				// other alignments the converted AlignmentPoint is used.
+				if (viewcadAttributeReference.m_Alignment == AcAlignment.acAlignLeft)
 				{
 					viewcadAttributeReference.m_TextalignmentPoint = new Point3D(points[0], points[1], points[2]);
 				}

@@ -54,11 +54,9 @@ namespace Autodesk.Aecc.Trimble.Import
 				vceText.m_RotateAngle = textObj.Rotation;
 				vceText.m_BackWard = textObj.IsMirroredInX;
 				vceText.m_Alignment = DataConversionTools.ConvertAlignment(textObj.HorizontalMode, textObj.VerticalMode);
-				// Left, middle and center alignment reuse the converted Position; every other
+				// Left alignment reuses the converted Position; every other
 				// alignment takes the converted AlignmentPoint.
-				if (vceText.m_Alignment == AcAlignment.acAlignLeft ||
-				    vceText.m_Alignment == AcAlignment.acAlignMiddle ||
-				    vceText.m_Alignment == AcAlignment.acAlignCenter)
+				if (vceText.m_Alignment == AcAlignment.acAlignLeft)
 				{
 					vceText.m_AlignmentPoint = new Point3D(point0[0], point0[1], point0[2]);
 				}
