@@ -675,13 +675,13 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 			}
         }
         /// <summary>
-        /// The slot comes from indexOf. -1 yields null and no read is made.
+        /// The slot comes from indexOf. -1, or an index past the last slot, yields null and no read is made.
         /// </summary>
         public object getPropertyValue(object obj)
         {
             int i = indexOf(obj);
 
-            if (i < 0)
+            if (i < 0 || i >= m_info.Count)
             {
                 return null;
             }

@@ -90,7 +90,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.AecMaterials
         {
             // A negative index means that no slot handles obj and that obj is not a usable number.
             int index = indexOf(obj);
-            if (index < 0)
+            if (index < 0 || index >= m_info.Count)
                 return null;
 
             MaterialDescriptorInfo info = m_info[index] as MaterialDescriptorInfo;
