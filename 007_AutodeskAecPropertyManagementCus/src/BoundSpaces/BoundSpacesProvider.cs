@@ -176,6 +176,10 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 
 		internal static string getDisplayName(object obj)
 		{
+			if (obj == null)
+			{
+				return null;
+			}
 			ClassDescriptor classDesc = PropertyUtilities.loadClassDescriptor (obj.GetType());
 			return (classDesc.LocalName.LocalText);
 		}
