@@ -55,13 +55,13 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 		//IPropertyValueProvider
 		public object getPropertyValue(object obj)
 		{
-			// An object without a valid id is looked up as null, which matches the first slot
+			// An object without a valid id, other than an int slot index, is looked up as null, which matches the first slot
 			// still holding no object. If there is no match, the value is converted to an int and
 			// used directly as the slot index. A value that cannot be converted gives null.
 			int nID = -1;
 			object valObj = obj;
 
-			if (PropertyManagement.PropertyUtilities.getObjectId(obj).IsNull)
+			if (!(obj is int) && PropertyManagement.PropertyUtilities.getObjectId(obj).IsNull)
 				valObj = null;
 
 			nID = m_objects.IndexOf (valObj);
@@ -77,7 +77,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 				}
 			}
 
-			if (nID < 0)
+			if (nID < 0 || nID >= m_propSets.Count)
 			{
 				return null;
 			}
