@@ -119,8 +119,8 @@ PropertySet owner=121 PropertySetDefinition=30 Values=""Width=1.5""
     [InlineData("52", "  NumberBaysX = 4\n  NumberBaysY = 2\n")]
     [InlineData("53", "  Origin:\n    X = 1\n", "  LowerBound:\n    X = 1\n    Y = 1\n", "  UpperBound:\n    X = 3\n    Y = 2\n")]
     [InlineData("54", "FeatureControlFrame [", "  Location = {X=5, Y=5, Z=0}\n")]
-    [InlineData("55", "  Vertices = [(0,0,0); (1,0,0)]\n")]                                                        // polyface: no face records
-    [InlineData("56", "  Vertices = [(0,0,1); (1,1,2)]\n")]
+    [InlineData("55", "PolyFaceMesh [sys16#304]\n  Vertices = [(0,0,0); (1,0,0)]\n")]                                                        // polyface: no face records
+    [InlineData("56", "PolygonMesh [Common#305]\n  Vertices = [(0,0,1); (1,1,2)]\n")]
     [InlineData("57", "Spline\n  ControlPoints = [(0,0,0); (1,2,0); (4,0,0)]\n  FitPoints = [(0,0,0); (4,0,0)]\n")]
     [InlineData("59", "  MassGroupAttachedTo = (58)\n")]
     [InlineData("10", "  BoundSpaces = Yes\n")]

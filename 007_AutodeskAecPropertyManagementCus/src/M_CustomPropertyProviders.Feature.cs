@@ -11,7 +11,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 	/// </summary>
 
 	public class PolyfaceMeshPropertyProvider 
-		: _GSimplePropertyProvider<PolyfaceMeshProperties, Face>
+		: _GSimplePropertyProvider<PolyfaceMeshProperties, PolyFaceMesh>
 	{
 		/// <summary>
 		/// Constructor arguments are passed on to the base provider unchanged.

@@ -976,7 +976,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 	/// A property provider for access to polys
 	///</summary>
 	public class PolygonMeshPropertyProvider : _GSimplePropertyProvider<PolygonMeshProperties, 
-																		Face>
+																		PolygonMesh>
 	{
 		///<summary> Standard description </summary>
 		protected override string getLocalString()
