@@ -772,9 +772,9 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                     if(info.IsAutomatic)
                     {
                         object obj  = info.TargetObject;
-						// An Aec ObjectId is used as is. An AutoCAD ObjectId is converted to
-						// obtain its BlockRefPath. Any other target, including a DBObject, is read
-						// without a target here, unlike in getValue.
+						// An Aec ObjectId is used as is. An AutoCAD ObjectId, or a DBObject's
+						// ObjectId, is converted to obtain its BlockRefPath. Any other target is
+						// read without a target.
 						if (obj is Autodesk.Aec.DatabaseServices.ObjectId)
 						{
                             Autodesk.Aec.DatabaseServices.ObjectId tempObj = obj as Autodesk.Aec.DatabaseServices.ObjectId;
@@ -783,6 +783,11 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 						else if (obj is Autodesk.AutoCAD.DatabaseServices.ObjectId)
 						{
 							Autodesk.Aec.DatabaseServices.ObjectId aorealObj  = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId((Autodesk.AutoCAD.DatabaseServices.ObjectId)obj);
+							pair = propSet.GetValueAndUnitAt(aorealObj.Id, aorealObj.BlockRefPath, info.Id);
+						}
+						else if (obj is Autodesk.AutoCAD.DatabaseServices.DBObject)
+						{
+							Autodesk.Aec.DatabaseServices.ObjectId aorealObj  = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId(((Autodesk.AutoCAD.DatabaseServices.DBObject)obj).ObjectId);
 							pair = propSet.GetValueAndUnitAt(aorealObj.Id, aorealObj.BlockRefPath, info.Id);
 						}
 						else
