@@ -186,10 +186,13 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 			if (!objId.Id.IsNull)
 			{
 				Autodesk.AutoCAD.DatabaseServices.ObjectId id = objId.Id;
-				ObjectIdCollection blockRefPath = objId.BlockRefPath;
+				ObjectIdCollection blockRefPath = new ObjectIdCollection();
+				foreach (Autodesk.AutoCAD.DatabaseServices.ObjectId pathId in objId.BlockRefPath)
+				{
+					blockRefPath.Add(pathId);
+				}
 				// The first block reference becomes the separate container argument, and only the
-				// remaining path is passed on; the caller's path collection is modified by the
-				// RemoveAt.
+				// remaining path is passed on; the RemoveAt works on a local copy of the path.
 				Autodesk.AutoCAD.DatabaseServices.ObjectId obj = blockRefPath[0];
 				blockRefPath.RemoveAt(0);
 				propSets = PropertyDataServices.GetPropertySets(id, obj, blockRefPath);
