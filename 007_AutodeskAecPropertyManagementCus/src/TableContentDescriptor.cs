@@ -391,12 +391,12 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             if (ClassValidator.isDerivedFrom(obj, typeof(Table)))
             {
 	            Table table = obj as Table;
-	            // GetAngleTo gives the unsigned angle between two vectors, in the range 0 to pi.
-	            // For example, directions (0,1,0) and (0,-1,0) both yield pi/2, so turning the
-	            // table either way by 90 degrees gives the same value.
+	            // The angle is measured from the X axis to the table direction about the table
+	            // normal, in the range 0 to 2 pi. For example, directions (0,1,0) and (0,-1,0)
+	            // yield pi/2 and 3 pi/2.
 	            Vector3d dir = table.Direction;
 	            Vector3d rotZero = new Vector3d(1.0, 0.0, 0.0); 
-	            double rotation = dir.GetAngleTo(rotZero);
+	            double rotation = rotZero.GetAngleTo(dir, table.Normal);
 	            // The angle is returned as a boxed double in radians, to match the ANGLE unit
 	            // type.
 	            return rotation;

@@ -24,6 +24,12 @@ namespace Autodesk.AutoCAD.Geometry
         public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
         /// The unsigned angle between the two vectors, 0 to π.
         public double GetAngleTo(Vector3d v) => Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / (Length * v.Length))));
+        /// The angle from this vector to v, counter-clockwise about the reference vector, 0 to 2π.
+        public double GetAngleTo(Vector3d v, Vector3d referenceVector)
+        {
+            double a = Math.Atan2(CrossProduct(v).DotProduct(referenceVector.GetNormal()), DotProduct(v));
+            return a < 0 ? a + 2 * Math.PI : a;
+        }
         /// The angle of the vector projected on the plane, counter-clockwise about its normal from its X direction.
         public double AngleOnPlane(Plane plane)
         {
