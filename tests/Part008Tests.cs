@@ -143,6 +143,7 @@ public class Part008Tests : IDisposable
         Assert.False(ContextRuleHelpers.ContainsOnlyWithDerivedClass(Select("A1", "C1"), typeof(Alignment)));
         Assert.True(ContextRuleHelpers.IsOffsetAlignment(Select("A3", "A4")));
         Assert.False(ContextRuleHelpers.IsCurbReturnAlignment(Select("A2", "A3")));
+        Assert.False(ContextRuleHelpers.IsOffsetAlignment(Select("A3", "C1")));
         Assert.True(ContextRuleHelpers.HasMoreThanOneTypes(Select("A1", "B1")));
         Assert.True(ContextRuleHelpers.IsSameSectionType(Select("E3")));
         Assert.False(ContextRuleHelpers.IsSameSectionType(Select("E3", "E4")));

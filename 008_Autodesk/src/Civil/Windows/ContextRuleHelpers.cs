@@ -147,10 +147,10 @@ namespace Autodesk.Civil.Windows
                   ObjectId id = ((IDataItem)item).ObjectId;
                   if (id != ObjectId.Null)
                   {
-                      // The cast result is not null-checked, so a non-alignment in the selection
-                      // throws here.
+                      // A non-alignment in the selection gives a null cast result and yields
+                      // false.
                       Alignment ali = tr.GetObject(id, OpenMode.ForRead) as Alignment;
-                      if (ali.AlignmentType == alignType)
+                      if (ali != null && ali.AlignmentType == alignType)
                           continue;
                       else
                       {
