@@ -418,13 +418,15 @@ namespace Autodesk.Aec.UI.Ribbon
         /// <returns></returns>
         public static bool AreAllTags(Selection selection)
         {
-            // Starts false and ORs each item, so the result is true when any item is a tag, and
-            // false for an empty selection.
+            // Starts false and becomes true only when every item is a tag; an empty selection
+            // stays false.
             bool result = false;
             // go through each piece of data
             foreach (object dataItem in selection)
             {
-                result = result || IsTagObject(dataItem);
+                if (!IsTagObject(dataItem))
+                    return false;
+                result = true;
             }  
             return result;
         }
