@@ -389,6 +389,16 @@ namespace Autodesk.Aec.UI.Ribbon
                         tab.Activated -= new EventHandler(
                             Application.UIBindings.EIPProps.DOW_EIPTab_ActivatedEvent);
                     }
+                    if (tabId2 == "AECID_IPE_SlabTab")
+                    {
+                        tab.Activated -= new EventHandler(
+                            Application.UIBindings.EIPProps.Slab_EIPTab_ActivatedEvent);
+                    }
+                    if (tabId2 == "AECID_IPE_SlabEdgeProfileTab")
+                    {
+                        tab.Activated -= new EventHandler(
+                            Application.UIBindings.EIPProps.SlabEdgeProfile_EIPTab_ActivatedEvent);
+                    }
                     if(tabId2 == "AECID_IPE_WallRoofFloorLineTab")
                     {
                         tab.HostEvent -= new EventHandler<HostEventArgs>(
