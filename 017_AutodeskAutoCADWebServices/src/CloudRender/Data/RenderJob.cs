@@ -114,6 +114,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Data
 		{
 			if (setting != null)
 			{
+				this.Name = name;
 				this.Setting = setting;
 				return;
 			}
