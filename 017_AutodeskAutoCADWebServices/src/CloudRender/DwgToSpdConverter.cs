@@ -117,7 +117,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 			this.msOrgnFileDia = (short)Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("FILEDIA");
 			Autodesk.AutoCAD.ApplicationServices.Core.Application.SetSystemVariable("FILEDIA", (short)0);
 
-			string cmd = string.Format("_-etransmit _create " + this.msTempPath + this.msZipFileName + "\n");
+			string cmd = string.Format("_-etransmit _create \"" + this.msTempPath + this.msZipFileName + "\"\n");
 			this.mbEtransmitCommandStarted = true;
 			this.mDoc.SendStringToExecute(cmd, false, false, true);
 			// True only means the command was queued; the result comes later through the callback.

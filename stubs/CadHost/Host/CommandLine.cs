@@ -23,7 +23,8 @@ namespace CadHost.Host
             InCommand = false;
         }
 
-        /// Text from SendStringToExecute: each space or line break ends one input, as when typed.
+        /// Text from SendStringToExecute: each space or line break ends one input, as when typed, except
+        /// inside double quotes, which are dropped.
         internal static void Send(string text) => sent.Append(text);
 
         /// The next input line, null at the end of input.
@@ -47,9 +48,24 @@ namespace CadHost.Host
             sent.Clear();
             if (text.Length == 0)
                 return;
-            string[] inputs = text.Split(' ', '\n', '\r');
-            int count = text.EndsWith(" ") || text.EndsWith("\n") || text.EndsWith("\r") ? inputs.Length - 1 : inputs.Length;
-            for (int i = count - 1; i >= 0; i--)
+            List<string> inputs = new List<string>();
+            StringBuilder current = new StringBuilder();
+            bool quoted = false;
+            foreach (char c in text)
+            {
+                if (c == '"')
+                    quoted = !quoted;
+                else if (!quoted && (c == ' ' || c == '\n' || c == '\r'))
+                {
+                    inputs.Add(current.ToString());
+                    current.Clear();
+                }
+                else
+                    current.Append(c);
+            }
+            if (current.Length > 0)
+                inputs.Add(current.ToString());
+            for (int i = inputs.Count - 1; i >= 0; i--)
                 typed.AddFirst(inputs[i]);
         }
     }
