@@ -26,7 +26,6 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         private bool mPullingInProgress = false;
         private readonly System.Timers.Timer mStatusPullTimer;
         private readonly List<RenderJob> mRenderJobs;
-        private readonly ReadOnlyCollection<RenderJob> mReadOnlyRenderJobs;
         private readonly Action<Document, RenderJob> mStartRenderJobAction;
 
         private static RenderJobManager mInstance = new RenderJobManager();
@@ -50,7 +49,6 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         {
             mStartRenderJobAction = StartRenderJob;
             mRenderJobs = new List<RenderJob>();
-            mReadOnlyRenderJobs = new ReadOnlyCollection<RenderJob>(mRenderJobs);
 
             mStatusPullTimer = new System.Timers.Timer(StatusPullInterval);
             mStatusPullTimer.AutoReset = true;
@@ -68,13 +66,16 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
         public event RenderJobEventHandler RenderJobRemoved;
 
         /// <summary>
-        /// Gets a read-only list of render jobs.
+        /// Gets a read-only list of render jobs, copied under the same lock as Add and Remove.
         /// </summary>
         public ReadOnlyCollection<RenderJob> RenderJobs
         {
             get
             {
-                return mReadOnlyRenderJobs;
+                lock (mRenderJobs)
+                {
+                    return new ReadOnlyCollection<RenderJob>(mRenderJobs.ToList());
+                }
             }
         }
 
@@ -377,11 +378,14 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 
         private void UpdateTimerStatus()
         {
-            // The timer runs only while some job is Rendering. This is read without the lock,
-            // unlike Add and Remove.
-            mStatusPullTimer.Enabled = mRenderJobs.FirstOrDefault(
-                    j => j.Status == RenderJobStatus.Rendering)
-                != null;
+            // The timer runs only while some job is Rendering. This is read under the same lock
+            // as Add and Remove.
+            lock (mRenderJobs)
+            {
+                mStatusPullTimer.Enabled = mRenderJobs.FirstOrDefault(
+                        j => j.Status == RenderJobStatus.Rendering)
+                    != null;
+            }
         }
 
         private void OnRenderJobStatusChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -413,17 +417,27 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 
             mPullingInProgress = true;
 
-            if (VerifyUserLoggedIn())
+            try
             {
-                // ToList makes a snapshot, because a poll can remove jobs from mRenderJobs while
-                // the loop runs.
-                foreach (RenderJob job in mRenderJobs.Where(j => j.Status == RenderJobStatus.Rendering).ToList())
+                if (VerifyUserLoggedIn())
                 {
-                    PullRenderJobStatus(job);
+                    // ToList makes a snapshot, because a poll can remove jobs from mRenderJobs while
+                    // the loop runs.
+                    List<RenderJob> jobs;
+                    lock (mRenderJobs)
+                    {
+                        jobs = mRenderJobs.Where(j => j.Status == RenderJobStatus.Rendering).ToList();
+                    }
+                    foreach (RenderJob job in jobs)
+                    {
+                        PullRenderJobStatus(job);
+                    }
                 }
             }
-
-            mPullingInProgress = false;
+            finally
+            {
+                mPullingInProgress = false;
+            }
         }
 
         private bool VerifyUserLoggedIn()
@@ -435,9 +449,14 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
             {
                 // Terminate all render jobs and all following UI render functions
                 // if the user is not logged in.
-                foreach (RenderJob job in mRenderJobs.Where(r => r.Status == RenderJobStatus.Converting 
-                    || r.Status == RenderJobStatus.Rendering 
-                    || r.Status == RenderJobStatus.Uploading).ToList())
+                List<RenderJob> jobs;
+                lock (mRenderJobs)
+                {
+                    jobs = mRenderJobs.Where(r => r.Status == RenderJobStatus.Converting
+                        || r.Status == RenderJobStatus.Rendering
+                        || r.Status == RenderJobStatus.Uploading).ToList();
+                }
+                foreach (RenderJob job in jobs)
                 {
                     // The status is set before removal, so listeners see UserLoggedOut through the
                     // status event and then the removed event.
