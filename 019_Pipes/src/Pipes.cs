@@ -40,10 +40,15 @@ namespace Pipes
         [CommandMethod("showPallete")]
         public void showPallete()
         {
+            if (palette != null)
+            {
+                palette.Visible = true;
+                return;
+            }
             //Instanciamos la paleta y le damos un nombre unico
             palette = new PaletteSet("Mirolor", "CMD_PALETTEs", new Guid("{D6F0974B-06CC-4EFD-AA14-7EC838C0BB02}"));
-            // Each run of the command builds a new palette set and attaches another set of
-            // document handlers.
+            // The palette set and its document handlers are built only on the first run of the
+            // command.
             palette.Style = PaletteSetStyles.ShowPropertiesMenu | PaletteSetStyles.ShowAutoHideButton | PaletteSetStyles.ShowCloseButton;
             palette.Icon = System.Drawing.Icon.FromHandle(Properties.Resources.logo.GetHicon());
             var docs = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager;
