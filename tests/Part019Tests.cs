@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Configuration;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -106,6 +107,29 @@ public class Part019Tests : IDisposable
         Assert.Equal(("R2", 0.0, 0.0, 0.0), (rows[1].Alig, rows[1].Diameter, rows[1].PkStart, rows[1].PkEnd));
 
         Assert.ThrowsAny<Exception>(() => Read("getPipesData", Sheet(new[] { "h" }, new[] { "R1", "ciento diez" })));
+
+        // Cells that hold numbers are read as numbers, whatever the culture's decimal separator.
+        using (var workbook = new XLWorkbook())
+        {
+            IXLWorksheet sheet = workbook.AddWorksheet("Hoja1");
+            sheet.Cell(1, 1).SetValue("Ramal");
+            sheet.Cell(2, 1).SetValue("R1");
+            sheet.Cell(2, 2).SetValue(1.5);
+            sheet.Cell(2, 3).SetValue(1234.5);
+            sheet.Cell(2, 8).SetValue(2000.25);
+            workbook.SaveAs(path);
+        }
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        try
+        {
+            var numbers = ((IEnumerable)Read("getPipesData", path)).Cast<Pipes.MyClass.ExcelDataPipes>().Single();
+            Assert.Equal((1.5, 1234.5, 2000.25), (numbers.Diameter, numbers.PkStart, numbers.PkEnd));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

@@ -53,7 +53,15 @@ namespace Pipes
                 this.labelFile.Content = "Arquivo: " + openFileDialog.FileName;
                 //Recogemos el excel y aplicamos la funcion de obtener los tramos de tuberia
                 ExcelData excelData = new ExcelData();
-                excelInfo = excelData.getPipesData(openFileDialog.FileName);
+                try
+                {
+                    excelInfo = excelData.getPipesData(openFileDialog.FileName);
+                }
+                catch (System.Exception ex)
+                {
+                    System.Windows.MessageBox.Show(ex.Message, "Error");
+                    return;
+                }
 
                 // One entry per distinct name from column 1. Rows with an empty first cell add a
                 // single null, which Sort places first.
@@ -98,7 +106,14 @@ namespace Pipes
                 ExcelData excelData = new ExcelData();
                 // Replaces the whole accessories list; this file is loaded on its own, separate
                 // from the pipes file.
-                accessoriesInfo = excelData.getAccessoriesData(openFileDialog.FileName);
+                try
+                {
+                    accessoriesInfo = excelData.getAccessoriesData(openFileDialog.FileName);
+                }
+                catch (System.Exception ex)
+                {
+                    System.Windows.MessageBox.Show(ex.Message, "Error");
+                }
 
             }
         }
@@ -151,6 +166,15 @@ namespace Pipes
 
     internal class ExcelData
     {
+        private static double ReadDouble(IXLCell cell, NumberFormatInfo format)
+        {
+            if (cell.DataType == XLDataType.Number)
+            {
+                return cell.GetDouble();
+            }
+            return Convert.ToDouble(cell.GetString(), format);
+        }
+
         // This method is responsible to implement the excel reading methods for the solution.
         public List<ExcelDataPipes> getPipesData(string path)
         {
@@ -183,18 +207,18 @@ namespace Pipes
                     //Diameter: Diametro de las piezas
                     if (!row.Cell(2).IsEmpty())
                     {
-                        excelStruct.Diameter = Convert.ToDouble(row.Cell(2).GetString(),temp);
+                        excelStruct.Diameter = ReadDouble(row.Cell(2), temp);
                     }
                     //Inicio del pk
                     if (!row.Cell(3).IsEmpty())
                     {
-                        excelStruct.PkStart = Convert.ToDouble(row.Cell(3).GetString(), temp);
+                        excelStruct.PkStart = ReadDouble(row.Cell(3), temp);
                     }
                     //Final del pk
                     if (!row.Cell(8).IsEmpty())
                     {
                         // The pk end is read from column 8; columns 4 to 7 are not read.
-                        excelStruct.PkEnd = Convert.ToDouble(row.Cell(8).GetString(), temp);
+                        excelStruct.PkEnd = ReadDouble(row.Cell(8), temp);
                     }
 
                     //Añadimos la estructura a la lista
@@ -232,7 +256,7 @@ namespace Pipes
                     {
                         // Fixed column positions: pk 5, type 6, materials 8 to 10, diameters 19 to
                         // 21, ramal 28.
-                        excelStruct.pk = Convert.ToDouble(row.Cell(5).GetString(), temp);
+                        excelStruct.pk = ReadDouble(row.Cell(5), temp);
                     }
                     //Tipo de nodo
                     if (!row.Cell(6).IsEmpty())
@@ -257,17 +281,17 @@ namespace Pipes
                     //Diameter: Diametro de las piezas
                     if (!row.Cell(19).IsEmpty())
                     {
-                        excelStruct.diameter1 = Convert.ToDouble(row.Cell(19).GetString(), temp);
+                        excelStruct.diameter1 = ReadDouble(row.Cell(19), temp);
                     }
                     //Diameter: Diametro de las piezas
                     if (!row.Cell(20).IsEmpty())
                     {
-                        excelStruct.diameter2 = Convert.ToDouble(row.Cell(20).GetString(), temp);
+                        excelStruct.diameter2 = ReadDouble(row.Cell(20), temp);
                     }
                     //Diameter: Diametro de las piezas
                     if (!row.Cell(21).IsEmpty())
                     {
-                        excelStruct.diameter3 = Convert.ToDouble(row.Cell(21).GetString(), temp);
+                        excelStruct.diameter3 = ReadDouble(row.Cell(21), temp);
                     }
                     //Identificador del ramal al que esta conectado
                     if (!row.Cell(28).IsEmpty())
