@@ -49,6 +49,7 @@ public class Part006Tests : IDisposable
             "TextStyleTableRecord handle=A0 Name=Roman",
             "BlockTableRecord handle=B0 Name=Door Origin=1,2,0",
             "AttributeDefinition owner=B0 Layer=Notes Tag=NUMBER Prompt=No. TextString=1 Height=0.25 TextStyleId=A0",
+            "AttributeDefinition owner=B0 Layer=Notes Tag=WIDTH Height=0.25 HorizontalMode=TextAlign Position=0,0,0 AlignmentPoint=0.9,0,0",
             "Line owner=B0 Layer=Walls StartPoint=0,0,0 EndPoint=0.9,0,0",
             "Line Layer=Walls StartPoint=0,0,0 EndPoint=10,0,0 Linetype=DASHDOT",
             "BlockReference handle=C0 Layer=Walls BlockTableRecord=B0 Position=5,0,0",
@@ -76,6 +77,8 @@ public class Part006Tests : IDisposable
         string blocks = Section(output, "Blocks", "Entities");
         Assert.Contains("Door origin=(1,2,0)", blocks);
         Assert.Contains("Attribute layer=Notes TagString=NUMBER PromptString=No. DefaultString=1", blocks);
+        // Aligned text keeps its second point.
+        Assert.Contains("InsertionPoint=(0,0,0) TextalignmentPoint=(0.9,0,0) Alignment=ALIGNED", blocks);
         Assert.Contains("Line layer=Walls V1=(0,0,0) V2=(0.9,0,0)", blocks);
         // The insert refers to the block and to its attribute entity.
         string door = System.Text.RegularExpressions.Regex.Match(blocks, @"#(\d+) Door").Groups[1].Value;
@@ -118,7 +121,9 @@ public class Part006Tests : IDisposable
             "Hatch Layer=E PatternName=ANSI31 Origin=3,4 Elevation=1 ColorIndex=2",
             "LayerTableRecord Name=Topo",
             "Hatch handle=A5 Layer=Topo PatternName=ANSI31",
-            "Circle owner=A5 Layer=Topo Center=0,0,0 Radius=1"));
+            "DBText Layer=Topo TextString=C Position=1,1,0 Height=0.5 HorizontalMode=TextCenter AlignmentPoint=3,1,0",
+            "Circle owner=A5 Layer=Topo Center=0,0,0 Radius=1",
+            "Leader Layer=Topo Points=0,0,0;1,0,0;2,0,0;3,0,0;4,0,0;5,0,0;6,0,0;7,0,0 DimensionStyle=D1"));
         Assert.Equal(0, code);
         string entities = Section(output, "Entities", "Log");
         foreach (string type in new[] { "Point", "Line", "Arc", "Ellipse", "ThreeDPoly", "Spline", "ThreeDFace",
@@ -140,6 +145,7 @@ public class Part006Tests : IDisposable
         Assert.Contains("LeaderType=LineWithArrow DimStyleName=Arrows DimTAD=1 TextGap=0.1 DimensionLineColor=253:0,0,0", entities);
         Assert.Contains("Text layer=E Height=0.5 WidthFactor=1 Oblique=0 Point0=(1,1,0) TextString=Text RotateAngle=0 BackWard=False Alignment=Right AlignmentPoint=(3,1,0)", entities);
         Assert.Contains("Ray layer=E Point0=(1,1,0) UnitVector=(0,1,0)", entities);
+        Assert.Matches(@"Text layer=Topo .* Alignment=\w*Center AlignmentPoint=\(3,1,0\)", entities);
         Assert.Contains("Circle layer=E CenterPoint=(7,7,0) Radius=1", entities);
         // A hatch is made only with its pattern file, here beside the drawing; metres scale it by 0.3048.
         // It takes its layer, colour and visibility as every other entity does.
@@ -147,6 +153,8 @@ public class Part006Tests : IDisposable
         // A hatch's loop becomes a project entity of its own, which the hatch names by its serial.
         string circle = Regex.Match(entities, @"#(\d+) Circle layer=Topo CenterPoint=\(0,0,0\) Radius=1 ").Groups[1].Value;
         Assert.Matches(@" Hatch layer=Topo .*NumberOfLoops=1 Boundaries=\[\[" + circle + @"\]\] ", entities);
+        // A leader's last sample is its end point.
+        Assert.Contains("Leader layer=Topo Points=[(0,0,0) (0.7,0,0) (1.4,0,0) (2.1,0,0) (2.8,0,0) (3.5,0,0) (4.2,0,0) (4.9,0,0) (5.6,0,0) (6.3,0,0) (7,0,0)]", entities);
         File.Delete(Path.Combine(dir, "acad.pat"));
         Assert.DoesNotContain(" Hatch layer=", Host(out code, Path.Combine(dir, "entities.dwg")));
     }
@@ -184,10 +192,12 @@ public class Part006Tests : IDisposable
             "AlignmentArc owner=A0 StartPoint=100,0 EndPoint=150,50 Radius=50",
             "AlignmentLine owner=A0 StartPoint=150,50 EndPoint=150,150",
             "AlignmentArc owner=A0 StartPoint=150,150 EndPoint=150,150 Radius=50",
+            "Profile owner=A0 Name=EG StyleId=50 PVIPoints=0,100;200,103",
             "Profile handle=B0 owner=A0 Name=FG StyleId=50",
             "ProfileTangent owner=B0 StartStation=0 EndStation=80 StartElevation=100 EndElevation=104",
             "ProfileParabolaSymmetric owner=B0 StartStation=80 EndStation=120 PVIElevation=105 GradeIn=0.05 GradeOut=-0.02",
-            "ProfileTangent owner=B0 StartStation=120 EndStation=200 StartElevation=104.6 EndElevation=103"), "Feet");
+            "ProfileTangent owner=B0 StartStation=120 EndStation=200 StartElevation=104.6 EndElevation=103",
+            "Alignment Name=Empty Layer=C-ALIGN"), "Feet");
         Assert.Equal(0, code);
         string entities = Section(output, "Entities", "Log");
         Assert.Contains("ProfileView\n", entities);
@@ -197,6 +207,10 @@ public class Part006Tests : IDisposable
         // An arc of no chord is left out with a warning that names its points and the alignment.
         Assert.Contains("Warning: The start point (150,150) is the same as the end point (150,150) on alignment CL1.  ", output);
         Assert.Contains("VerticalAlignment FG layer=C-PROF color=0,255,255 start=0/30.48 VPI=24.384/31.6992 VPI=30.48/32.004(6.096+6.096) VPI=60.96/31.3944", entities);
+        // A profile of no entities and an alignment of none come through without a failure.
+        Assert.Contains("VerticalAlignment EG layer=C-PROF color=0,255,255 start=0/30.48\n", entities);
+        Assert.Contains("HorizontalAlignment Empty layer=C-ALIGN", entities);
+        Assert.DoesNotContain("Import Entity Failure", output);
     }
 
     static readonly string[] Corridor =
@@ -276,9 +290,8 @@ public class Part006Tests : IDisposable
         {
             string output = Host(out int code, file);
             Assert.Equal(1, code);
-            // Open throws before the transaction starts, so the importer's own clean-up throws.
-            Assert.Contains("Import failed: System.NullReferenceException", output);
             Assert.Contains("Import failed: no imported file", output);
+            Assert.DoesNotContain("NullReferenceException", output);
         }
     }
 
