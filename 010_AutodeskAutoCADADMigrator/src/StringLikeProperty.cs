@@ -1,85 +1,84 @@
 using System;
-using Autodesk.AutoCAD.Customization;
-using System.Xml;
 
 namespace Autodesk.AutoCAD.ADMigrator
 {
     /// <summary>
-    /// the StringLikePropertyCompareResult only need know the 2 properties same or not,
-    /// so here use 1 bool value hold it.
+    /// Wraps a boolean, numeric, string or enum value that prints directly with ToString.
     /// </summary>
-    public class StringLikeCompareResult : ICompareResult
+    public class StringLikeProperty : ObjectProps
     {
-        private StringLikeProperty m_baseProp;
-        private StringLikeProperty m_refProp;
-        internal bool m_isSame = true;
-
-        public StringLikeCompareResult(StringLikeProperty baseProp, StringLikeProperty refProp)
+        #region ctor
+        public StringLikeProperty(object obj)
+            :base(obj)
         {
-            m_baseProp = baseProp;
-            m_refProp = refProp;
         }
+        #endregion ctor
 
-        public bool IsSame()
-        {
-            return m_isSame;
-        }
-
-
+        #region static function
         /// <summary>
-        /// Nothing is written when the values match; otherwise both string forms are written under
-        /// the base-side name and type.
+        /// Char, DateTime and nullable types reach the default branch and are not string-like.
+        /// GetObjectProps then sends them to the reflective path.
         /// </summary>
-        public XmlNode[] DumpXmlNodes(XmlDocument document)
+        internal static bool IsStringLike(Type type)
         {
-            if (IsSame())
+            TypeCode typeCode = Type.GetTypeCode(type);
+            switch (typeCode)
             {
-                return new XmlNode[0];
+                case TypeCode.Boolean:
+                case TypeCode.SByte:
+                case TypeCode.Byte:
+                case TypeCode.Int16:
+                case TypeCode.UInt16:
+                case TypeCode.Int32:
+                case TypeCode.UInt32:
+                case TypeCode.Int64:
+                case TypeCode.UInt64:
+                case TypeCode.Single:
+                case TypeCode.Double:
+                case TypeCode.Decimal:
+                case TypeCode.String:
+                    {
+                        return true;
+                    }
+                default:
+                    {
+                        if (type.IsEnum)
+                        {
+                            return true;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+            }
+        }
+        #endregion static function
+
+        #region Override methods in ObjectProps
+        public override string ToString()
+        {
+            // A null value prints as an empty string, so GetBriefString gives "Name = ;".
+            if (TheObject == null)
+            {
+                return "";
             }
 
-            XmlNode ret = XmlUtility.CreateXmlNode(document, "DifferentValue");
-            string typeName = (m_baseProp.TheObject == null) ? "" : m_baseProp.TheObject.GetType().Name;
-            ret.Attributes.Append(XmlUtility.CreateXmlAttribute(document, "Type", typeName));
-            ret.Attributes.Append(XmlUtility.CreateXmlAttribute(document, "Name", m_baseProp.Name));
-            ret.AppendChild(XmlUtility.CreateXmlNode(document, "BaseValue", m_baseProp.ToString()));
-            ret.AppendChild(XmlUtility.CreateXmlNode(document, "ModifiedValue", m_refProp.ToString()));
-            
-            return new XmlNode[] { ret };
-        }
-    }
-
-    /// <summary>
-    /// Compares two values through their string forms: a null on exactly one side is always a
-    /// difference, otherwise the ToString results must match exactly, including case.
-    /// </summary>
-    public class StringLikeCompare : ICompare
-    {
-        private StringLikeCompareResult m_result;
-
-        private StringLikeProperty m_baseProp;
-        private StringLikeProperty m_refProp;
-
-        /// <summary>
-        /// StringLikeCompare
-        /// </summary>
-        public StringLikeCompare(StringLikeProperty baseProp, StringLikeProperty refProp)
-        {
-            m_baseProp = baseProp;
-            m_refProp = refProp;
-            m_result = new StringLikeCompareResult(baseProp, refProp);
-        }
-
-        public ICompareResult Compare()
-        {
-            if (!CustomizationUtility.ObjectsNullStateSame(this.m_baseProp.TheObject, m_refProp.TheObject))
+            if (IsStringLike(TheObject.GetType()))
             {
-                m_result.m_isSame = false;
+                return TheObject.ToString();
             }
             else
             {
-                m_result.m_isSame = (m_baseProp.ToString() == m_refProp.ToString());
+                // Reached only when the wrapped value's runtime type is not string-like.
+                // GetObjectProps chooses this class from the declared type.
+                throw new NotImplementedException("The type " + TheObject.GetType().ToString() + "is not implemented to be wrapped as GetPropertyBase");
             }
-            return this.m_result;
         }
+        public override string GetBriefString()
+        {
+            return (Name + " = " + ToString() + ";");
+        }
+        #endregion
     }
 }
