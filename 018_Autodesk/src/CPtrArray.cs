@@ -11,5 +11,5 @@ using Microsoft.VisualC;
 [MiscellaneousBits(64)]
 internal struct CPtrArray
 {
-    private long wgc;
+    private long alignment;
 }

@@ -13,6 +13,6 @@ namespace ATL
     [MiscellaneousBits(65)]
     internal struct _ATL_OBJMAP_ENTRY30
     {
-        private long wge;
+        private long alignment;
     }
 }

@@ -13,6 +13,6 @@ namespace std
     [MiscellaneousBits(65)]
     internal struct _Bool_struct
     {
-        private int vro;
+        private int alignment;
     }
 }

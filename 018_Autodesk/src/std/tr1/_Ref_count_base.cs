@@ -13,6 +13,6 @@ namespace std.tr1
     [DebugInfoInPDB]
     internal struct _Ref_count_base
     {
-        private long vlj;
+        private long alignment;
     }
 }
