@@ -17,7 +17,7 @@ namespace Autodesk.Civil {
         }
       }
 
-      void tum()
+      void DisposeManaged()
       {
       }
 
@@ -59,7 +59,7 @@ namespace Autodesk.Civil {
         {
             if( disposing )
             {
-                tum();
+                DisposeManaged();
             }
         }
 
