@@ -43,7 +43,7 @@ return (new global::Autodesk.Civil.DatabaseServices.AppliedSubassemblyParam<Syst
 protected sealed override global::Autodesk.Civil.DatabaseServices.Styles.AeccParamType getParamType()
 {
 // Every key name read through this trait reports the same fixed type code.
-return (global::Autodesk.Civil.DatabaseServices.Styles.AeccParamType)2;
+return global::Autodesk.Civil.DatabaseServices.Styles.AeccParamType.Long;
 }
 }
 }
