@@ -40,14 +40,14 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 		{
 			// Reuses an existing "spd" folder under the user's root and creates one only if none
 			// is found.
-			NitrogenFolder[] folders = NitrogenClient.ListChildFolders("@root", "@default", "@me");
+			NitrogenFolder[] folders = NitrogenClient.ListChildFolders(NitrogenClient.RootFolderId, NitrogenClient.DefaultServiceId, NitrogenClient.DefaultUserId);
 			if (folders != null)
 			{
 				this.mSpdFolder = folders.FirstOrDefault<NitrogenFolder>((NitrogenFolder f) => f.Name == "spd");
 			}
 			if (this.mSpdFolder == null)
 			{
-				this.mSpdFolder = NitrogenClient.CreateFolder("spd", "@root", "@default", "@me");
+				this.mSpdFolder = NitrogenClient.CreateFolder("spd", NitrogenClient.RootFolderId, NitrogenClient.DefaultServiceId, NitrogenClient.DefaultUserId);
 			}
 			// Creation can also return null, and the upload cannot go on without a folder.
 			if (this.mSpdFolder == null)
@@ -58,7 +58,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 
 		public RaaSRendering[] RenderImage()
 		{
-			this.mSpdFileUrl = NitrogenClient.GetFileUrl(this.mSpdFile.Id, this.mSpdFolder.Id, "@default", "@me");
+			this.mSpdFileUrl = NitrogenClient.GetFileUrl(this.mSpdFile.Id, this.mSpdFolder.Id, NitrogenClient.DefaultServiceId, NitrogenClient.DefaultUserId);
 			return this.Render();
 		}
 
@@ -122,7 +122,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 
 		private void UploadSPDFile()
 		{
-			this.mSpdFile = NitrogenClient.UploadFile(this.mRenderJob.SpdLocalFilePath, (Dictionary<string, string>)null, this.mSpdFolder.Id, "@default", "@me");
+			this.mSpdFile = NitrogenClient.UploadFile(this.mRenderJob.SpdLocalFilePath, null, this.mSpdFolder.Id, NitrogenClient.DefaultServiceId, NitrogenClient.DefaultUserId);
 			if (this.mSpdFile == null)
 			{
 				throw new UploadException();

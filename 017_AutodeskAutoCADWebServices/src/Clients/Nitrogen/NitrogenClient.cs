@@ -142,7 +142,7 @@ namespace Autodesk.AutoCAD.WebServices.Clients.Nitrogen
 			var request = CreateSignedRequest(method, url, null);
 			// The folder name goes in a header, so it is HTML-encoded here, while upload uses URL
 			// encoding.
-			request.Headers["x-ads-name"] = HttpUtility.HtmlEncode(folderName);
+			request.Headers[NitrogenMetaKeys.Name] = HttpUtility.HtmlEncode(folderName);
 
 			return GetStorageResponse(request);
 		}
@@ -158,7 +158,7 @@ namespace Autodesk.AutoCAD.WebServices.Clients.Nitrogen
 			var request = CreateSignedRequest(method, url, null);
 			// Only the last part of the path is sent as the name, so a full local path can be
 			// passed.
-			request.Headers["x-ads-name"] = HttpUtility.HtmlEncode(Path.GetFileName(fileName));
+			request.Headers[NitrogenMetaKeys.Name] = HttpUtility.HtmlEncode(Path.GetFileName(fileName));
 
 			return GetStorageResponse(request);
 		}
@@ -228,7 +228,7 @@ namespace Autodesk.AutoCAD.WebServices.Clients.Nitrogen
 			var request = CreateSignedRequest(method, url, null);
 			// The name is URL-encoded here, unlike the HTML encoding used when creating a folder
 			// or an empty file.
-			request.Headers["x-ads-name"] = HttpUtility.UrlEncode(fileName);
+			request.Headers[NitrogenMetaKeys.Name] = HttpUtility.UrlEncode(fileName);
 			if (meta != null)
 			{
 				foreach (var kvp in meta)
