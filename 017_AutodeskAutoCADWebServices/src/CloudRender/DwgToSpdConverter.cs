@@ -209,7 +209,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 			{
 				return fileInfo.Length;
 			}
-			return (long)0;
+			return 0;
 		}
 
 		private void OnTranslationProcessExited(object sender, EventArgs e)

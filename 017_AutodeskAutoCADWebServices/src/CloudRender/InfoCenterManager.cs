@@ -123,8 +123,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 					// Without a palette manager or a dispatcher no balloon is shown.
 					if ((paletteManager == null ? false : pDispatcher != null))
 					{
-						RenderJobStatus status = job.Status;
-						switch (status)
+						switch (job.Status)
 						{
 							case RenderJobStatus.Rendering:
 								{

@@ -51,7 +51,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Data
 					}
 					else
 					{
-						this.StatusBeforeFailure = new Nullable<RenderJobStatus>(this.mStatus);
+						this.StatusBeforeFailure = this.mStatus;
 					}
 					this.mStatus = value;
 					// ProgressMessage and CommandMessage are derived from the status, so they are

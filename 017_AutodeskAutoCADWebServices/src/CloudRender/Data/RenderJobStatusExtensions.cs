@@ -8,8 +8,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Data
 		/// </summary>
 		public static string GetCommandMessage(this RenderJobStatus status)
 		{
-			RenderJobStatus renderJobStatu = status;
-			switch (renderJobStatu)
+			switch (status)
 			{
 				case RenderJobStatus.Uploading:
 					{
@@ -37,12 +36,11 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Data
 		/// </summary>
 		public static string GetProgressMessage(this RenderJobStatus status)
 		{
-			RenderJobStatus renderJobStatu = status;
-			if (renderJobStatu == RenderJobStatus.Created || renderJobStatu == RenderJobStatus.Converting)
+			if (status == RenderJobStatus.Created || status == RenderJobStatus.Converting)
 			{
 				return LocalResources.RenderJob_Progress_Creating;
 			}
-			else if (renderJobStatu != RenderJobStatus.Uploading)
+			else if (status != RenderJobStatus.Uploading)
 			{
 				return LocalResources.Undefined;
 			}
