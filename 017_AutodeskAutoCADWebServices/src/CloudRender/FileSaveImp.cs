@@ -60,14 +60,14 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 		public bool SaveFile()
 		{
 			Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("DBMOD");
-			string str = this.mDoc.Database.Filename;
+			string dwgFullPath = this.mDoc.Database.Filename;
 			// Already saved: the callback fires at once and no command is queued.
 			if (!this.IsDwgNotSaved())
 			{
 				this.mCallbackFileSaved.Invoke(true);
 				return true;
 			}
-			else if (MessageBox.Show(string.Format(LocalResources.PromptSaveFile, str), LocalResources.SaveDrawing_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.OK)
+			else if (MessageBox.Show(string.Format(LocalResources.PromptSaveFile, dwgFullPath), LocalResources.SaveDrawing_Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.OK)
 			{
 				// The user declined, so false is returned and the callback is never invoked.
 				return false;

@@ -237,19 +237,19 @@ namespace Autodesk.AutoCAD.WebServices.Clients.Nitrogen
 				}
 			}
 
-			var mr = new WebServiceMultipartRequest(request);
+			var multipartRequest = new WebServiceMultipartRequest(request);
 			try
 			{
-				mr.BeginMultipartContent();
+				multipartRequest.BeginMultipartContent();
 
 				const string _param_filename = "filename";
-				mr.AddFileContentPart(fileStream, _param_filename, fileName);
+				multipartRequest.AddFileContentPart(fileStream, _param_filename, fileName);
 			}
 			finally
 			{
 				// EndMultipartContent runs in finally so the multipart body is always closed, even
 				// if adding the file part throws.
-				mr.EndMultipartContent();
+				multipartRequest.EndMultipartContent();
 			}
 
 			return GetStorageResponse(request);

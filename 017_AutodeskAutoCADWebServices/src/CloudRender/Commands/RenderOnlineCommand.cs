@@ -159,11 +159,11 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Commands
 							this.mDispatcher.BeginInvoke(
 								(Action)(() =>
 								{
-									var mResourceUri = new Uri("/AcCloudRender;component/Resources/RenderOnlineTaskDialogs.xaml", UriKind.Relative);
+									var resourceUri = new Uri("/AcCloudRender;component/Resources/RenderOnlineTaskDialogs.xaml", UriKind.Relative);
 									// A failure while converting gets the local-error dialog. A
 									// failure at any other stage gets the network-error dialog.
 									var resourceKey = renderJob.StatusBeforeFailure == RenderJobStatus.Converting ? "RenderOnlineLocalErrorTaskDialog" : "RenderOnlineNetworkErrorTaskDialog";
-									var taskDialog = Autodesk.Windows.TaskDialog.CreateFromFile(mResourceUri, resourceKey);
+									var taskDialog = Autodesk.Windows.TaskDialog.CreateFromFile(resourceUri, resourceKey);
 									var dialogResult = (RenderOnlineTaskDialogResult) taskDialog.Show(
 													Autodesk.AutoCAD.ApplicationServices.Core.Application.MainWindow.Handle);
 									// Only Retry restarts the job. Cancel or closing the dialog

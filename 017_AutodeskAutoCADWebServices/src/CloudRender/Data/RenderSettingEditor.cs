@@ -78,9 +78,9 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Data
 			var viewOptions = new List<RenderViewOption>();
 			// The first option has a null Name and means all views. With 3 views its label reads
 			// "All Views (3)".
-			var v = new RenderViewOption(null, String.Format(LocalResources.RenderView_AllViews, mViews.Count));
+			var allViewsOption = new RenderViewOption(null, String.Format(LocalResources.RenderView_AllViews, mViews.Count));
 
-			viewOptions.Add(v);
+			viewOptions.Add(allViewsOption);
 			foreach (var view in mViews)
 			{
 				viewOptions.Add(new RenderViewOption(view));
@@ -104,7 +104,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Data
 			if(cachedViewOption != null)
 			{
 				// Matched by Name. If the cached view no longer exists, falls back to All Views.
-				SelectedViewOption = ViewOptions.FirstOrDefault(v1 => cachedViewOption.Equals(v1)) ?? ViewOptions[0];
+				SelectedViewOption = ViewOptions.FirstOrDefault(option => cachedViewOption.Equals(option)) ?? ViewOptions[0];
 			}
 			else
 			{

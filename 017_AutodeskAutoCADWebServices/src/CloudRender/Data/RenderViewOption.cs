@@ -36,8 +36,8 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Data
 
 		public override Boolean Equals(Object obj)
 		{
-			var left = obj as RenderViewOption;
-			if (left == null)
+			var other = obj as RenderViewOption;
+			if (other == null)
 			{
 				// obj is null or not valid
 				return false;
@@ -45,7 +45,7 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender.Data
 			else
 			{
 				// Only Name counts. Display text, such as the view count in All Views, is ignored.
-				return (Name == left.Name);
+				return (Name == other.Name);
 			}
 		}
 
