@@ -125,14 +125,12 @@ namespace Pipes
 
         public static ObjectId CreateProfileRansate(ObjectId alignId)
         {
-            ObjectId profileRansateId =
-                       Profile.CreateByLayout(
+            return Profile.CreateByLayout(
                            "Rasante",
                            alignId,
                            StylesOpt.GetLayerIdFromName(Settings.Default.profileRasanteLayer),
                            StylesOpt.GetProfileStylesByName(Settings.Default.profileRasanteStyle),
                            StylesOpt.GetProfileLabelsByName(Settings.Default.profileRasanteLabel));
-            return profileRansateId;
         }
 
         public static void SetSurface()
@@ -167,10 +165,8 @@ namespace Pipes
 
             System.Reflection.MethodInfo getExtensionCollectionMethod = methods[0];
 
-            StyleCollectionBase collection =
-              getExtensionCollectionMethod.Invoke(null, new object[] { styles })
+            return getExtensionCollectionMethod.Invoke(null, new object[] { styles })
               as StyleCollectionBase;
-            return collection;
 
         }
         public static void CreatePipeNetwork(string pipeName, MyClass.AlignCollection align)
@@ -185,7 +181,6 @@ namespace Pipes
 
 
                 Alignment civilAlignment = alignObject as Alignment;
-                string name = pipeName;
 
 
                 ObjectId pressurePipeNetworkId = PressurePipeNetwork.Create(DB, pipeName);
@@ -194,8 +189,6 @@ namespace Pipes
 
 
                 pipeNetwork.ReferenceAlignmentId = align.alignID;
-
-                var surfaceRef = surfaceReference;
 
                 pipeNetwork.ReferenceSurfaceId = surfaceReference;
                 pipeNetwork.CurrentPartListId = pressurePartList;
