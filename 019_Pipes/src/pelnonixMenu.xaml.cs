@@ -130,10 +130,10 @@ namespace Pipes
                 // cast and are skipped.
                 try
                 {
-                    AligListItem aligList = (AligListItem)item;
-                    if (aligList.check)
+                    AligListItem aligListItem = (AligListItem)item;
+                    if (aligListItem.check)
                     {
-                        selectAligNames.Add(aligList.name);
+                        selectAligNames.Add(aligListItem.name);
                     }
                 }
                 catch (System.Exception)
@@ -187,9 +187,9 @@ namespace Pipes
                 var worksheet = workbook.Worksheet(1);
                 // Comma is the decimal separator and dot the group separator, so "1.234,5" reads
                 // as 1234.5. Text that is not a number throws and stops the whole read.
-                NumberFormatInfo temp = new NumberFormatInfo();
-                temp.NumberGroupSeparator = ".";
-                temp.NumberDecimalSeparator = ",";
+                NumberFormatInfo commaDecimalFormat = new NumberFormatInfo();
+                commaDecimalFormat.NumberGroupSeparator = ".";
+                commaDecimalFormat.NumberDecimalSeparator = ",";
 
                 // RowsUsed skips blank rows, and the first used row is taken as the header.
                 foreach (var row in worksheet.RowsUsed().Skip(1)) // Skipping the first row with the headers
@@ -207,18 +207,18 @@ namespace Pipes
                     //Diameter: Diametro de las piezas
                     if (!row.Cell(2).IsEmpty())
                     {
-                        excelStruct.Diameter = ReadDouble(row.Cell(2), temp);
+                        excelStruct.Diameter = ReadDouble(row.Cell(2), commaDecimalFormat);
                     }
                     //Inicio del pk
                     if (!row.Cell(3).IsEmpty())
                     {
-                        excelStruct.PkStart = ReadDouble(row.Cell(3), temp);
+                        excelStruct.PkStart = ReadDouble(row.Cell(3), commaDecimalFormat);
                     }
                     //Final del pk
                     if (!row.Cell(8).IsEmpty())
                     {
                         // The pk end is read from column 8; columns 4 to 7 are not read.
-                        excelStruct.PkEnd = ReadDouble(row.Cell(8), temp);
+                        excelStruct.PkEnd = ReadDouble(row.Cell(8), commaDecimalFormat);
                     }
 
                     //Añadimos la estructura a la lista
@@ -240,9 +240,9 @@ namespace Pipes
                 // Getting the right worksheet
                 var worksheet = workbook.Worksheet(1);
                 // Same number format as the pipes sheet: comma for decimals, dot for groups.
-                NumberFormatInfo temp = new NumberFormatInfo();
-                temp.NumberGroupSeparator = ".";
-                temp.NumberDecimalSeparator = ",";
+                NumberFormatInfo commaDecimalFormat = new NumberFormatInfo();
+                commaDecimalFormat.NumberGroupSeparator = ".";
+                commaDecimalFormat.NumberDecimalSeparator = ",";
 
                 // Every used row after the header gives one entry. Empty cells leave numbers at 0
                 // and strings null.
@@ -256,7 +256,7 @@ namespace Pipes
                     {
                         // Fixed column positions: pk 5, type 6, materials 8 to 10, diameters 19 to
                         // 21, ramal 28.
-                        excelStruct.pk = ReadDouble(row.Cell(5), temp);
+                        excelStruct.pk = ReadDouble(row.Cell(5), commaDecimalFormat);
                     }
                     //Tipo de nodo
                     if (!row.Cell(6).IsEmpty())
@@ -281,17 +281,17 @@ namespace Pipes
                     //Diameter: Diametro de las piezas
                     if (!row.Cell(19).IsEmpty())
                     {
-                        excelStruct.diameter1 = ReadDouble(row.Cell(19), temp);
+                        excelStruct.diameter1 = ReadDouble(row.Cell(19), commaDecimalFormat);
                     }
                     //Diameter: Diametro de las piezas
                     if (!row.Cell(20).IsEmpty())
                     {
-                        excelStruct.diameter2 = ReadDouble(row.Cell(20), temp);
+                        excelStruct.diameter2 = ReadDouble(row.Cell(20), commaDecimalFormat);
                     }
                     //Diameter: Diametro de las piezas
                     if (!row.Cell(21).IsEmpty())
                     {
-                        excelStruct.diameter3 = ReadDouble(row.Cell(21), temp);
+                        excelStruct.diameter3 = ReadDouble(row.Cell(21), commaDecimalFormat);
                     }
                     //Identificador del ramal al que esta conectado
                     if (!row.Cell(28).IsEmpty())
