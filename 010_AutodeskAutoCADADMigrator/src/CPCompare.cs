@@ -6,22 +6,22 @@ namespace Autodesk.AutoCAD.ADMigrator
 {
     /// <summary>
     /// Wrapper returned by CPCompare; all answers are delegated to the result of whichever comparer
-    /// was chosen, so m_actureResult must be set by Compare before any other member is used.
+    /// was chosen, so m_actualResult must be set by Compare before any other member is used.
     /// </summary>
     public class CPCompareResult : ICompareResult
     {
 
-        internal ICompareResult m_actureResult;
+        internal ICompareResult m_actualResult;
         internal XmlDocument m_xmlDocument = new XmlDocument();
 
         public bool IsSame()
         {
-            return m_actureResult.IsSame();
+            return m_actualResult.IsSame();
         }
 
         public System.Xml.XmlNode[] DumpXmlNodes(System.Xml.XmlDocument document)
         {
-            return m_actureResult.DumpXmlNodes(document);
+            return m_actualResult.DumpXmlNodes(document);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Autodesk.AutoCAD.ADMigrator
                 default:
                     throw new NotImplementedException();
             }
-            m_result.m_actureResult = tmpResult;
+            m_result.m_actualResult = tmpResult;
             return m_result;
         }
 
@@ -185,14 +185,14 @@ namespace Autodesk.AutoCAD.ADMigrator
 
         public static System.Collections.Specialized.StringCollection PrintCompareErrorMessage()
         {
-            System.Collections.Specialized.StringCollection files = new System.Collections.Specialized.StringCollection();
-            files.Add("Args format error, the CPCompare can compare 2 zip files, 2 folders or 2 files");
-            files.Add("sample: CPCompare c:\\base.zip c:\\ref.zip out.xml[optional]");
-            files.Add("CPCompare c:\\temp\\baseFolder c:\\temp\\reffolder out.xml[optional]");
-            files.Add("CPCompare c:\\temp\\baseFile c:\\temp\\refFile out.xml[optional]");
-            files.Add("CPCompare c:\\temp\\baseFile.cuix c:\\temp\\refFile.cuix out.xml[optional]");
-            files.Add("CPCompare c:\\temp\\baseFile.pgp c:\\temp\\refFile.pgp out.xml[optional]");
-            return files;
+            System.Collections.Specialized.StringCollection messages = new System.Collections.Specialized.StringCollection();
+            messages.Add("Args format error, the CPCompare can compare 2 zip files, 2 folders or 2 files");
+            messages.Add("sample: CPCompare c:\\base.zip c:\\ref.zip out.xml[optional]");
+            messages.Add("CPCompare c:\\temp\\baseFolder c:\\temp\\reffolder out.xml[optional]");
+            messages.Add("CPCompare c:\\temp\\baseFile c:\\temp\\refFile out.xml[optional]");
+            messages.Add("CPCompare c:\\temp\\baseFile.cuix c:\\temp\\refFile.cuix out.xml[optional]");
+            messages.Add("CPCompare c:\\temp\\baseFile.pgp c:\\temp\\refFile.pgp out.xml[optional]");
+            return messages;
         }
     }
 }

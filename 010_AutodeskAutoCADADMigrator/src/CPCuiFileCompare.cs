@@ -11,7 +11,7 @@ namespace Autodesk.AutoCAD.ADMigrator
     /// </summary>
     public class CPCuiFileCompareResult : ICompareResult
     {
-        internal ICompareResult m_actureResult;
+        internal ICompareResult m_actualResult;
         private string m_baseCuiFile;
         private string m_refCuiFile;
         internal bool m_same = true;
@@ -24,7 +24,7 @@ namespace Autodesk.AutoCAD.ADMigrator
 
         public bool IsSame()
         {
-            return this.m_actureResult.IsSame();
+            return this.m_actualResult.IsSame();
         }
 
         public XmlNode[] DumpXmlNodes(XmlDocument document)
@@ -33,13 +33,13 @@ namespace Autodesk.AutoCAD.ADMigrator
             ret.Attributes.Append(XmlUtility.CreateXmlAttribute(document, "BaseFile", m_baseCuiFile.ToLower()));
             ret.Attributes.Append(XmlUtility.CreateXmlAttribute(document, "ReferenceFile", m_refCuiFile.ToLower()));
 
-            if (m_actureResult.IsSame())
+            if (m_actualResult.IsSame())
             {
                 ret.AppendChild(XmlUtility.CreateXmlNode(document, "Result", "Same!"));
             }
             else
             {
-                foreach (XmlNode node in m_actureResult.DumpXmlNodes(document))
+                foreach (XmlNode node in m_actualResult.DumpXmlNodes(document))
                 {
                     ret.AppendChild(node);
                 }
@@ -82,17 +82,17 @@ namespace Autodesk.AutoCAD.ADMigrator
         public ICompareResult Compare()
         {
             CPCommonFileCompare headCompare = new Autodesk.AutoCAD.ADMigrator.CPCommonFileCompare(this.m_baseCuiFileName, this.m_refCuiFileName);
-            ICompareResult ret0 = headCompare.Compare();
-            if (ret0.IsSame())
+            ICompareResult hashResult = headCompare.Compare();
+            if (hashResult.IsSame())
             {
-                this.m_compareResult.m_actureResult = ret0;
+                this.m_compareResult.m_actualResult = hashResult;
                 return this.m_compareResult;
             }
 
             CustomizationCompare cuiFileCompare = new CustomizationCompare(new CustomizationProperty(this.m_baseCuiFile), 
                 new CustomizationProperty(this.m_refCuiFile));
             ICompareResult result = cuiFileCompare.Compare();
-            this.m_compareResult.m_actureResult = result;
+            this.m_compareResult.m_actualResult = result;
             return this.m_compareResult;
         }
     }

@@ -116,8 +116,8 @@ namespace Autodesk.AutoCAD.ADMigrator
                     continue;
                 }
                 object currentObject = targets[i];
-                ObjectProps baseProps = ObjectPropsGenerator.GetObjectProps(currentObject.GetType(), currentObject);
-                ICompare compare = CompareObjectGenerator.GetCompareObject(objProps, baseProps);
+                ObjectProps targetProps = ObjectPropsGenerator.GetObjectProps(currentObject.GetType(), currentObject);
+                ICompare compare = CompareObjectGenerator.GetCompareObject(objProps, targetProps);
                 ICompareResult tmpResult = compare.Compare();
                 if (tmpResult.IsSame())
                 {

@@ -146,10 +146,10 @@ namespace Autodesk.AutoCAD.ADMigrator
                 if (objProps.TheObject is WSRibbonPanelSourceReference)
                 {
                     //for <panelsource panelid="Content_Explorer.Content_Explorer|SubContent" /> we should ignore it 
-                    WSRibbonPanelSourceReference temRef = objProps.TheObject as WSRibbonPanelSourceReference;
-                    if (temRef != null && temRef.PanelId != null)
+                    WSRibbonPanelSourceReference wsPanelRef = objProps.TheObject as WSRibbonPanelSourceReference;
+                    if (wsPanelRef != null && wsPanelRef.PanelId != null)
                     {
-                        string theId = temRef.PanelId.ToLower();
+                        string theId = wsPanelRef.PanelId.ToLower();
                         if (theId.Contains("."))
                         {
                             continue;
@@ -159,10 +159,10 @@ namespace Autodesk.AutoCAD.ADMigrator
 
                 if (objProps.TheObject is RibbonPanelSourceReference)
                 {
-                    RibbonPanelSourceReference osrpl = objProps.TheObject as RibbonPanelSourceReference;
-                    if (osrpl != null && osrpl.PanelId != null)
+                    RibbonPanelSourceReference panelRef = objProps.TheObject as RibbonPanelSourceReference;
+                    if (panelRef != null && panelRef.PanelId != null)
                     {
-                        string panelId = osrpl.PanelId.ToLower();
+                        string panelId = panelRef.PanelId.ToLower();
                         if (panelId.Contains("id_panellightsmr"))
                         {
                             continue;
