@@ -299,8 +299,7 @@ namespace Autodesk.AutoCAD.ADMigrator
 
 			// The indices come from the lowercased copy and are applied to fileName. In findFile
 			// both are already lowercased.
-			string newFileName = fileName.Substring(0, startIndex + segUsers.Length) + segUserName + fileName.Substring(endIndex);
-			return newFileName;
+			return fileName.Substring(0, startIndex + segUsers.Length) + segUserName + fileName.Substring(endIndex);
 		}
     }
 }

@@ -257,11 +257,9 @@ namespace Autodesk.AutoCAD.ADMigrator
                 string strValue = "";
                 if ( (value != null) )
                 {
-                    Object obj = value;
-                    Type objType = obj.GetType();
-                    if (StringLikeProperty.IsStringLike(objType))
+                    if (StringLikeProperty.IsStringLike(value.GetType()))
                     {
-                        strValue = obj.ToString();
+                        strValue = value.ToString();
                     }
                 }
 

@@ -19,13 +19,11 @@ namespace Autodesk.AutoCAD.ADMigrator
             }
             else if (ListProperty.IsListObject(type))
             {
-                IList list = obj as IList;
-                return new ListProperty(list);
+                return new ListProperty(obj as IList);
             }
             else if (CollectionProperty.IsCollectionObject(type))
             {
-                ICollection collection = obj as ICollection;
-                return new CollectionProperty(collection);
+                return new CollectionProperty(obj as ICollection);
             }
             else
             {
