@@ -183,19 +183,19 @@ namespace ZalvoTix
 
         public static bool IsFileInDrives(string filePath)
         {
-            bool IsInWorkspace = false;
+            bool isInWorkspace = false;
             try
             { 
                 // The result is keyed by the same path string that was passed in; a missing key
                 // throws and is logged as false.
-                var IsInWorkspaceResults = DesktopConnectorApiWrapper.AreFilesInWorkspace(new[] { filePath });
-                IsInWorkspace = IsInWorkspaceResults[filePath];
+                var results = DesktopConnectorApiWrapper.AreFilesInWorkspace(new[] { filePath });
+                isInWorkspace = results[filePath];
             }
             catch (Exception ex)
             {
                 LogError(ex.Message);
             }
-            return IsInWorkspace;
+            return isInWorkspace;
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace ZalvoTix
         {
             using (var wrapper = getDesktopConnectorWrapper())
             {
-                var successedFiles = new List<string>();
+                var addedFiles = new List<string>();
                 var failedFiles = new List<string>();
                 try
                 {
@@ -620,7 +620,7 @@ namespace ZalvoTix
                             if (System.IO.File.Exists(file))
                             {
                                 if (wrapper.AddFile(item.Item.Id, file))
-                                    successedFiles.Add(file);
+                                    addedFiles.Add(file);
                                 else
                                     failedFiles.Add(file);
                             }
@@ -633,7 +633,7 @@ namespace ZalvoTix
                     LogError(ex.Message);
                 }
 
-                return (successedFiles, failedFiles);
+                return (addedFiles, failedFiles);
             }
 
         }
