@@ -283,9 +283,7 @@ namespace ZalvoTix
 
         protected virtual FileLockStatus GetFileLockStatus(DesktopConnectorApiWrapper wrapper, Autodesk.DesktopConnector.API.ItemId itemId)
         {
-            var status = wrapper.GetLockStatus(itemId);
-
-            return new FileLockStatus(status);
+            return new FileLockStatus(wrapper.GetLockStatus(itemId));
         }
 
         public virtual FileItem GetFileItemByPath(string localFullPath)

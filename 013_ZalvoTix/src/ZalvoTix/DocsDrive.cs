@@ -136,8 +136,7 @@ namespace ZalvoTix
                     // lands in the catch below, which returns the default value.
                     while (!parentItem.IsOnServer)
                     {
-                        DirectoryInfo d = new DirectoryInfo(path);
-                        path = d.Parent.FullName;
+                        path = new DirectoryInfo(path).Parent.FullName;
                         parentItem = GetFileItemByPath(wrapper, Path.GetDirectoryName(path));
                     }
 
