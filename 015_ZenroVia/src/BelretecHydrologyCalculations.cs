@@ -588,13 +588,13 @@ namespace ZenroVia
                     bSuccess = true;
                     // The base coefficient is for unpaved ground. Paved ground is switched to the
                     // larger coefficient below.
-                    double velocity = 16.1345;
+                    double velocityCoefficient = 16.1345;
                     if (ShallowConcentratedFlowData.SurfaceType == BelretecShallowConcentratedFlowData.eSurfaceType.kPaved)
                     {
-                        velocity = 20.3282;
+                        velocityCoefficient = 20.3282;
                     }
-                    double v = velocity * Math.Pow(ShallowConcentratedFlowData.Slope, 0.5);
-                    TravelTime = TravelTime + ShallowConcentratedFlowData.FlowLengthFeet / (3600 * v);
+                    double velocity = velocityCoefficient * Math.Pow(ShallowConcentratedFlowData.Slope, 0.5);
+                    TravelTime = TravelTime + ShallowConcentratedFlowData.FlowLengthFeet / (3600 * velocity);
                 }
                 else
                 {
@@ -659,13 +659,13 @@ namespace ZenroVia
                 if (bValidData)
                 {                    
                     double hydraulicRadius = ChannelFlowData.AreaSqFeet / ChannelFlowData.WetPerimeterFeet;
-                    double product = (1.49 * (Math.Pow(hydraulicRadius, 2.0 / 3.0)) *
+                    double velocity = (1.49 * (Math.Pow(hydraulicRadius, 2.0 / 3.0)) *
                         (Math.Pow(ChannelFlowData.Slope, 0.5)))/ChannelFlowData.ManningsN;
-                    // All the inputs are positive here, so product is always above 0 and the reach
+                    // All the inputs are positive here, so velocity is always above 0 and the reach
                     // always counts.
-                    if(product > 0)
+                    if(velocity > 0)
                     {
-                        TravelTime = TravelTime + ChannelFlowData.FlowLengthFeet / (3600 * product);
+                        TravelTime = TravelTime + ChannelFlowData.FlowLengthFeet / (3600 * velocity);
                         bSuccess = true;
                     }
                 }
