@@ -66,8 +66,7 @@ namespace ZenroVia
             // The initial abstraction is taken as 20% of the maximum retention. For example, S=2.5
             // gives Ia=0.5.
             double ia = 0.2 * MaxRetentionInches;
-            bool bOutputGenerated = RunoffBySCS(RainfallInches, MaxRetentionInches, ia, ref RunoffInches, ref Emsg);            
-            return bOutputGenerated;
+            return RunoffBySCS(RainfallInches, MaxRetentionInches, ia, ref RunoffInches, ref Emsg);
         }
 
         public bool RunoffByCurveNumber_AssumedInitial(double RainfallInches, UInt32 CurveNumber, ref double RunoffInches, UInt32 AntecedentWetnessCondition, ref String Emsg)
