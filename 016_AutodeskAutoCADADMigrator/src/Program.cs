@@ -22,13 +22,13 @@ namespace Autodesk.AutoCAD.ADMigrator
 
                 // The first argument is the old file and the second is the new one, so swapping
                 // them reverses the comparison.
-                CPCompare Compare = new CPCompare(args[0], args[1]);
-                if (Compare.IsCompareArgValid() == false)
+                CPCompare compare = new CPCompare(args[0], args[1]);
+                if (compare.IsCompareArgValid() == false)
                 {
                     printErrorMessage();
                     return 1;
                 }
-                CPCompareResult cpCompareResult = Compare.Compare() as CPCompareResult;
+                CPCompareResult cpCompareResult = compare.Compare() as CPCompareResult;
                 var xmlDoc = cpCompareResult.DumpDocument();
                 // With only two arguments there is no output path, so the XML goes to the console;
                 // a third argument names the output file.
@@ -51,9 +51,9 @@ namespace Autodesk.AutoCAD.ADMigrator
 
         private static void printErrorMessage()
         {
-            foreach (var msgs in CPCompare.PrintCompareErrorMessage())
+            foreach (var message in CPCompare.PrintCompareErrorMessage())
             {
-                System.Console.WriteLine(msgs);
+                System.Console.WriteLine(message);
             }
         }
     }
