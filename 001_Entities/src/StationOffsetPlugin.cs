@@ -93,8 +93,8 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
                     // the area. For example, a 1920-wide area and an 800-wide form give X = (1920
                     // - 800) / 2 = 560.
                     System.Drawing.Rectangle r = Screen.FromControl(LabelForm).WorkingArea;
-                    int right = Math.Max(r.X, (r.X + ((r.Width - LabelForm.Width) / 2)));
-                    LabelForm.Location = new System.Drawing.Point(right, Math.Max(r.Y, ((r.Y + ((r.Height - LabelForm.Height) / 2)))));
+                    int left = Math.Max(r.X, (r.X + ((r.Width - LabelForm.Width) / 2)));
+                    LabelForm.Location = new System.Drawing.Point(left, Math.Max(r.Y, ((r.Y + ((r.Height - LabelForm.Height) / 2)))));
                     LabelForm.Visible = true;
                     // TopMost brings the form back in front of the drawing window when it is
                     // reopened.
@@ -338,39 +338,39 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
     {
         // When the user cancels, the method returns a null ObjectId. Callers must check IsNull
         // before opening it.
-        ObjectId oIdAlign = new ObjectId();
-        PromptEntityOptions pro = new PromptEntityOptions(StringResources.bk(-1752775319));
-        pro.SetRejectMessage(StringResources.bk(-1752775357));
+        ObjectId alignmentId = new ObjectId();
+        PromptEntityOptions options = new PromptEntityOptions(StringResources.bk(-1752775319));
+        options.SetRejectMessage(StringResources.bk(-1752775357));
         // false means classes derived from Alignment are not accepted. Only the exact class can be
         // picked.
-        pro.AddAllowedClass(typeof(Alignment), false);
+        options.AddAllowedClass(typeof(Alignment), false);
 
-        PromptEntityResult ent2 = ed.GetEntity(pro);
+        PromptEntityResult result = ed.GetEntity(options);
 
-        if (ent2.Status != PromptStatus.OK)
-            return oIdAlign;
+        if (result.Status != PromptStatus.OK)
+            return alignmentId;
 
-        oIdAlign = ent2.ObjectId;
+        alignmentId = result.ObjectId;
 
-        return oIdAlign;
+        return alignmentId;
     }
 
     private ObjectId PromptForLine(Editor ed)
     {
         // When the user cancels, the method returns a null ObjectId.
-        ObjectId oIdAlign = new ObjectId();
-        PromptEntityOptions pro = new PromptEntityOptions(StringResources.bk(-1752775388));
-        pro.SetRejectMessage(StringResources.bk(-1752775416));
-        pro.AddAllowedClass(typeof(Line), false);
+        ObjectId lineId = new ObjectId();
+        PromptEntityOptions options = new PromptEntityOptions(StringResources.bk(-1752775388));
+        options.SetRejectMessage(StringResources.bk(-1752775416));
+        options.AddAllowedClass(typeof(Line), false);
 
-        PromptEntityResult ent2 = ed.GetEntity(pro);
+        PromptEntityResult result = ed.GetEntity(options);
 
-        if (ent2.Status != PromptStatus.OK)
-            return oIdAlign;
+        if (result.Status != PromptStatus.OK)
+            return lineId;
 
-        oIdAlign = ent2.ObjectId;
+        lineId = result.ObjectId;
 
-        return oIdAlign;
+        return lineId;
     }
 
     /// <summary>
@@ -649,13 +649,13 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
         return newpoint;
     }
 
-    public Point3d GetClosestPoint(Point3d sourcePoint, Alignment line)
+    public Point3d GetClosestPoint(Point3d sourcePoint, Alignment alignment)
     {
 
         Point3d newpoint = new Point3d();
         try
         {
-            Alignment pLine = line;
+            Alignment pLine = alignment;
             if (pLine != null)
             {
                 // false keeps the result on the alignment's own extent.
@@ -709,22 +709,21 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
     public double GetChordAngle(Alignment alignment)
     {
 
-        // endpt and startpt are the names but hold the start and end points. leg is the horizontal
-        // X projection of the chord.
-        Point3d endpt = alignment.StartPoint;
-        endpt = new Point3d(endpt.X, 0, 0);
+        // leg is the horizontal X projection of the chord.
+        Point3d startPt = alignment.StartPoint;
+        startPt = new Point3d(startPt.X, 0, 0);
 
-        Point3d startpt = alignment.EndPoint;
+        Point3d endPt = alignment.EndPoint;
 
-        Vector3d leg = endpt.GetVectorTo(new Point3d(startpt.X, 0, 0));
+        Vector3d leg = startPt.GetVectorTo(new Point3d(endPt.X, 0, 0));
 
-        endpt = alignment.StartPoint;
+        startPt = alignment.StartPoint;
 
         // GetAngleTo gives the unsigned angle in the range 0 to π. For example, a chord from (0,0)
         // to (1,1) gives π/4. A purely vertical chord makes leg zero-length.
-        double slope = endpt.GetVectorTo(alignment.EndPoint).GetAngleTo(leg);
+        double angle = startPt.GetVectorTo(alignment.EndPoint).GetAngleTo(leg);
 
-        return slope;
+        return angle;
     }
     /// <summary>
     /// This method returns the angle of the chord of a line
@@ -732,20 +731,20 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
     public double GetChordAngle(Line line)
     {
 
-        Point3d endpt = line.StartPoint;
-        endpt = new Point3d(endpt.X, 0, 0);
+        Point3d startPt = line.StartPoint;
+        startPt = new Point3d(startPt.X, 0, 0);
 
-        Point3d startpt = line.EndPoint;
+        Point3d endPt = line.EndPoint;
 
-        Vector3d leg = endpt.GetVectorTo(new Point3d(startpt.X, 0, 0));
+        Vector3d leg = startPt.GetVectorTo(new Point3d(endPt.X, 0, 0));
 
-        endpt = line.StartPoint;
+        startPt = line.StartPoint;
 
         // This is the same measurement as the Alignment overload, taken between the line's chord
         // and its X projection.
-        double slope = endpt.GetVectorTo(line.EndPoint).GetAngleTo(leg);
+        double angle = startPt.GetVectorTo(line.EndPoint).GetAngleTo(leg);
 
-        return slope;
+        return angle;
     }
 
     /// <summary>
@@ -754,15 +753,13 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
     public bool IsAngleInReversedSector(double slope)
     {
 
-        // The boundary names don't all match their values: pi5x3 is 5π/4, pi3x3 is 3π/2 and pi7x3
-        // is 7π/4.
         double pi4 = Math.PI / 4;
         double pi2 = Math.PI / 2;
         double pi4x3 = pi2 + pi4;
         double pi = Math.PI;
-        double pi5x3 = pi + pi4;
-        double pi3x3 = pi + pi2;
-        double pi7x3 = 2 * Math.PI - pi4;
+        double pi5x4 = pi + pi4;
+        double pi3x2 = pi + pi2;
+        double pi7x4 = 2 * Math.PI - pi4;
         double pi2x2 = 2 * Math.PI;
 
         //First Quadrant case
@@ -776,13 +773,13 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
 
         if (slope >= pi4x3 && slope <= pi) return false;
 
-        if (slope >= pi && slope <= pi5x3) return false;
+        if (slope >= pi && slope <= pi5x4) return false;
 
-        if (slope >= pi5x3 && slope <= pi3x3) return true;
+        if (slope >= pi5x4 && slope <= pi3x2) return true;
 
-        if (slope >= pi3x3 && slope <= pi7x3) return true;
+        if (slope >= pi3x2 && slope <= pi7x4) return true;
 
-        if (slope >= pi7x3 && slope <= pi2x2) return false;
+        if (slope >= pi7x4 && slope <= pi2x2) return false;
 
         // Negative angles, angles above 2π and NaN fall through to here and count as reversed.
         return true;
@@ -826,7 +823,7 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
     /// </summary>
     public List<ZALDETIACogoPointStyle> GetPointStyles()
     {
-        var alignmentStyles = new List<ZALDETIACogoPointStyle>();
+        var result = new List<ZALDETIACogoPointStyle>();
         CivilDocument civilDocument = CivilApplication.ActiveDocument;
         Database db = Application.DocumentManager.MdiActiveDocument.Database;
         // The method returns null rather than an empty list when the drawing has no point styles.
@@ -836,26 +833,26 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
         {
             if (pointStyles.Count > 0)
             {
-                alignmentStyles =
+                result =
                 ReadPointStyles(pointStyles, db).OrderBy(x => x.CogoPointStyleDescription).ToList();
             }
             else
             {
-                alignmentStyles = null;
+                result = null;
             }
         }
         else
         {
-            alignmentStyles = null;
+            result = null;
         }
-        return alignmentStyles;
+        return result;
     }
     /// <summary>
     /// Gets all of our PointGroup's in this drawing.
     /// </summary>
     public List<ZALDETIACogoPointGroup> GetPointGroups()
     {
-        var alignmentStyles = new List<ZALDETIACogoPointGroup>();
+        var result = new List<ZALDETIACogoPointGroup>();
         CivilDocument civilDocument = CivilApplication.ActiveDocument;
         Database db = Application.DocumentManager.MdiActiveDocument.Database;
         var pointGroups = civilDocument.PointGroups;
@@ -866,19 +863,19 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
             {
                 // One group, matched by name, is removed after sorting. The result can therefore
                 // be an empty list as well as null.
-                alignmentStyles =
+                result =
                 ReadPointGroups(pointGroups, db).OrderBy(x => x.CogoPointGroupDescription).Where(x => x.CogoPointGroupDescription != StringResources.bk(-1752775440)).ToList();
             }
             else
             {
-                alignmentStyles = null;
+                result = null;
             }
         }
         else
         {
-            alignmentStyles = null;
+            result = null;
         }
-        return alignmentStyles;
+        return result;
     }
 
     /// <summary>
