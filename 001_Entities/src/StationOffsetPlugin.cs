@@ -485,9 +485,7 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
         {
             // If the object isn't a Line, the as cast gives null and the method returns null. For
             // any other placement type, the method returns an empty Line instead.
-            Line testInput = tr.GetObject(oId, OpenMode.ForRead) as Line;
-
-            line = testInput;
+            line = tr.GetObject(oId, OpenMode.ForRead) as Line;
         }
         return line;
     }
@@ -632,12 +630,11 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
         Point3d newpoint = new Point3d();
         try
         {
-            Line pLine = line;
-            if (pLine != null)
+            if (line != null)
             {
                 // false keeps the projection within the segment, so points beyond either end snap
                 // to that end.
-                newpoint = pLine.GetClosestPointTo(sourcePoint, false);
+                newpoint = line.GetClosestPointTo(sourcePoint, false);
             }
         }
         catch (System.Exception exc)
@@ -655,11 +652,10 @@ public sealed partial class StationOffsetPlugin : IExtensionApplication
         Point3d newpoint = new Point3d();
         try
         {
-            Alignment pLine = alignment;
-            if (pLine != null)
+            if (alignment != null)
             {
                 // false keeps the result on the alignment's own extent.
-                newpoint = pLine.GetClosestPointTo(sourcePoint, false);
+                newpoint = alignment.GetClosestPointTo(sourcePoint, false);
             }
         }
         catch (System.Exception exc)
