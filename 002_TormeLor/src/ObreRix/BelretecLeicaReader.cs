@@ -55,8 +55,8 @@ namespace ObreRix
             {
                 // The path passed in names a reference file whose first line holds the real point
                 // file path; that first reader is never closed here.
-                string pxyFilePath = new StreamReader(path).ReadLine();
-                StreamReader streamReader = new StreamReader(pxyFilePath);
+                string pointFilePath = new StreamReader(path).ReadLine();
+                StreamReader streamReader = new StreamReader(pointFilePath);
                 m_sr = streamReader;
 
                 // An empty point file leaves the reader closed, so Open returns false without
@@ -65,7 +65,7 @@ namespace ObreRix
                 {
                     m_isOpen = true;
 
-                    string ext = Path.GetExtension(pxyFilePath);
+                    string ext = Path.GetExtension(pointFilePath);
                     // Only the extension decides the format; any other extension fails Open even
                     // though the stream stays assigned.
                     if (ext.Equals(".pts", StringComparison.OrdinalIgnoreCase))
@@ -139,7 +139,7 @@ namespace ObreRix
         {
             get
             {
-                Point _pt = null;
+                Point point = null;
 
                 while (m_sr.Peek() >= 0)
                 {
@@ -233,7 +233,7 @@ namespace ObreRix
                                 z = m_ptxTransf[0, 2] * srcx + m_ptxTransf[1, 2] * srcy + m_ptxTransf[2, 2] * z + m_ptxTransf[3, 2];
                             }
 
-                            _pt = new Point(x, y, z, intensity, r, g, b);
+                            point = new Point(x, y, z, intensity, r, g, b);
                             m_idxCurPoint++;
 
                             break;
@@ -248,7 +248,7 @@ namespace ObreRix
                 }
 
                 // Null here means the stream ended before another point was read.
-                return _pt;
+                return point;
             }
         }
 
