@@ -39,7 +39,7 @@ namespace ObreRix
         {
             if (m_sr != null)
             {
-                ((IDisposable)m_sr).Dispose();
+                m_sr.Dispose();
             }
         }
 
@@ -56,8 +56,7 @@ namespace ObreRix
                 // The path passed in names a reference file whose first line holds the real point
                 // file path; that first reader is never closed here.
                 string pointFilePath = new StreamReader(path).ReadLine();
-                StreamReader streamReader = new StreamReader(pointFilePath);
-                m_sr = streamReader;
+                m_sr = new StreamReader(pointFilePath);
 
                 // An empty point file leaves the reader closed, so Open returns false without
                 // scanning.
