@@ -16,7 +16,7 @@ namespace AeccCoGoEditor
 
 	internal class Utilities
 	{
-		private static Plane xyz;
+		private static Plane xyPlane;
 		public const string IDH_AECC_COORDINATE_GEOMETRY_EDITOR = "IDH_AECC_COORDINATE_GEOMETRY_EDITOR";
 		public static string sLN;
 		public static string sLS;
@@ -49,7 +49,7 @@ namespace AeccCoGoEditor
 		static Utilities()
 		{
 			Point3d origin = new Point3d(0, 0, 0);
-			xyz = new Plane(origin, Vector3d.ZAxis);
+			xyPlane = new Plane(origin, Vector3d.ZAxis);
 			// Localized single letters for the compass, left/right and unknown markers. They are
 			// compared alongside the English letters throughout.
 			sLN = Strings.Left(My.Resources.Resources.AECCTRT_STR_NORTH, 1);
@@ -83,7 +83,7 @@ namespace AeccCoGoEditor
 
 			return sMask;
 		}
-		public static bool GetAngleFromString(string strDegrees, ref double dblDegrees)
+		public static bool GetAngleFromString(string strDegrees, ref double dblRadians)
 		{
 			bool functionReturnValue;
 			if (string.IsNullOrEmpty(strDegrees))
@@ -109,22 +109,22 @@ namespace AeccCoGoEditor
 					{
 						// Bare cardinal letters map to fixed angles counterclockwise from east: N
 						// is pi/2, E is 0, S is -pi/2 and W is pi.
-						dblDegrees = 3.1415926535897931 / 2;
+						dblRadians = 3.1415926535897931 / 2;
 						return true;
 					}
 					else if (string.Compare(strDegrees, "E", false) == 0 || string.Compare(strDegrees, Utilities.sLE, false) == 0)
 					{
-						dblDegrees = 0;
+						dblRadians = 0;
 						return true;
 					}
 					else if (string.Compare(strDegrees, "S", false) == 0 || string.Compare(strDegrees, Utilities.sLS, false) == 0)
 					{
-						dblDegrees = -3.1415926535897931 / 2;
+						dblRadians = -3.1415926535897931 / 2;
 						return true;
 					}
 					else if (string.Compare(strDegrees, "W", false) == 0 || string.Compare(strDegrees, Utilities.sLW, false) == 0)
 					{
-						dblDegrees = 3.1415926535897931;
+						dblRadians = 3.1415926535897931;
 						return true;
 					}
 					//Get Quadrant angle, exp.  N 60.15.20 W
@@ -176,7 +176,7 @@ namespace AeccCoGoEditor
 						iQuad = Conversions.ToInteger(Strings.Left(strDegrees, 1));
 						strDegrees = Strings.Right(strDegrees, checked(Strings.Len(strDegrees) - 3));
 					}
-					if (!DMS(strDegrees, ref dblDegrees, true))
+					if (!DMS(strDegrees, ref dblRadians, true))
 					{
 						return false;
 					}
@@ -187,28 +187,28 @@ namespace AeccCoGoEditor
 						// Bearings are turned into angles counterclockwise from east. N 30 E gives
 						// pi/2 - 30 deg = 60 deg. A bare north bearing (quadrant 5) uses the same
 						// rule.
-						dblDegrees = 3.1415926535897931 / 2 - dblDegrees;
+						dblRadians = 3.1415926535897931 / 2 - dblRadians;
 						break;
 					case 2:
 						// S 30 E gives 270 + 30 = 300 deg, which is below the x axis on the east
 						// side.
-						dblDegrees = 3.1415926535897931 * 1.5 + dblDegrees;
+						dblRadians = 3.1415926535897931 * 1.5 + dblRadians;
 						break;
 					case 3:
 						// S 30 W gives 270 - 30 = 240 deg. A bare south bearing (quadrant 6) uses
 						// the same rule on line 185.
-						dblDegrees = 3.1415926535897931 * 1.5 - dblDegrees;
+						dblRadians = 3.1415926535897931 * 1.5 - dblRadians;
 						break;
 					case 4:
 						// N 30 W gives 90 + 30 = 120 deg.
-						dblDegrees = 3.1415926535897931 / 2 + dblDegrees;
+						dblRadians = 3.1415926535897931 / 2 + dblRadians;
 						break;
 					case 6:
-						dblDegrees = 3.1415926535897931 * 1.5 - dblDegrees;
+						dblRadians = 3.1415926535897931 * 1.5 - dblRadians;
 						break;
 					}
 					// Point-to-point directions are tried only after the quadrant arithmetic. The
-					// earlier dblDegrees is overwritten when both points are found.
+					// earlier dblRadians is overwritten when both points are found.
 					if (Strings.InStr(strDegrees, "TO", Microsoft.VisualBasic.CompareMethod.Binary) > 0 || Strings.InStr(strDegrees, My.Resources.Resources.AECCTRT_STR_TO, Microsoft.VisualBasic.CompareMethod.Binary) > 0)
 					{
 						double da;
@@ -287,13 +287,13 @@ namespace AeccCoGoEditor
 										// Builds a text expression of the point-to-point angle
 										// plus the offset for the math evaluator. For example,
 										// "0.785398+0.5".
-										strEval = p1.GetVectorTo(p2).AngleOnPlane(xyz).ToString() + "+" + da.ToString();
+										strEval = p1.GetVectorTo(p2).AngleOnPlane(xyPlane).ToString() + "+" + da.ToString();
 									}
 									else
 									{
 										// A negative offset already carries its minus sign, so no
 										// operator is inserted between the two numbers.
-										strEval = p1.GetVectorTo(p2).AngleOnPlane(xyz).ToString() + (da).ToString();
+										strEval = p1.GetVectorTo(p2).AngleOnPlane(xyPlane).ToString() + (da).ToString();
 									}
 									o3Math = new FloatMathApp();
 									// The evaluator is always given a parenthesised expression.
@@ -305,11 +305,11 @@ namespace AeccCoGoEditor
 									try
 									{
 										int iPos = 0;
-										dblDegrees = o3Math.EvalNumExpr(strEval, ref iPos, 0);
+										dblRadians = o3Math.EvalNumExpr(strEval, ref iPos, 0);
 									}
-									catch (Exception exc123)
+									catch (Exception ex)
 									{
-										ProjectData.SetProjectError(exc123);
+										ProjectData.SetProjectError(ex);
 										ProjectData.ClearProjectError();
 										return false;
 									}
@@ -325,7 +325,7 @@ namespace AeccCoGoEditor
 				}
 				else if (Information.IsNumeric(strDegrees) || IsDMSAngle(strDegrees))
 				{
-					return DMS(strDegrees, ref dblDegrees, false);
+					return DMS(strDegrees, ref dblRadians, false);
 				}
 				else if (IsDeflectionAngle(strDegrees))
 				{
@@ -351,7 +351,7 @@ namespace AeccCoGoEditor
 						strDegrees = strDegrees.Replace(Utilities.sLR, "-");
 						strDegrees = "-" + strDegrees.Substring(1).Trim();
 					}
-					return DMS(strDegrees, ref dblDegrees, false);
+					return DMS(strDegrees, ref dblRadians, false);
 				}
 				else if (Strings.Left(strDegrees, 1) == "U" || Strings.Left(strDegrees, 1) == Utilities.sLU)
 				{
@@ -359,13 +359,13 @@ namespace AeccCoGoEditor
 					return false;
 				}
 
-				// Text that matches none of the known forms still returns true, with dblDegrees
+				// Text that matches none of the known forms still returns true, with dblRadians
 				// unchanged.
 				functionReturnValue = true;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				PrintError("get angle from string");
 				functionReturnValue = false;
@@ -374,13 +374,13 @@ namespace AeccCoGoEditor
 
 			return functionReturnValue;
 		}
-		public static string RadianAngleToDegreeString(double Decimal_Deg, int indx)
+		public static string RadianAngleToDegreeString(double dRadians, int indx)
 		{
 			string functionReturnValue;
 			try
 			{
 				string strDegree;
-				strDegree = Autodesk.AutoCAD.Runtime.Converter.AngleToString(Decimal_Deg, Autodesk.AutoCAD.Runtime.AngularUnitFormat.DegreesMinutesSeconds, indx);
+				strDegree = Autodesk.AutoCAD.Runtime.Converter.AngleToString(dRadians, Autodesk.AutoCAD.Runtime.AngularUnitFormat.DegreesMinutesSeconds, indx);
 				if (string.IsNullOrEmpty(strDegree))
 				{
 					return "";
@@ -397,9 +397,9 @@ namespace AeccCoGoEditor
 				}
 				functionReturnValue = strDegree;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = "";
 				ProjectData.ClearProjectError();
@@ -416,9 +416,9 @@ namespace AeccCoGoEditor
 				strAngle = ClearBearingFormat(strAngle);
 				functionReturnValue = strAngle;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = "";
 				ProjectData.ClearProjectError();
@@ -456,9 +456,9 @@ namespace AeccCoGoEditor
 				}
 				functionReturnValue = strAngle;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = "";
 				ProjectData.ClearProjectError();
@@ -482,9 +482,9 @@ namespace AeccCoGoEditor
 				strAngle = strAngle.Replace("\"", "");
 				functionReturnValue = strAngle;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = "";
 				ProjectData.ClearProjectError();
@@ -506,9 +506,9 @@ namespace AeccCoGoEditor
 				}
 				functionReturnValue = bRet;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = true;
 				ProjectData.ClearProjectError();
@@ -620,9 +620,9 @@ namespace AeccCoGoEditor
 				}
 				functionReturnValue = false;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = false;
 				ProjectData.ClearProjectError();
@@ -704,9 +704,9 @@ namespace AeccCoGoEditor
 				}
 				functionReturnValue = false;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = false;
 				ProjectData.ClearProjectError();
@@ -783,9 +783,9 @@ namespace AeccCoGoEditor
 					}
 					functionReturnValue = true;
 				}
-				catch (Exception exc123)
+				catch (Exception ex)
 				{
-					ProjectData.SetProjectError(exc123);
+					ProjectData.SetProjectError(ex);
 					functionReturnValue = false;
 					ProjectData.ClearProjectError();
 				}
@@ -798,16 +798,16 @@ namespace AeccCoGoEditor
 					tm.Dispose();
 				}
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = false;
 				ProjectData.ClearProjectError();
 			}
 			return functionReturnValue;
 		}
-		public static bool DMS(string sInputAngle, ref double dDegrees, bool isDirection)
+		public static bool DMS(string sInputAngle, ref double dRadians, bool isDirection)
 		{
 			bool functionReturnValue;
 			try
@@ -826,7 +826,7 @@ namespace AeccCoGoEditor
 					{
 						if (FormatType == AngleFormatDecimalDegrees)
 						{
-							dDegrees = double.Parse(sInputAngle) * Math.PI / 180;
+							dRadians = double.Parse(sInputAngle) * Math.PI / 180;
 						}
 						else if (FormatType == AngleFormatDecimalDegreesMinutesSeconds | FormatType == AngleFormatDegreesMinutesSeconds | FormatType == AngleFormatDegreesMinutesSecondsSpaced)
 						{
@@ -847,18 +847,18 @@ namespace AeccCoGoEditor
 							// 10000. Any digits after the fourth decimal become fractional
 							// seconds.
 							ds2 = (dValue - dis0 - dis1 / 100) * 10000;
-							dDegrees = Math.Sign(double.Parse(sInputAngle)) * (dis0 + dis1 / 60 + ds2 / 3600) * Math.PI / 180;
+							dRadians = Math.Sign(double.Parse(sInputAngle)) * (dis0 + dis1 / 60 + ds2 / 3600) * Math.PI / 180;
 						}
 					}
 					else if (UnitType == AngleUnitRadian)
 					{
-						dDegrees = double.Parse(sInputAngle);
+						dRadians = double.Parse(sInputAngle);
 					}
 					else if (UnitType == AngleUnitGrad)
 					{
 						// A grad is 0.9 degrees, so 100 grads becomes 90 degrees, which is pi/2
 						// radians.
-						dDegrees = double.Parse(sInputAngle) * 0.9 * (Math.PI / 180);
+						dRadians = double.Parse(sInputAngle) * 0.9 * (Math.PI / 180);
 					}
 				}
 				else if (IsDMSAngle(sInputAngle))
@@ -918,36 +918,36 @@ namespace AeccCoGoEditor
 					{
 						if (FormatType == AngleFormatDecimalDegrees)
 						{
-							dDegrees = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
+							dRadians = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
 						}
 						else if (FormatType == AngleFormatDecimalDegreesMinutesSeconds)
 						{
-							dDegrees = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
+							dRadians = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
 						}
 						else if (FormatType == AngleFormatDegreesMinutesSeconds)
 						{
-							dDegrees = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
+							dRadians = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
 						}
 						else if (FormatType == AngleFormatDegreesMinutesSecondsSpaced)
 						{
-							dDegrees = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
+							dRadians = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
 						}
 					}
 					else if (UnitType == AngleUnitRadian)
 					{
 						// Input in DMS form is read as degrees in every unit setting.
-						dDegrees = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
+						dRadians = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
 					}
 					else if (UnitType == AngleUnitGrad)
 					{
-						dDegrees = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
+						dRadians = (dDeg + dMin / 60 + dSec / 3600) * Math.PI / 180;
 					}
 				}
 				functionReturnValue = true;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = false;
 				ProjectData.ClearProjectError();
@@ -992,9 +992,9 @@ namespace AeccCoGoEditor
 				}
 				return "";
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				ProjectData.ClearProjectError();
 				return "";
@@ -1036,9 +1036,9 @@ namespace AeccCoGoEditor
 					}
 					functionReturnValue = true;
 				}
-				catch (Exception exc123)
+				catch (Exception ex)
 				{
-					ProjectData.SetProjectError(exc123);
+					ProjectData.SetProjectError(ex);
 					functionReturnValue = false;
 					ProjectData.ClearProjectError();
 				}
@@ -1049,9 +1049,9 @@ namespace AeccCoGoEditor
 					tm.Dispose();
 				}
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = false;
 				ProjectData.ClearProjectError();
@@ -1077,9 +1077,9 @@ namespace AeccCoGoEditor
 				}
 				functionReturnValue = false;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				functionReturnValue = false;
 				ProjectData.ClearProjectError();
@@ -1222,7 +1222,7 @@ namespace AeccCoGoEditor
 				{
 					string sTemp;
 					double dValue;
-					double dChains, dValueInFoot;
+					double dChainFactor, dValueInDrawingUnits;
 					UnitsValue uLine;
 					string sUnit, sValue;
 					CivilDocument pDoc;
@@ -1242,15 +1242,15 @@ namespace AeccCoGoEditor
 					uLine = GetUnitsValueFromLinearUnitType(pSettingsAmbient.Distance.Unit.Value);
 					// A chain is 66 feet. For example, 2 chains in a foot drawing gives 2 * 66 =
 					// 132.
-					dChains = UnitsConverter.GetConversionFactor(UnitsValue.Feet, uLine) * 66;
+					dChainFactor = UnitsConverter.GetConversionFactor(UnitsValue.Feet, uLine) * 66;
 					if ((int)pSettingsUnitZone.ImperialToMetricConversion == 1073741824 && uLine == UnitsValue.Meters)
 					{
 						// Under the same unit zone setting, a meter drawing uses a fixed
 						// 20.1168... m per chain.
-						dChains = 20.116840233680467;
+						dChainFactor = 20.116840233680467;
 					}
-					dValueInFoot = dValue * dChains;
-					dblDistance = Conversions.ToDouble(dValueInFoot.ToString(DialogBase.g_formatDist));
+					dValueInDrawingUnits = dValue * dChainFactor;
+					dblDistance = Conversions.ToDouble(dValueInDrawingUnits.ToString(DialogBase.g_formatDist));
 					return true;
 				}
 				bool bTmpSubPoint, bCaseSubPoint;
@@ -1302,8 +1302,8 @@ namespace AeccCoGoEditor
 								Point2d p2_2d;
 								// Points are projected onto the XY plane, so elevation differences
 								// do not add to the distance.
-								p1_2d = p1.Convert2d(xyz);
-								p2_2d = p2.Convert2d(xyz);
+								p1_2d = p1.Convert2d(xyPlane);
+								p2_2d = p2.Convert2d(xyPlane);
 								strTemp = Strings.UCase(strCurDistance);
 								if (bCaseSubPoint == true)
 								{
@@ -1326,9 +1326,9 @@ namespace AeccCoGoEditor
 									iPos = 0;
 									dblDistance = o3Math.EvalNumExpr(strTemp, ref iPos, 0);
 								}
-								catch (Exception exc123)
+								catch (Exception ex)
 								{
-									ProjectData.SetProjectError(exc123);
+									ProjectData.SetProjectError(ex);
 									ProjectData.ClearProjectError();
 									return false;
 								}
@@ -1350,17 +1350,17 @@ namespace AeccCoGoEditor
 					iPos = 0;
 					dblDistance = o3Math.EvalNumExpr(strCurDistance, ref iPos, 0);
 				}
-				catch (Exception exc123)
+				catch (Exception ex)
 				{
-					ProjectData.SetProjectError(exc123);
+					ProjectData.SetProjectError(ex);
 					ProjectData.ClearProjectError();
 					return false;
 				}
 				return true;
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 				Utilities.PrintError("GetDistance");
 				functionReturnValue = false;
 				ProjectData.ClearProjectError();
@@ -1382,9 +1382,9 @@ namespace AeccCoGoEditor
 				vtr.Width = (max1.X - min1.X) * 1.1;
 				ed.SetCurrentView(vtr);
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				ProjectData.ClearProjectError();
 			}
@@ -1398,9 +1398,9 @@ namespace AeccCoGoEditor
 				vtr.Height = dHeight;
 				ed.SetCurrentView(vtr);
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				ProjectData.ClearProjectError();
 			}
@@ -1423,9 +1423,9 @@ namespace AeccCoGoEditor
 				newVt.Height = vt.Height;
 				ed.SetCurrentView(newVt);
 			}
-			catch (Autodesk.AutoCAD.Runtime.Exception exc123)
+			catch (Autodesk.AutoCAD.Runtime.Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				ProjectData.ClearProjectError();
 			}
@@ -1442,9 +1442,9 @@ namespace AeccCoGoEditor
 				}
 				return strName;
 			}
-			catch (Autodesk.AutoCAD.Runtime.Exception exc123)
+			catch (Autodesk.AutoCAD.Runtime.Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				ProjectData.ClearProjectError();
 				return "";
@@ -1454,33 +1454,33 @@ namespace AeccCoGoEditor
 		{
 			try
 			{
-				ObjectId holdObject;
+				ObjectId layerId;
 				DocumentCollection dm = Application.DocumentManager;
 				Editor ed = dm.MdiActiveDocument.Editor;
 				var db = dm.MdiActiveDocument.Database;
 				var tm = db.TransactionManager;
 				using (Transaction layerTr = tm.StartTransaction())
 				{
-					var acLypeTbl = (LayerTable)(tm.GetObject(db.LayerTableId, OpenMode.ForRead, false));
+					var acLyrTbl = (LayerTable)(tm.GetObject(db.LayerTableId, OpenMode.ForRead, false));
 					ObjectIdCollection _LayerCollection = new ObjectIdCollection();
 					// Check to see if the layer already exists; the table's indexer throws for a
 					// name it lacks.
-					holdObject = acLypeTbl.Has(sLayer) ? acLypeTbl[sLayer] : ObjectId.Null;
-					if (!(holdObject.IsValid))
+					layerId = acLyrTbl.Has(sLayer) ? acLyrTbl[sLayer] : ObjectId.Null;
+					if (!(layerId.IsValid))
 					{
 						LayerTableRecord acLyrTblRec = new LayerTableRecord();
 						acLyrTblRec.Name = sLayer;
-						acLypeTbl.UpgradeOpen();
-						holdObject = acLypeTbl.Add(acLyrTblRec);
+						acLyrTbl.UpgradeOpen();
+						layerId = acLyrTbl.Add(acLyrTblRec);
 						tm.AddNewlyCreatedDBObject(acLyrTblRec, true);
 					}
 					layerTr.Commit();
-					return holdObject;
+					return layerId;
 				}
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 				ProjectData.ClearProjectError();
 			}
 			// Reached only when an exception occurred.
@@ -1546,9 +1546,9 @@ namespace AeccCoGoEditor
 				tm.AddNewlyCreatedDBObject((DBObject)ent, true);
 				myT.Commit();
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				// A failed append is aborted, so no partial entity stays in model space.
 				myT.Abort();
@@ -1568,9 +1568,9 @@ namespace AeccCoGoEditor
 			{
 				Application.InvokeHelp(string.Empty, topic);
 			}
-			catch (Exception exc123)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exc123);
+				ProjectData.SetProjectError(ex);
 
 				ProjectData.ClearProjectError();
 			}
