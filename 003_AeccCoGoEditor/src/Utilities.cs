@@ -48,8 +48,7 @@ namespace AeccCoGoEditor
 
 		static Utilities()
 		{
-			Point3d origin = new Point3d(0, 0, 0);
-			xyPlane = new Plane(origin, Vector3d.ZAxis);
+			xyPlane = new Plane(new Point3d(0, 0, 0), Vector3d.ZAxis);
 			// Localized single letters for the compass, left/right and unknown markers. They are
 			// compared alongside the English letters throughout.
 			sLN = Strings.Left(My.Resources.Resources.AECCTRT_STR_NORTH, 1);
@@ -1088,7 +1087,6 @@ namespace AeccCoGoEditor
 		}
 		public static string ReadLine(System.IO.StreamReader file)
 		{
-			string functionReturnValue;
 			string sNewLine = file.ReadLine();
 			if (string.IsNullOrEmpty(sNewLine))
 			{
@@ -1096,8 +1094,7 @@ namespace AeccCoGoEditor
 			}
 			// All double quotes are stripped from the line. An end of file or a blank line gives
 			// "".
-			functionReturnValue = sNewLine.Replace("\"", "");
-			return functionReturnValue;
+			return sNewLine.Replace("\"", "");
 		}
 		public static bool GetValueUnitsForChains(string strIn, ref string strValue, ref string strUnit)
 		{
@@ -1886,7 +1883,6 @@ namespace AeccCoGoEditor
 			double dTmp;
 			double dd = 0;
 			double mm = 0, ss = 0;
-			string dmstmp;
 			if (string.Compare(sDegrees, "", false) != 0)
 			{
 				dd = double.Parse(sDegrees);
@@ -1909,8 +1905,7 @@ namespace AeccCoGoEditor
 			{
 				dTmp += 360;
 			}
-			dmstmp = dTmp.ToString();
-			return dmstmp;
+			return dTmp.ToString();
 		}
 		public static string ConvertDMSToDecimalDMS(string sDegrees, string sMinutes, string sSeconds)
 		{
@@ -1921,13 +1916,12 @@ namespace AeccCoGoEditor
 			// sSeconds
 			//Out:Decimal DMS (Format DD.MMSS) as string
 			string sDD = "", sMM = "";
-			string sMMSS, dmstmp;
+			string sMMSS;
 			string sSS = "";
 			sMMSS = "";
 			GetStandardDMS(sDegrees, sMinutes, sSeconds, ref sDD, ref sMM, ref sSS, ref sMMSS);
 			// Output is DD.MMSSss. For example, 45, 30, 15.25 gives "45.301525".
-			dmstmp = sDD + "." + sMM + sSS + sMMSS;
-			return dmstmp;
+			return sDD + "." + sMM + sSS + sMMSS;
 		}
 		public static string ConvertDMSToDMS(string sDegrees, string sMinutes, string sSeconds)
 		{
@@ -1937,15 +1931,14 @@ namespace AeccCoGoEditor
 			// sMinutes
 			// sSeconds
 			//Out:DMS-format (DD°MM'SS.SS")
-			string sDD, sMM, sMMSS, dmstmp;
+			string sDD, sMM, sMMSS;
 			string sSS;
 			sDD = "";
 			sMM = "";
 			sMMSS = "";
 			sSS = "";
 			GetStandardDMS(sDegrees, sMinutes, sSeconds, ref sDD, ref sMM, ref sSS, ref sMMSS);
-			dmstmp = sDD + "°" + sMM + "'" + sSS + "." + sMMSS + "\"";
-			return dmstmp;
+			return sDD + "°" + sMM + "'" + sSS + "." + sMMSS + "\"";
 		}
 		public static string ConvertDMSToSpacedDMS(string sDegrees, string sMinutes, string sSeconds)
 		{
@@ -1956,12 +1949,11 @@ namespace AeccCoGoEditor
 			// sSeconds
 			//Out:DMS-format (DD° MM' SS.SS")
 			string sDD = "", sMM = "";
-			string sMMSS, dmstmp;
+			string sMMSS;
 			string sSS = "";
 			sMMSS = "";
 			GetStandardDMS(sDegrees, sMinutes, sSeconds, ref sDD, ref sMM, ref sSS, ref sMMSS);
-			dmstmp = sDD + "° " + sMM + "' " + sSS + "." + sMMSS + "\"";
-			return dmstmp;
+			return sDD + "° " + sMM + "' " + sSS + "." + sMMSS + "\"";
 		}
 		public static string ConvertDMSToRadian(string sDegrees, string sMinutes, string sSeconds)
 		{
@@ -1972,7 +1964,6 @@ namespace AeccCoGoEditor
 			double dTmp;
 			double dd = 0;
 			double mm = 0, ss = 0;
-			string strAngle;
 			if (string.Compare(sDegrees, "", false) != 0)
 			{
 				dd = double.Parse(sDegrees);
@@ -1995,8 +1986,7 @@ namespace AeccCoGoEditor
 			{
 				dTmp += 2 * Math.PI;
 			}
-			strAngle = dTmp.ToString();
-			return strAngle;
+			return dTmp.ToString();
 		}
 		public static string ConvertDMSToGrad(string sDegrees, string sMinutes, string sSeconds)
 		{
@@ -2007,7 +1997,6 @@ namespace AeccCoGoEditor
 			double dTmp;
 			double dd = 0;
 			double mm = 0, ss = 0;
-			string strAngle;
 			if (string.Compare(sDegrees, "", false) != 0)
 			{
 				dd = double.Parse(sDegrees);
@@ -2030,8 +2019,7 @@ namespace AeccCoGoEditor
 			{
 				dTmp += 400;
 			}
-			strAngle = dTmp.ToString();
-			return strAngle;
+			return dTmp.ToString();
 		}
 		public static bool GetDMSFromString(string sInputAngle, ref string dd, ref string mm, ref string ss, ref string mmss)
 		{
@@ -2157,12 +2145,11 @@ namespace AeccCoGoEditor
 			//In:Angle in any format.
 			//Out:Decimal DMS (Format DD.MMSS) as string
 			string sDD = "", sMM = "";
-			string sMMSS, dmstmp;
+			string sMMSS;
 			string sSS = "";
 			sMMSS = "";
 			GetDMSFromString(sInputAngle, ref sDD, ref sMM, ref sSS, ref sMMSS);
-			dmstmp = sDD + "." + sMM + sSS + sMMSS;
-			return dmstmp;
+			return sDD + "." + sMM + sSS + sMMSS;
 		}
 		public static string FormatToDMS(string sInputAngle)
 		{
@@ -2171,12 +2158,11 @@ namespace AeccCoGoEditor
 			//In:Angle (Format None )
 			//Out:DMS-format (DD°MM'SS.SS")
 			string sDD = "", sMM = "";
-			string sMMSS, dmstmp;
+			string sMMSS;
 			string sSS = "";
 			sMMSS = "";
 			GetDMSFromString(sInputAngle, ref sDD, ref sMM, ref sSS, ref sMMSS);
-			dmstmp = sDD + "°" + sMM + "'" + sSS + "." + sMMSS + "\"";
-			return dmstmp;
+			return sDD + "°" + sMM + "'" + sSS + "." + sMMSS + "\"";
 		}
 		public static string FormatToSpacedDMS(string sInputAngle)
 		{
@@ -2185,12 +2171,11 @@ namespace AeccCoGoEditor
 			//In:Angle (Format None )
 			//Out:DMS-format (DD° MM' SS.SS")
 			string sDD = "", sMM = "";
-			string sMMSS, dmstmp;
+			string sMMSS;
 			string sSS = "";
 			sMMSS = "";
 			GetDMSFromString(sInputAngle, ref sDD, ref sMM, ref sSS, ref sMMSS);
-			dmstmp = sDD + "° " + sMM + "' " + sSS + "." + sMMSS + "\"";
-			return dmstmp;
+			return sDD + "° " + sMM + "' " + sSS + "." + sMMSS + "\"";
 		}
 		public static string OutFormatDirectionOrAngle(string sInputAngle, CivilDocument doc, bool IsDirection)
 		{
