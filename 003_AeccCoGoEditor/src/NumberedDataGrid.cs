@@ -15,9 +15,9 @@ namespace AeccCoGoEditor
             SizeF size = e.Graphics.MeasureString(lineNumber, Font);
             // The header only ever widens, to the text width plus 20 pixels: text 14.6 wide gives
             // 35.
-            if (RowHeadersWidth < (int)System.Math.Round((double)(float)(size.Width + 20f)))
+            if (RowHeadersWidth < (int)System.Math.Round((double)(size.Width + 20f)))
             {
-                RowHeadersWidth = (int)System.Math.Round((double)(float)(size.Width + 20f));
+                RowHeadersWidth = (int)System.Math.Round((double)(size.Width + 20f));
             }
             Brush b = SystemBrushes.ControlText;
             // Starts 15 pixels into the row header, vertically centred in the row.
