@@ -108,7 +108,7 @@ namespace AeccCoGoEditor
 					{
 						// Bare cardinal letters map to fixed angles counterclockwise from east: N
 						// is pi/2, E is 0, S is -pi/2 and W is pi.
-						dblRadians = 3.1415926535897931 / 2;
+						dblRadians = Math.PI / 2;
 						return true;
 					}
 					else if (string.Compare(strDegrees, "E", false) == 0 || string.Compare(strDegrees, Utilities.sLE, false) == 0)
@@ -118,12 +118,12 @@ namespace AeccCoGoEditor
 					}
 					else if (string.Compare(strDegrees, "S", false) == 0 || string.Compare(strDegrees, Utilities.sLS, false) == 0)
 					{
-						dblRadians = -3.1415926535897931 / 2;
+						dblRadians = -Math.PI / 2;
 						return true;
 					}
 					else if (string.Compare(strDegrees, "W", false) == 0 || string.Compare(strDegrees, Utilities.sLW, false) == 0)
 					{
-						dblRadians = 3.1415926535897931;
+						dblRadians = Math.PI;
 						return true;
 					}
 					//Get Quadrant angle, exp.  N 60.15.20 W
@@ -186,24 +186,24 @@ namespace AeccCoGoEditor
 						// Bearings are turned into angles counterclockwise from east. N 30 E gives
 						// pi/2 - 30 deg = 60 deg. A bare north bearing (quadrant 5) uses the same
 						// rule.
-						dblRadians = 3.1415926535897931 / 2 - dblRadians;
+						dblRadians = Math.PI / 2 - dblRadians;
 						break;
 					case 2:
 						// S 30 E gives 270 + 30 = 300 deg, which is below the x axis on the east
 						// side.
-						dblRadians = 3.1415926535897931 * 1.5 + dblRadians;
+						dblRadians = Math.PI * 1.5 + dblRadians;
 						break;
 					case 3:
 						// S 30 W gives 270 - 30 = 240 deg. A bare south bearing (quadrant 6) uses
 						// the same rule on line 185.
-						dblRadians = 3.1415926535897931 * 1.5 - dblRadians;
+						dblRadians = Math.PI * 1.5 - dblRadians;
 						break;
 					case 4:
 						// N 30 W gives 90 + 30 = 120 deg.
-						dblRadians = 3.1415926535897931 / 2 + dblRadians;
+						dblRadians = Math.PI / 2 + dblRadians;
 						break;
 					case 6:
-						dblRadians = 3.1415926535897931 * 1.5 - dblRadians;
+						dblRadians = Math.PI * 1.5 - dblRadians;
 						break;
 					}
 					// Point-to-point directions are tried only after the quadrant arithmetic. The
@@ -519,7 +519,7 @@ namespace AeccCoGoEditor
 			CivilDocument pDoc = CivilApplication.ActiveDocument;
 			// Spaced DMS applies only to degree units. For grad (180) and radian (178) units this
 			// returns false.
-			if ((int)pDoc.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value == 180 || (int)pDoc.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value == 178)
+			if ((int)pDoc.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value == AngleUnitGrad || (int)pDoc.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value == AngleUnitRadian)
 			{
 				return false;
 			}
@@ -634,7 +634,7 @@ namespace AeccCoGoEditor
 			try
 			{
 				CivilDocument pDoc = CivilApplication.ActiveDocument;
-				if ((int)pDoc.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value == 180 || (int)pDoc.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value == 178)
+				if ((int)pDoc.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value == AngleUnitGrad || (int)pDoc.Settings.DrawingSettings.AmbientSettings.Angle.Unit.Value == AngleUnitRadian)
 				{
 					return false;
 				}
@@ -1189,7 +1189,7 @@ namespace AeccCoGoEditor
 							// When the unit zone conversion setting has this value and the drawing
 							// is in feet, a fixed factor of 3.28083... ft per meter replaces the
 							// library factor.
-							if ((int)pSettingsUnitZone.ImperialToMetricConversion == 1073741824 && uLine == UnitsValue.Feet)
+							if (pSettingsUnitZone.ImperialToMetricConversion == ImperialToMetricConversionType.UsSurveyFoot && uLine == UnitsValue.Feet)
 							{
 								dMetric = 3.2808333333333333;
 							}
@@ -1205,7 +1205,7 @@ namespace AeccCoGoEditor
 							dEnglish = UnitsConverter.GetConversionFactor(UnitsValue.Feet, uLine);
 							// Under the same setting, a drawing in meters uses the fixed factor
 							// 0.3048006... m per foot.
-							if ((int)pSettingsUnitZone.ImperialToMetricConversion == 1073741824 && uLine == UnitsValue.Meters)
+							if (pSettingsUnitZone.ImperialToMetricConversion == ImperialToMetricConversionType.UsSurveyFoot && uLine == UnitsValue.Meters)
 							{
 								dEnglish = 0.3048006096012192;
 							}
@@ -1240,7 +1240,7 @@ namespace AeccCoGoEditor
 					// A chain is 66 feet. For example, 2 chains in a foot drawing gives 2 * 66 =
 					// 132.
 					dChainFactor = UnitsConverter.GetConversionFactor(UnitsValue.Feet, uLine) * 66;
-					if ((int)pSettingsUnitZone.ImperialToMetricConversion == 1073741824 && uLine == UnitsValue.Meters)
+					if (pSettingsUnitZone.ImperialToMetricConversion == ImperialToMetricConversionType.UsSurveyFoot && uLine == UnitsValue.Meters)
 					{
 						// Under the same unit zone setting, a meter drawing uses a fixed
 						// 20.1168... m per chain.
