@@ -6,20 +6,20 @@ namespace AeccCollaborationUtils
 {
     public class LocalAssemblyReslover
     {
-        private static Assembly Myhandler(Object sender, ResolveEventArgs e)
+        private static Assembly OnAssemblyResolve(Object sender, ResolveEventArgs e)
         {
             //This handler is called only when the common language runtime tries to bind to the assembly and fails.
             string folderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string assmPath = e.Name;
-            string localpath = "";
+            string assemblyFullName = e.Name;
+            string assemblyName = "";
             int i;
             string str=",";
-            i = assmPath.IndexOf(str);
+            i = assemblyFullName.IndexOf(str);
             if (i > 0)
-                localpath = e.Name.Substring(0,i);
+                assemblyName = e.Name.Substring(0,i);
             else
-                localpath = e.Name;
-            string filePath = Path.Combine(folderPath, localpath+".dll");
+                assemblyName = e.Name;
+            string filePath = Path.Combine(folderPath, assemblyName+".dll");
             if (!System.IO.File.Exists(filePath))
             {
                 // Returning null lets other resolvers run, or lets the bind fail as usual.
@@ -32,12 +32,12 @@ namespace AeccCollaborationUtils
         {
             // Call this before any code that needs the local libraries, since the handler only
             // runs on a failed bind.
-            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(Myhandler);
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(OnAssemblyResolve);
         }
 
         public static void RemoveResolver()
         {
-            AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(Myhandler);
+            AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(OnAssemblyResolve);
         }
     }
 }
