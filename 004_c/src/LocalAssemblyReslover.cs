@@ -13,8 +13,7 @@ namespace AeccCollaborationUtils
             string assemblyFullName = e.Name;
             string assemblyName = "";
             int i;
-            string str=",";
-            i = assemblyFullName.IndexOf(str);
+            i = assemblyFullName.IndexOf(",");
             if (i > 0)
                 assemblyName = e.Name.Substring(0,i);
             else
@@ -25,8 +24,7 @@ namespace AeccCollaborationUtils
                 // Returning null lets other resolvers run, or lets the bind fail as usual.
                 return null;
             }
-            Assembly assembly = Assembly.LoadFile(filePath);
-            return assembly;
+            return Assembly.LoadFile(filePath);
         }
         public static void AddResolver()
         {
