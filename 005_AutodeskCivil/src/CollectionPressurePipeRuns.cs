@@ -14,7 +14,7 @@ namespace Autodesk.Civil
     // fields
     private int m_nIndex;
     private PressurePipeRunCollection m_pCollection;
-    private int m_CatchCount;
+    private int m_CachedCount;
 
     // constructors
     internal CollectionPressurePipeRuns (PressurePipeRunCollection pCollection)
@@ -22,7 +22,7 @@ namespace Autodesk.Civil
       m_nIndex = -1;
       m_pCollection = pCollection;
       // The count is captured once. Runs added or removed during the loop do not change the bound.
-      m_CatchCount = pCollection.Count;
+      m_CachedCount = pCollection.Count;
       if (null == pCollection) {
         throw new System.ArgumentNullException();
       }
@@ -38,7 +38,7 @@ namespace Autodesk.Civil
         int rvIndex = m_nIndex;
         // The bound is the captured count, not the live one, and each read goes through the
         // collection indexer.
-        if (rvIndex >= 0 && rvIndex < m_CatchCount) {
+        if (rvIndex >= 0 && rvIndex < m_CachedCount) {
           PressurePipeRun rvPipeRun = m_pCollection[rvIndex];
           GC.KeepAlive(this); return rvPipeRun;
         }
@@ -52,7 +52,7 @@ namespace Autodesk.Civil
     {
       int rvIndex = ++m_nIndex;
       // The index keeps growing past the end, so Current throws until Reset is called.
-      return (rvIndex < m_CatchCount);
+      return (rvIndex < m_CachedCount);
     }
 
     public void Reset ()

@@ -44,9 +44,9 @@ internal sealed class PressurePropertyEnumerator : IEnumerator<PressurePartPrope
             int rvIndex = m_nIndex;
             if (rvIndex >= 0 && rvIndex < m_PropertyIdArray.Length) {
                 // Return the property for the current id
-                uint newId = m_PropertyIdArray[rvIndex];
+                uint propertyId = m_PropertyIdArray[rvIndex];
                 // The property is looked up by id each time Current is read.
-                PressurePartProperty rvPressureProperty = m_pPartData.GetProperty(newId);
+                PressurePartProperty rvPressureProperty = m_pPartData.GetProperty(propertyId);
                 GC.KeepAlive(this); return rvPressureProperty;
             } else {
                 // index outside of valid bounds
