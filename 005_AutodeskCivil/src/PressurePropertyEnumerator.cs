@@ -25,10 +25,9 @@ internal sealed class PressurePropertyEnumerator : IEnumerator<PressurePartPrope
         m_pPartData = pPartData;
 		m_nIndex = -1;
         // Initiate enumerator to start at first entry
-        uint[] pPropIdsArray = m_pPartData.GetAllPropertyIds();
         // The ids are read once here, so properties added or removed later are not seen by this
         // enumerator.
-        m_PropertyIdArray = pPropIdsArray;
+        m_PropertyIdArray = m_pPartData.GetAllPropertyIds();
         GC.KeepAlive (this);
     }
 

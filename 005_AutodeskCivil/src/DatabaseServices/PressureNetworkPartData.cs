@@ -49,8 +49,7 @@ namespace Autodesk.Civil.DatabaseServices
     {
       // Every call makes a new enumerator, so separate loops over the same data never share a
       // position.
-      IEnumerator<PressurePartProperty> rvPressurePropertyIEnumerator = new PressurePropertyEnumerator(this);
-      return rvPressurePropertyIEnumerator;
+      return new PressurePropertyEnumerator(this);
     }
 
     // interface IEnumerable : IEnumerable

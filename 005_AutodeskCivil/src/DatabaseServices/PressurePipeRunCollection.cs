@@ -92,8 +92,7 @@ namespace Autodesk.Civil.DatabaseServices
     public IEnumerator<PressurePipeRun> GetEnumerator()
     {
       // Each call makes a new enumerator, which records the run count at that moment.
-      IEnumerator<PressurePipeRun> rvPipeRunIEnumerator = new CollectionPressurePipeRuns(this);
-      return rvPipeRunIEnumerator;
+      return new CollectionPressurePipeRuns(this);
     }
 
     #region IEnumerable Members

@@ -51,8 +51,7 @@ namespace Autodesk.Civil.DatabaseServices.Styles
     {
       // The runtime types must match exactly before the typed overload runs. A null or a different
       // type is never equal.
-      bool rvBool = (rhs != null && GetType () == rhs.GetType () && Equals ((PressurePartSize)rhs));
-      return rvBool;
+      return (rhs != null && GetType () == rhs.GetType () && Equals ((PressurePartSize)rhs));
     }
     //
     // Summary:
