@@ -25,10 +25,9 @@ internal sealed class PressurePropertyEnumerator : IEnumerator<PressurePartPrope
         m_pPartData = pPartData;
 		m_nIndex = -1;
         // Initiate enumerator to start at first entry
-        uint[] pPropIdsArray = m_pPartData.GetAllPropertyIds();
         // The ids are read once here, so properties added or removed later are not seen by this
         // enumerator.
-        m_PropertyIdArray = pPropIdsArray;
+        m_PropertyIdArray = m_pPartData.GetAllPropertyIds();
         GC.KeepAlive (this);
     }
 
@@ -44,9 +43,9 @@ internal sealed class PressurePropertyEnumerator : IEnumerator<PressurePartPrope
             int rvIndex = m_nIndex;
             if (rvIndex >= 0 && rvIndex < m_PropertyIdArray.Length) {
                 // Return the property for the current id
-                uint newId = m_PropertyIdArray[rvIndex];
+                uint propertyId = m_PropertyIdArray[rvIndex];
                 // The property is looked up by id each time Current is read.
-                PressurePartProperty rvPressureProperty = m_pPartData.GetProperty(newId);
+                PressurePartProperty rvPressureProperty = m_pPartData.GetProperty(propertyId);
                 GC.KeepAlive(this); return rvPressureProperty;
             } else {
                 // index outside of valid bounds
