@@ -7,7 +7,7 @@ using Trimble_Interfaces=Trimble.Vce.Interfaces;
 using Trimble_Geometry=Trimble.Vce.Geometry;
 using Trimble_Alignment=Trimble.Vce.Alignment;
 using Trimble_Parameters = Trimble.Vce.Alignment.Parameters;
-using Trimble_Temp=Trimble.Vce.Interfaces.SnapIn;
+using Trimble_SnapIn=Trimble.Vce.Interfaces.SnapIn;
 using Trimble.Vce.ForeignCad;
 
 namespace Autodesk.Aecc.Trimble.Import
@@ -37,12 +37,12 @@ namespace Autodesk.Aecc.Trimble.Import
             String dispMsg = AeccTBCImportRes.AECC_TBCI_IMPORTING_ALIGNMENT + alignment.Name;
             reportProgressMessage(dispMsg);
 
-            Trimble_Temp.IMemberManagement mman = target.Project.GetMemberContainer(Trimble_Interfaces.Client.MandatoryContainers.Alignments);
+            Trimble_SnapIn.IMemberManagement mman = target.Project.GetMemberContainer(Trimble_Interfaces.Client.MandatoryContainers.Alignments);
             // The profile view is created before any geometry is read, so an exception further
             // down leaves a partly filled view in the project.
             Trimble_Alignment.ProfileView pView = (Trimble_Alignment.ProfileView)mman.Add(typeof(Trimble_Alignment.ProfileView));
 
-            ((Trimble_Temp.IHasRelatedObjects)target.ImportedFile).RelatedObjects.Add(pView.SerialNumber);
+            ((Trimble_SnapIn.IHasRelatedObjects)target.ImportedFile).RelatedObjects.Add(pView.SerialNumber);
 
             Trimble_Alignment.HorizontalAlignment hAlign = pView.HorizontalAlignment;
             hAlign.GeometryType = Trimble_Alignment.AlignmentGeometryType.Chord;
@@ -93,7 +93,7 @@ namespace Autodesk.Aecc.Trimble.Import
                                 UnitsTools.ToNormalizedUnit(subArc.ChordLength));
                             Trimble_Parameters.Bearing CurveDirection = Trimble_Parameters.Bearing.FromNorthAzimuth(
                                 subArc.ChordDirection);
-                            Trimble_Parameters.Direction CurveDirection2 = subArc.Clockwise ?
+                            Trimble_Parameters.Direction CurveTurnDirection = subArc.Clockwise ?
                                 Trimble_Parameters.Direction.Right : Trimble_Parameters.Direction.Left;
                             Trimble_Parameters.ArcRadius CurveRadius = new Trimble_Parameters.ArcRadius(
                                 UnitsTools.ToNormalizedUnit(subArc.Radius));
@@ -107,11 +107,11 @@ namespace Autodesk.Aecc.Trimble.Import
                             // The chord bearing is turned back by half the delta to get the
                             // tangent bearing at the arc start: it goes one way for a right-hand
                             // curve and the other way for a left-hand one.
-                            if (CurveDirection2 == Trimble_Parameters.Direction.Right)
+                            if (CurveTurnDirection == Trimble_Parameters.Direction.Right)
                                 CurveDirection = new Trimble_Parameters.Bearing(CurveDirection.CartesianAngle + theta);
                             else
                                 CurveDirection = new Trimble_Parameters.Bearing(CurveDirection.CartesianAngle - theta);
-                            hAlign.AppendArc(CurveDirection, CurveRadius, ArcDelta, CurveDirection2);
+                            hAlign.AppendArc(CurveDirection, CurveRadius, ArcDelta, CurveTurnDirection);
                         }
                         else
                             logWarningMessage(string.Format(AeccTBCImportRes.AECC_TBCI_ZERO_LENGTH_CHORD_ALIGN,
@@ -193,7 +193,7 @@ namespace Autodesk.Aecc.Trimble.Import
                 CivilLandDbAux.Profile curVertCollection = tr.GetObject(vertColId, OpenMode.ForRead) as CivilLandDbAux.Profile;
                 Trimble_Alignment.VerticalAlignment vertAlign = (Trimble_Alignment.VerticalAlignment)pView.Add(typeof(Trimble_Alignment.VerticalAlignment));
 
-                ((Trimble_Temp.IHasRelatedObjects)target.ImportedFile).RelatedObjects.Add(vertAlign.SerialNumber);
+                ((Trimble_SnapIn.IHasRelatedObjects)target.ImportedFile).RelatedObjects.Add(vertAlign.SerialNumber);
 
                 vertAlign.Name = curVertCollection.Name;
                 vertAlign.BeginningStation = UnitsTools.ToNormalizedUnit(curVertCollection.StartingStation + dHorStartStation);

@@ -20,24 +20,24 @@ namespace Autodesk.Aecc.Trimble.Import
         public override uint Translate(DBObject obj, IImportSource source, IImportTarget target)
         {
             Autodesk.AutoCAD.DatabaseServices.Arc arc = obj as Autodesk.AutoCAD.DatabaseServices.Arc;
-            global::Trimble.Vce.ForeignCad.Arc.ArcData m_arcData = new ArcData();
+            global::Trimble.Vce.ForeignCad.Arc.ArcData arcData = new ArcData();
 
-            m_arcData.m_EntityThickness = UnitsTools.ToNormalizedUnit(arc.Thickness);
+            arcData.m_EntityThickness = UnitsTools.ToNormalizedUnit(arc.Thickness);
             // The normal is a direction, not a length, so it is copied without unit normalisation.
-            m_arcData.m_Normal = new Vector3D(arc.Normal.X, arc.Normal.Y, arc.Normal.Z);
+            arcData.m_Normal = new Vector3D(arc.Normal.X, arc.Normal.Y, arc.Normal.Z);
 
             Point3d center = UnitsTools.ToNormalizedUnit(arc.Center);
-            m_arcData.m_CenterPoint = new global::Trimble.Vce.Geometry.Point3D(center.X, center.Y, center.Z);
-            m_arcData.m_Radius = UnitsTools.ToNormalizedUnit(arc.Radius);
+            arcData.m_CenterPoint = new global::Trimble.Vce.Geometry.Point3D(center.X, center.Y, center.Z);
+            arcData.m_Radius = UnitsTools.ToNormalizedUnit(arc.Radius);
             // Start and end angles are copied unscaled. Only thickness, centre and radius go
             // through unit normalisation.
-            m_arcData.m_StartAngle = arc.StartAngle;
-            m_arcData.m_EndAngle = arc.EndAngle;  
+            arcData.m_StartAngle = arc.StartAngle;
+            arcData.m_EndAngle = arc.EndAngle;  
 
-            applyLinearData(obj as Autodesk.AutoCAD.DatabaseServices.Entity, target, m_arcData);
-            applyViewableData(obj as Autodesk.AutoCAD.DatabaseServices.Entity, target, m_arcData);
+            applyLinearData(obj as Autodesk.AutoCAD.DatabaseServices.Entity, target, arcData);
+            applyViewableData(obj as Autodesk.AutoCAD.DatabaseServices.Entity, target, arcData);
 
-            ISnapIn snapIn = target.CreateEntity(m_arcData);
+            ISnapIn snapIn = target.CreateEntity(arcData);
 
             return snapIn.SerialNumber;
         }

@@ -80,18 +80,18 @@ namespace Autodesk.Aecc.Trimble.Import
             BaselineCollection baselines = mCorridor.Baselines;
             this.reportProgressMessage(strProgress);
             int index_subAssembly = 0;
-            int index_appliedSubAss = 0;
+            int index_appliedAssembly = 0;
             int index_baseline = 1;
             foreach (Baseline baseline in baselines)
             {
                 m_NumBaselinesRead++;
                 int regionNumber = 1;
 
-                string strTmpSub = string.Format(AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_BASELINE, index_baseline++) + " of " + baselines.Count.ToString();
+                string baselineProgress = string.Format(AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_BASELINE, index_baseline++) + " of " + baselines.Count.ToString();
                 // Create the FeatureLine vertex or break lines
                 if(m_ImportCorridorFeatureLines == true)
                 {
-                    string strFeatureLinesProgress = strProgress + "\n" + AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_FEATURELINES + "\n" + strTmpSub;
+                    string strFeatureLinesProgress = strProgress + "\n" + AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_FEATURELINES + "\n" + baselineProgress;
                     reportProgressMessage(strFeatureLinesProgress);
                     
                     createFeatureLines(baseline.MainBaselineFeatureLines, dataBlock, m_wv);
@@ -106,13 +106,13 @@ namespace Autodesk.Aecc.Trimble.Import
                     // A fresh Corridor is built per region and holds only that region's station
                     // range and assemblies. The breaklines below are made from it, not from the
                     // drawing's corridor.
-                    Corridor c2 = new Corridor(mCorridor.Name);
-                    c2.StartStation = region.StartStation;
-                    c2.EndStation = region.EndStation;
+                    Corridor regionCorridor = new Corridor(mCorridor.Name);
+                    regionCorridor.StartStation = region.StartStation;
+                    regionCorridor.EndStation = region.EndStation;
 
                     // Region numbering restarts at 1 for each baseline. The baseline counter runs
                     // across the whole corridor.
-                    string strTmp = strTmpSub + "\n    Region " + (regionNumber++).ToString() + " of " + regions.Count.ToString();
+                    string regionProgress = baselineProgress + "\n    Region " + (regionNumber++).ToString() + " of " + regions.Count.ToString();
 
                     if (m_ImportCorridorSubAssemblies == true)
                     {
@@ -122,26 +122,26 @@ namespace Autodesk.Aecc.Trimble.Import
                             // AssemblyID is read but not used further in this method.
                             int AssemblyID = unchecked((int)appliedAssembly.AssemblyId.OldIdPtr.ToInt64());
 
-                            AppliedAssembly a = new AppliedAssembly("AppliedAssembly " + index_appliedSubAss++);
+                            AppliedAssembly dbAppliedAssembly = new AppliedAssembly("AppliedAssembly " + index_appliedAssembly++);
 
                             AppliedSubassemblyCollection appliedSubassemblies = appliedAssembly.GetAppliedSubassemblies();
                             foreach (Autodesk.Civil.Roadway.DatabaseServices.AppliedSubassembly appliedSub in appliedSubassemblies)
                             {
                                 m_NumSubassembliesRead++;
                                 int subAssemblyID = unchecked((int)appliedSub.SubassemblyId.OldIdPtr.ToInt64());
-                                AppliedSubassembly a1 = new AppliedSubassembly("AppliedSubassembly " + index_subAssembly++, subAssemblyID);
+                                AppliedSubassembly dbAppliedSubassembly = new AppliedSubassembly("AppliedSubassembly " + index_subAssembly++, subAssemblyID);
 
                                 Point3d point1 = appliedSub.OriginStationOffsetElevationToBaseline;
 
                                 // Station is shared by the applied assembly and the subassembly.
                                 // The assembly keeps the station of its last subassembly.
-                                a.Station = a1.Station = point1.X;
-                                a1.Offset = point1.Y;
-                                a1.Elevation = point1.Z;
+                                dbAppliedAssembly.Station = dbAppliedSubassembly.Station = point1.X;
+                                dbAppliedSubassembly.Offset = point1.Y;
+                                dbAppliedSubassembly.Elevation = point1.Z;
 
-                                // This sets a1.Name from Subassembly.Name, but the DisplayName
+                                // This sets dbAppliedSubassembly.Name from Subassembly.Name, but the DisplayName
                                 // assignment below overwrites it.
-                                translateSubAssembly(a1, appliedSub);
+                                translateSubAssembly(dbAppliedSubassembly, appliedSub);
 
                                 // The object is fetched by id a second time here. The "as" cast
                                 // gives null if it is not a Subassembly, and DisplayName would
@@ -151,26 +151,26 @@ namespace Autodesk.Aecc.Trimble.Import
                                 Autodesk.Civil.Roadway.DatabaseServices.Subassembly subassembly = sub as Autodesk.Civil.Roadway.DatabaseServices.Subassembly;
 
                                 string tempSubassemblyName = subassembly.DisplayName;
-                                c2.AddSubassemblyName(tempSubassemblyName);
+                                regionCorridor.AddSubassemblyName(tempSubassemblyName);
 
-                                a1.Name = subassembly.DisplayName;
-                                a1.CalculatedLinks = appliedSub.Links;
+                                dbAppliedSubassembly.Name = subassembly.DisplayName;
+                                dbAppliedSubassembly.CalculatedLinks = appliedSub.Links;
 
-                                a.AddSubassembly(a1);
+                                dbAppliedAssembly.AddSubassembly(dbAppliedSubassembly);
                             }
-                            c2.AddAppliedAssembly(a);
+                            regionCorridor.AddAppliedAssembly(dbAppliedAssembly);
                         }
 
-                        string strSubassemblyProgress = strProgress + "\n" + AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_SUBASSEMBLY + "\n" + strTmp;
+                        string strSubassemblyProgress = strProgress + "\n" + AeccTBCImportRes.AECC_TBCI_CORRIDOR_PROGRESS_SUBASSEMBLY + "\n" + regionProgress;
                         this.reportProgressMessage(strSubassemblyProgress);
 
-                        int appliedAss = c2.AppliedAssemblyCollection.Count;
+                        int appliedAss = regionCorridor.AppliedAssemblyCollection.Count;
 
                         // Reset so that the next region's applied assemblies are numbered again
                         // from "AppliedAssembly 0".
-                        index_appliedSubAss = 0;
+                        index_appliedAssembly = 0;
 
-                        foreach (AppliedAssembly appliedAssembly in c2.AppliedAssemblyCollection)
+                        foreach (AppliedAssembly appliedAssembly in regionCorridor.AppliedAssemblyCollection)
                         {
 
                             foreach (AppliedSubassembly appliedSub in appliedAssembly.Subassemblies)
@@ -178,7 +178,7 @@ namespace Autodesk.Aecc.Trimble.Import
                                 this.createBreakLinesFromLinks(appliedSub, baseline, Color.DarkCyan);
                             }
 
-                            index_appliedSubAss++;
+                            index_appliedAssembly++;
                         }
                     }
                 }
@@ -194,26 +194,26 @@ namespace Autodesk.Aecc.Trimble.Import
         /// </summary>
         private void createBreakLineFromPoints(Point3dCollection points, bool isClosed, Color color, uint layerId, string name)
         {
-            Breakline mShape = (Breakline)m_wv.Add(typeof(Breakline));
-            mShape.Sharpness = DTMSharpness.Automatic;
-            mShape.Color = color;
-            mShape.Layer = layerId;
-            mShape.Name = name;
+            Breakline breakline = (Breakline)m_wv.Add(typeof(Breakline));
+            breakline.Sharpness = DTMSharpness.Automatic;
+            breakline.Color = color;
+            breakline.Layer = layerId;
+            breakline.Name = name;
             // Registers the breakline with the imported file, so it is tracked as an object that
             // came from this drawing.
-            m_TargetData.ImportedFile.RelatedObjects.Add((mShape as global::Trimble.Vce.ForeignCad.EntityBase).SerialNumber);
+            m_TargetData.ImportedFile.RelatedObjects.Add((breakline as global::Trimble.Vce.ForeignCad.EntityBase).SerialNumber);
 
             int nPoints = points.Count;
             for (int i = 0; i < nPoints; i++)
             {
                 Point3d point = (Point3d)UnitsTools.ToNormalizedUnit(points[i]);
-                mShape.Append(new Point3D(point.X, point.Y, point.Z));
+                breakline.Append(new Point3D(point.X, point.Y, point.Z));
             }
 
             if (isClosed)
             {
                 Point3d point = UnitsTools.ToNormalizedUnit(points[0]);
-                mShape.Append(new Point3D(point.X, point.Y, point.Z));
+                breakline.Append(new Point3D(point.X, point.Y, point.Z));
             }
 
         }
@@ -327,12 +327,12 @@ namespace Autodesk.Aecc.Trimble.Import
                 uint layerId = this.GetLayerID(layerName, (global::Trimble.Vce.Core.Components.Project)m_TargetData.Project);
 
 
-                Breakline mShape = (Breakline)m_wv.Add(typeof(Breakline));
-                mShape.Sharpness = DTMSharpness.Automatic;
-                mShape.Color = color;
-                mShape.Layer = layerId;
-                mShape.Name = strCode;
-                dataBlock.RelatedObjects.Add((mShape as global::Trimble.Vce.ForeignCad.EntityBase).SerialNumber);
+                Breakline breakline = (Breakline)m_wv.Add(typeof(Breakline));
+                breakline.Sharpness = DTMSharpness.Automatic;
+                breakline.Color = color;
+                breakline.Layer = layerId;
+                breakline.Name = strCode;
+                dataBlock.RelatedObjects.Add((breakline as global::Trimble.Vce.ForeignCad.EntityBase).SerialNumber);
 
                 // Now cycle thru the points
                 foreach (CalculatedPoint calculatedPoint in calculatedLink.CalculatedPoints)
@@ -341,7 +341,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
                     Point3d point = calculatedPoint.StationOffsetElevationToBaseline;
                     Point3d point3d = UnitsTools.ToNormalizedUnit(baseline.StationOffsetElevationToXYZ(ref point));
-                    mShape.Append(new Point3D(point3d.X, point3d.Y, point3d.Z));
+                    breakline.Append(new Point3D(point3d.X, point3d.Y, point3d.Z));
                 }
             }
         }

@@ -162,12 +162,12 @@ namespace Autodesk.Aecc.Trimble.Import
             }
             catch (global::Trimble.Vce.ForeignCad.ForeignCadImportException exFC)
             {
-                string s = AeccTBCImportRes.AECC_TBCI_ERROR_ACAD_GENERIC_TRANSLATION_ERROR_FORMAT;
-                string s1 = string.Format(
-                    s,
+                string errorMessage = AeccTBCImportRes.AECC_TBCI_ERROR_ACAD_GENERIC_TRANSLATION_ERROR_FORMAT;
+                string formattedError = string.Format(
+                    errorMessage,
                     exFC.Message,
                     obj.Id.ToString());
-                logErrorMessage(s1);
+                logErrorMessage(formattedError);
                 return 0;
             }
         }

@@ -34,13 +34,13 @@ namespace Autodesk.Aecc.Trimble.Import
 			viewcadLine.m_Normal = new Vector3D(lineObj.Normal.X, lineObj.Normal.Y, lineObj.Normal.Z);
 
 			// properties specific to LineData
-			Autodesk.AutoCAD.Geometry.Point3d translatedPoint = UnitsTools.ToNormalizedUnit(lineObj.StartPoint);
+			Autodesk.AutoCAD.Geometry.Point3d startPoint = UnitsTools.ToNormalizedUnit(lineObj.StartPoint);
 			// Both end points are converted the same way, so the line's length scales consistently
 			// with the rest of the drawing.
-			viewcadLine.m_V1 = new Point3D(translatedPoint.X, translatedPoint.Y, translatedPoint.Z);
+			viewcadLine.m_V1 = new Point3D(startPoint.X, startPoint.Y, startPoint.Z);
 
-			Autodesk.AutoCAD.Geometry.Point3d translatedPoint2 = UnitsTools.ToNormalizedUnit(lineObj.EndPoint);
-			viewcadLine.m_V2 = new Point3D(translatedPoint2.X, translatedPoint2.Y, translatedPoint2.Z);
+			Autodesk.AutoCAD.Geometry.Point3d endPoint = UnitsTools.ToNormalizedUnit(lineObj.EndPoint);
+			viewcadLine.m_V2 = new Point3D(endPoint.X, endPoint.Y, endPoint.Z);
 
 			//call base handler for LinearData
 			applyLinearData(obj as Autodesk.AutoCAD.DatabaseServices.Entity, target, viewcadLine);

@@ -86,12 +86,12 @@ namespace Autodesk.Aecc.Trimble.Import
             }
             catch (Autodesk.Civil.CivilException e)
             {
-                string s = AeccTBCImportRes.AECC_TBCI_ERROR_POINTENTITY_TRANSLATION_ERROR_FORMAT;
-                string s1 = string.Format(
-                    s,
+                string errorMessage = AeccTBCImportRes.AECC_TBCI_ERROR_POINTENTITY_TRANSLATION_ERROR_FORMAT;
+                string formattedError = string.Format(
+                    errorMessage,
                     e.Message,
                     obj.Id.ToString());
-                logErrorMessage(s1);
+                logErrorMessage(formattedError);
                 return 0;
             }
         }

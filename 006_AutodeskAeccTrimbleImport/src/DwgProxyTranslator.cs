@@ -33,8 +33,8 @@ namespace Autodesk.Aecc.Trimble.Import
                         Type t = subObject.GetType();
                         if (Importer.IsTranslatorRegistered(t) == true)
                         {
-                            IDwgObjectTranslator tr = Importer.GetTranslator(t);
-                            tr.Translate(subObject, source, target);
+                            IDwgObjectTranslator translator = Importer.GetTranslator(t);
+                            translator.Translate(subObject, source, target);
                         }
                     }
                     finally

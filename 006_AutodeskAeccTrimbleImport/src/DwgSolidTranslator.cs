@@ -13,8 +13,8 @@ namespace Autodesk.Aecc.Trimble.Import
         public override uint Translate(DBObject obj, IImportSource source, IImportTarget target)
         {
 			Autodesk.AutoCAD.DatabaseServices.Solid solid = obj as Autodesk.AutoCAD.DatabaseServices.Solid;
-			global::Trimble.Vce.ForeignCad.Solid.SolidData sold = new global::Trimble.Vce.ForeignCad.Solid.SolidData();
-			sold.m_EntityThickness = UnitsTools.ToNormalizedUnit(solid.Thickness);
+			global::Trimble.Vce.ForeignCad.Solid.SolidData solidData = new global::Trimble.Vce.ForeignCad.Solid.SolidData();
+			solidData.m_EntityThickness = UnitsTools.ToNormalizedUnit(solid.Thickness);
 
 			// The four corner points are read in index order 0 to 3 and kept in that order, so the
 			// shape's vertex order is preserved.
@@ -23,15 +23,15 @@ namespace Autodesk.Aecc.Trimble.Import
 			Autodesk.AutoCAD.Geometry.Point3d pnt2 = UnitsTools.ToNormalizedUnit(solid.GetPointAt((short)2));
 			Autodesk.AutoCAD.Geometry.Point3d pnt3 = UnitsTools.ToNormalizedUnit(solid.GetPointAt((short)3));
 
-			sold.m_Point0 = new Point3D(pnt0.X, pnt0.Y, pnt0.Z);
-			sold.m_Point1 = new Point3D(pnt1.X, pnt1.Y, pnt1.Z);
-			sold.m_Point2 = new Point3D(pnt2.X, pnt2.Y, pnt2.Z);
-			sold.m_Point3 = new Point3D(pnt3.X, pnt3.Y, pnt3.Z);
+			solidData.m_Point0 = new Point3D(pnt0.X, pnt0.Y, pnt0.Z);
+			solidData.m_Point1 = new Point3D(pnt1.X, pnt1.Y, pnt1.Z);
+			solidData.m_Point2 = new Point3D(pnt2.X, pnt2.Y, pnt2.Z);
+			solidData.m_Point3 = new Point3D(pnt3.X, pnt3.Y, pnt3.Z);
 
-			applyLinearData(obj as Entity, target, sold);
-			applyViewableData(obj as Entity, target, sold);
+			applyLinearData(obj as Entity, target, solidData);
+			applyViewableData(obj as Entity, target, solidData);
 
-			ISnapIn snapIn = target.CreateEntity(sold);
+			ISnapIn snapIn = target.CreateEntity(solidData);
 			return snapIn.SerialNumber;
         }
     }

@@ -26,17 +26,17 @@ namespace Autodesk.Aecc.Trimble.Import
 			// Create new spline (VCE) object that will be added (translated) to VCE's database
 			SplineData vceSpline = new SplineData();
 
-			int iCount, i;
-			Autodesk.AutoCAD.Geometry.Point3d translatedPoint;
+			int controlPointCount, i;
+			Autodesk.AutoCAD.Geometry.Point3d controlPoint;
 
 			// obtain all control points in spline
-			iCount = splineObj.NumControlPoints;
-			for (i = 0; i < iCount; i++)
+			controlPointCount = splineObj.NumControlPoints;
+			for (i = 0; i < controlPointCount; i++)
 			{
 				// Control points go through the same unit conversion as every other coordinate, so
 				// the spline lines up with the other imported entities.
-				translatedPoint = UnitsTools.ToNormalizedUnit(splineObj.GetControlPointAt(i));
-				vceSpline.m_ControlPoints.Add(new Point3D(translatedPoint.X, translatedPoint.Y, translatedPoint.Z));
+				controlPoint = UnitsTools.ToNormalizedUnit(splineObj.GetControlPointAt(i));
+				vceSpline.m_ControlPoints.Add(new Point3D(controlPoint.X, controlPoint.Y, controlPoint.Z));
 			}
 
 			// obtain all other properties from spline
@@ -61,16 +61,16 @@ namespace Autodesk.Aecc.Trimble.Import
 				}
 				vceSpline.m_FitTolerance = determinedFitTolerance;
 
-				int iCount2, i2;
-				Autodesk.AutoCAD.Geometry.Point3d translatedPoint2;
+				int fitPointCount, j;
+				Autodesk.AutoCAD.Geometry.Point3d fitPoint;
 
 				// obtain all fit points in spline
-				iCount2 = splineObj.NumFitPoints;
-				for (i2 = 0; i2 < iCount2; i2++)
+				fitPointCount = splineObj.NumFitPoints;
+				for (j = 0; j < fitPointCount; j++)
 				{
-					translatedPoint2 = UnitsTools.ToNormalizedUnit(splineObj.GetFitPointAt(i2));
-					vceSpline.m_FitPoints.Add(new Point3D(translatedPoint2.X, translatedPoint2.Y,
-					                                      translatedPoint2.Z));
+					fitPoint = UnitsTools.ToNormalizedUnit(splineObj.GetFitPointAt(j));
+					vceSpline.m_FitPoints.Add(new Point3D(fitPoint.X, fitPoint.Y,
+					                                      fitPoint.Z));
 				}
 
 				// obtain tangents in spline

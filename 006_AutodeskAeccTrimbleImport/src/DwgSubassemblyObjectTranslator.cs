@@ -10,7 +10,7 @@ using Di = Autodesk.AutoCAD.DatabaseServices;
 using Trimble.Vce.Interfaces.SnapIn;
 using Trimble.Vce.ForeignCad.Subassembly;
 using Trimble.Vce.Geometry;
-using Castor = Autodesk.Civil.Roadway.DatabaseServices;
+using Road = Autodesk.Civil.Roadway.DatabaseServices;
 using Trimble.Vce.Data;
 
 namespace Autodesk.Aecc.Trimble.Import
@@ -22,28 +22,28 @@ namespace Autodesk.Aecc.Trimble.Import
             // The cast uses "as", so an object of another type becomes null and fails at
             // UpgradeOpen; the importer registers this translator for no type, so it runs only if
             // registered elsewhere.
-            Castor.Subassembly assembly = (obj as Castor.Subassembly);
-            assembly.UpgradeOpen();
+            Road.Subassembly subassembly = (obj as Road.Subassembly);
+            subassembly.UpgradeOpen();
 
-            String name = assembly.Name;
+            String name = subassembly.Name;
             String val = null;
-            int hand = unchecked((int)assembly.ObjectId.OldIdPtr.ToInt64());
+            int hand = unchecked((int)subassembly.ObjectId.OldIdPtr.ToInt64());
 
             // Keys are display names, and Dictionary.Add throws on a duplicate, so two parameters
             // sharing a display name abort the whole translation.
             Dictionary<String, String> bundle = new Dictionary<String, String>();
 
-            foreach (ParamBool pb in assembly.ParamsBool)
+            foreach (ParamBool pb in subassembly.ParamsBool)
             {
                 bundle.Add(pb.DisplayName, pb.Value.ToString());
             }
 
-            foreach (ParamDouble pb in assembly.ParamsDouble)
+            foreach (ParamDouble pb in subassembly.ParamsDouble)
             {
                 bundle.Add(pb.DisplayName, pb.Value.ToString());
             }
 
-            foreach (ParamLong pb in assembly.ParamsLong)
+            foreach (ParamLong pb in subassembly.ParamsLong)
             {
                 name = pb.DisplayName;
 
@@ -61,14 +61,14 @@ namespace Autodesk.Aecc.Trimble.Import
                 bundle.Add(name, val);
             }
 
-            foreach (ParamString pb in assembly.ParamsString)
+            foreach (ParamString pb in subassembly.ParamsString)
             {
                 bundle.Add(pb.DisplayName, pb.Value);
             }
 
             // Returns the object to read mode; an exception in the loops above skips this call and
             // leaves the object open for write.
-            assembly.DowngradeOpen();
+            subassembly.DowngradeOpen();
 
             // Zero is returned because no target entity is created; the bundle is filled but never
             // passed on.

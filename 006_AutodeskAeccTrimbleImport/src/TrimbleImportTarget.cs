@@ -61,14 +61,14 @@ namespace Autodesk.Aecc.Trimble.Import
     {
 
       IMemberManagement cont;
-      bool crossed = false;
+      bool usesRawDataContainer = false;
 
       // When no container has been set, entities go into the raw-data container. They are then
       // recorded as related objects of the imported file, so they are tied to this file.
       if (m_Container == null)
       {
         cont = Project.GetMemberContainer(MandatoryContainers.MCRawData);
-        crossed = true;
+        usesRawDataContainer = true;
       }
       else
       {
@@ -76,7 +76,7 @@ namespace Autodesk.Aecc.Trimble.Import
       }
       ISnapIn snapIn = data.CreateEntity(cont);
 
-      if (crossed)
+      if (usesRawDataContainer)
       {
         ImportedFile.RelatedObjects.Add(snapIn.SerialNumber);
       }
@@ -702,8 +702,8 @@ namespace Autodesk.Aecc.Trimble.Import
       foreach (ObjectId objId in blockRef.AttributeCollection)
       {
         AttributeReference attRef = (AttributeReference)source.ActiveTransaction.GetObject(objId, OpenMode.ForRead);
-        DwgAttributeReferenceTranslator att = Importer.GetTranslator(typeof(AttributeReference)) as DwgAttributeReferenceTranslator;
-        uint serialnumber = att.Translate(attRef, source, target);
+        DwgAttributeReferenceTranslator attributeTranslator = Importer.GetTranslator(typeof(AttributeReference)) as DwgAttributeReferenceTranslator;
+        uint serialnumber = attributeTranslator.Translate(attRef, source, target);
         data.m_AttributeList.Add(serialnumber);
       }
       ISnapIn blockRefEnt = target.CreateEntity(data);
