@@ -48,7 +48,7 @@ namespace Autodesk.Aecc.Trimble.Import
             hAlign.GeometryType = Trimble_Alignment.AlignmentGeometryType.Chord;
             hAlign.Name = alignment.Name;
             hAlign.Color = System.Drawing.Color.Red;
-            hAlign.Layer = target.GetLayerIndex(((Entity)alignment).Layer);
+            hAlign.Layer = target.GetLayerIndex(alignment.Layer);
             // The reference location is the start point of the first sub-entity of the entity with
             // order 0; it is only set when the collection is not empty.
             CivilLandDbAux.AlignmentEntity curEntity = null;

@@ -150,8 +150,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
                                 Autodesk.Civil.Roadway.DatabaseServices.Subassembly subassembly = sub as Autodesk.Civil.Roadway.DatabaseServices.Subassembly;
 
-                                string tempSubassemblyName = subassembly.DisplayName;
-                                regionCorridor.AddSubassemblyName(tempSubassemblyName);
+                                regionCorridor.AddSubassemblyName(subassembly.DisplayName);
 
                                 dbAppliedSubassembly.Name = subassembly.DisplayName;
                                 dbAppliedSubassembly.CalculatedLinks = appliedSub.Links;
@@ -206,7 +205,7 @@ namespace Autodesk.Aecc.Trimble.Import
             int nPoints = points.Count;
             for (int i = 0; i < nPoints; i++)
             {
-                Point3d point = (Point3d)UnitsTools.ToNormalizedUnit(points[i]);
+                Point3d point = UnitsTools.ToNormalizedUnit(points[i]);
                 breakline.Append(new Point3D(point.X, point.Y, point.Z));
             }
 

@@ -86,12 +86,10 @@ namespace Autodesk.Aecc.Trimble.Import
 
                 // Open a multiline text annotation of the leader, if any
                 ObjectId annId = dwgLeader.Annotation;
-                Transaction activeTrans = source.ActiveTransaction;
-                AnnotationType at = dwgLeader.AnnoType;
                 // The annotation is opened only when it is multiline text.
-                if (at == AnnotationType.MText)
+                if (dwgLeader.AnnoType == AnnotationType.MText)
                 {
-                    MText mtext = activeTrans.GetObject(annId, OpenMode.ForRead) as MText;
+                    MText mtext = trans.GetObject(annId, OpenMode.ForRead) as MText;
                 }
 
                 // The arrowhead is always passed as a block name, which is why the type below is

@@ -50,7 +50,7 @@ namespace Autodesk.Aecc.Trimble.Import
             applyLinearData(obj as Entity, target, polyData);
             // Viewable data is applied after linear data. These appear to fill separate fields, so
             // the order does not change the result.
-            applyViewableData(polyline as Entity, target, polyData);
+            applyViewableData(polyline, target, polyData);
 
             ISnapIn snapIn = target.CreateEntity(polyData);
             return snapIn.SerialNumber;
