@@ -468,7 +468,7 @@ namespace Autodesk.Aecc.Trimble.Import
 
             public void CompleteProgress()
             {
-                this.m_ProgressArgs.ProgressPercentage = 100;
+                this.m_ProgressArgs.ProgressPercentage = (int)mk_AllDonePercentage;
                 this.m_Parent.ReportProgress(this.m_ProgressArgs);
             }
 
