@@ -75,44 +75,44 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                 return false;
             }
 
-            bool fromThis = true;
+            bool areEquivalent = true;
             Autodesk.AutoCAD.DatabaseServices.ObjectId currentThis = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
             Autodesk.AutoCAD.DatabaseServices.ObjectId currentOther = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
             PropertyProviderManager mgr = PropertyProviderManager.getInstance();
             // Stops at the first pair that differs, so no further entities are read.
-            while( fromThis && enum1.MoveNext() )
+            while( areEquivalent && enum1.MoveNext() )
             {
                 currentThis = enum1.Current;
                 if( enum2.MoveNext() )
                 {
                     currentOther = enum2.Current;
-                    // A missing manager or provider leaves fromThis unchanged, so that pair counts
+                    // A missing manager or provider leaves areEquivalent unchanged, so that pair counts
                     // as matching.
                     if( null != mgr )
                     {
                         IPropertyProvider provider = mgr.createProvider( currentThis, currentOther, BlockTableRecord.Name, string.Empty, null );
                         if( null != provider )
                         {
-                            fromThis = PropertyUtilities.exceptionlessArePropertiesEquivalent( provider );
+                            areEquivalent = PropertyUtilities.exceptionlessArePropertiesEquivalent( provider );
                         }
                     }
                 }
                 else
                 {
                     // This record has more entities than the other.
-                    fromThis = false;
+                    areEquivalent = false;
                 }
             }
             // The other record still has entities left. For example, 3 entities against 4 gives
             // false even when the first 3 match.
-            if( fromThis && enum2.MoveNext() )
+            if( areEquivalent && enum2.MoveNext() )
             {
-                fromThis = false;
+                areEquivalent = false;
             }
 
             disposeOfIterators( enum1, enum2 );
 
-            return fromThis;
+            return areEquivalent;
         }
 
         private void disposeOfIterators( Autodesk.AutoCAD.DatabaseServices.BlockTableRecordEnumerator iter1, Autodesk.AutoCAD.DatabaseServices.BlockTableRecordEnumerator iter2 )

@@ -777,18 +777,18 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 						// read without a target.
 						if (obj is Autodesk.Aec.DatabaseServices.ObjectId)
 						{
-                            Autodesk.Aec.DatabaseServices.ObjectId tempObj = obj as Autodesk.Aec.DatabaseServices.ObjectId;
-							pair = propSet.GetValueAndUnitAt( tempObj.Id, tempObj.BlockRefPath, info.Id);
+                            Autodesk.Aec.DatabaseServices.ObjectId aecId = obj as Autodesk.Aec.DatabaseServices.ObjectId;
+							pair = propSet.GetValueAndUnitAt( aecId.Id, aecId.BlockRefPath, info.Id);
 						}
 						else if (obj is Autodesk.AutoCAD.DatabaseServices.ObjectId)
 						{
-							Autodesk.Aec.DatabaseServices.ObjectId aorealObj  = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId((Autodesk.AutoCAD.DatabaseServices.ObjectId)obj);
-							pair = propSet.GetValueAndUnitAt(aorealObj.Id, aorealObj.BlockRefPath, info.Id);
+							Autodesk.Aec.DatabaseServices.ObjectId aecId  = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId((Autodesk.AutoCAD.DatabaseServices.ObjectId)obj);
+							pair = propSet.GetValueAndUnitAt(aecId.Id, aecId.BlockRefPath, info.Id);
 						}
 						else if (obj is Autodesk.AutoCAD.DatabaseServices.DBObject)
 						{
-							Autodesk.Aec.DatabaseServices.ObjectId aorealObj  = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId(((Autodesk.AutoCAD.DatabaseServices.DBObject)obj).ObjectId);
-							pair = propSet.GetValueAndUnitAt(aorealObj.Id, aorealObj.BlockRefPath, info.Id);
+							Autodesk.Aec.DatabaseServices.ObjectId aecId  = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId(((Autodesk.AutoCAD.DatabaseServices.DBObject)obj).ObjectId);
+							pair = propSet.GetValueAndUnitAt(aecId.Id, aecId.BlockRefPath, info.Id);
 						}
 						else
 							pair = propSet.GetValueAndUnitAt(info.Id);
@@ -835,13 +835,13 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
                     object obj  = info.TargetObject;
 					if (obj is Autodesk.Aec.DatabaseServices.ObjectId)
 					{
-                        Autodesk.Aec.DatabaseServices.ObjectId tempObj = obj as Autodesk.Aec.DatabaseServices.ObjectId;
-						value = propSet.GetAt(tempObj.Id, tempObj.BlockRefPath, info.Id);
+                        Autodesk.Aec.DatabaseServices.ObjectId aecId = obj as Autodesk.Aec.DatabaseServices.ObjectId;
+						value = propSet.GetAt(aecId.Id, aecId.BlockRefPath, info.Id);
 					}
 					else if (obj is Autodesk.AutoCAD.DatabaseServices.ObjectId)
 					{
-						Autodesk.Aec.DatabaseServices.ObjectId tempObj  = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId((Autodesk.AutoCAD.DatabaseServices.ObjectId)obj);
-						value = propSet.GetAt(tempObj.Id, tempObj.BlockRefPath, info.Id);
+						Autodesk.Aec.DatabaseServices.ObjectId aecId  = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId((Autodesk.AutoCAD.DatabaseServices.ObjectId)obj);
+						value = propSet.GetAt(aecId.Id, aecId.BlockRefPath, info.Id);
 					}
 					else if (obj is Autodesk.AutoCAD.DatabaseServices.DBObject)
 					{
@@ -945,20 +945,20 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 				// Same target dispatch as getValue, including the DBObject case.
 				if(info.IsAutomatic)
 				{
-                    object obj2  = info.TargetObject;
-					if (obj2 is Autodesk.Aec.DatabaseServices.ObjectId)
+                    object target  = info.TargetObject;
+					if (target is Autodesk.Aec.DatabaseServices.ObjectId)
 					{
-                        Autodesk.Aec.DatabaseServices.ObjectId tempObj2 = obj2 as Autodesk.Aec.DatabaseServices.ObjectId;
-						result = propSet.GetAt(tempObj2.Id, tempObj2.BlockRefPath, info.Id);
+                        Autodesk.Aec.DatabaseServices.ObjectId aecId = target as Autodesk.Aec.DatabaseServices.ObjectId;
+						result = propSet.GetAt(aecId.Id, aecId.BlockRefPath, info.Id);
 					}
-					else if (obj2 is Autodesk.AutoCAD.DatabaseServices.ObjectId)
+					else if (target is Autodesk.AutoCAD.DatabaseServices.ObjectId)
 					{
-						Autodesk.Aec.DatabaseServices.ObjectId tempObj2 = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId((Autodesk.AutoCAD.DatabaseServices.ObjectId)obj2);
-						result = propSet.GetAt(tempObj2.Id, tempObj2.BlockRefPath, info.Id);
+						Autodesk.Aec.DatabaseServices.ObjectId aecId = Autodesk.Aec.PropertyManagement.PropertyUtilities.asAecObjectId((Autodesk.AutoCAD.DatabaseServices.ObjectId)target);
+						result = propSet.GetAt(aecId.Id, aecId.BlockRefPath, info.Id);
 					}
-					else if (obj2 is Autodesk.AutoCAD.DatabaseServices.DBObject)
+					else if (target is Autodesk.AutoCAD.DatabaseServices.DBObject)
 					{
-						Autodesk.AutoCAD.DatabaseServices.DBObject dbObj = obj2 as Autodesk.AutoCAD.DatabaseServices.DBObject;
+						Autodesk.AutoCAD.DatabaseServices.DBObject dbObj = target as Autodesk.AutoCAD.DatabaseServices.DBObject;
 						result = propSet.GetAt(info.Id, dbObj);
 					}
 					else

@@ -130,19 +130,19 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 			{
 				return true;
 			}
-			ArrayList arrayList = createPropertyDescriptorsFromSets();
+			ArrayList descriptors = createPropertyDescriptorsFromSets();
 			// The loop runs over a copy from ToArray so removing hidden descriptors does not
 			// invalidate the enumeration.
-			foreach (PropertySetsDescriptor item in arrayList.ToArray())
+			foreach (PropertySetsDescriptor item in descriptors.ToArray())
 			{
 				if (!item.IsVisible)
 				{
-					arrayList.Remove(item);
+					descriptors.Remove(item);
 				}
 			}
 			// Both objects get the same list instance, so a change to one is seen by the other.
-			m_propSetObjProps1.PropertyDescriptors = arrayList;
-			m_propSetObjProps2.PropertyDescriptors = arrayList;
+			m_propSetObjProps1.PropertyDescriptors = descriptors;
+			m_propSetObjProps2.PropertyDescriptors = descriptors;
 			return true;
 		}
 
@@ -230,41 +230,41 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 
 		private ArrayList createPropertyDescriptorsFromSets()
 		{
-			ArrayList arrayList = new ArrayList();
-			createPropertyDescriptorsFromSets(ObjectIndex.PRIMARY, m_objProps1, m_propSets1, ref arrayList);
-			createPropertyDescriptorsFromSets(ObjectIndex.SECONDARY, m_objProps2, m_propSets2, ref arrayList);
-			return arrayList;
+			ArrayList descriptors = new ArrayList();
+			createPropertyDescriptorsFromSets(ObjectIndex.PRIMARY, m_objProps1, m_propSets1, ref descriptors);
+			createPropertyDescriptorsFromSets(ObjectIndex.SECONDARY, m_objProps2, m_propSets2, ref descriptors);
+			return descriptors;
 		}
 
 		private void createPropertyDescriptorsFromSets(ObjectIndex index, IObjectProperties objProps, ObjectIdCollection propSetIds, ref ArrayList descriptors)
 		{
-			string empty = string.Empty;
-			string empty2 = string.Empty;
+			string setName = string.Empty;
+			string setDescription = string.Empty;
 			Autodesk.AutoCAD.DatabaseServices.ObjectId current = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
 			bool isVisible = true;
-			bool flag = false;
+			bool found = false;
 			foreach (Autodesk.AutoCAD.DatabaseServices.ObjectId propSetId in propSetIds)
 			{
-				flag = false;
+				found = false;
 				current = propSetId;
-				extractPropertySetInformation(current, ref empty, ref empty2, ref isVisible);
+				extractPropertySetInformation(current, ref setName, ref setDescription, ref isVisible);
 				foreach (PropertySetsDescriptor item in descriptors)
 				{
 					// Sets from the two objects are paired by definition name; the primary
 					// object's sets are added first, so a secondary set joins the existing
 					// descriptor with the same name.
-					if (item.Name == empty)
+					if (item.Name == setName)
 					{
 						item.add((int)index, current, objProps.TargetObject, isVisible);
-						flag = true;
+						found = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!found)
 				{
 					// A name seen for the first time gets a new descriptor sized for ObjectCount
 					// objects.
-					PropertySetsDescriptor propertySetsDescriptor = new PropertySetsDescriptor(empty, empty2, ObjectCount);
+					PropertySetsDescriptor propertySetsDescriptor = new PropertySetsDescriptor(setName, setDescription, ObjectCount);
 					propertySetsDescriptor.add((int)index, current, objProps.TargetObject, isVisible);
 					descriptors.Add(propertySetsDescriptor);
 				}

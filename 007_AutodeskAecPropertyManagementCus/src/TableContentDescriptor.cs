@@ -216,51 +216,51 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 
 			try
 			{
-				TextStyleTableRecord textStyle = (TextStyleTableRecord)PropertyUtilities.getObject(textStyle1, transactionManager1);
-				TextStyleTableRecord textStyle2_ = (TextStyleTableRecord)PropertyUtilities.getObject(textStyle2, transactionManager2);
+				TextStyleTableRecord record1 = (TextStyleTableRecord)PropertyUtilities.getObject(textStyle1, transactionManager1);
+				TextStyleTableRecord record2 = (TextStyleTableRecord)PropertyUtilities.getObject(textStyle2, transactionManager2);
 
 				// Checks run in sequence and stop at the first difference; each later check runs
 				// only while result is still true.
-				result = (textStyle.TextSize == textStyle2_.TextSize);
+				result = (record1.TextSize == record2.TextSize);
 				if(result)
 				{
-					result = textStyle.IsVertical == textStyle2_.IsVertical;
+					result = record1.IsVertical == record2.IsVertical;
 				}
 				if(result)
 				{
-					result = textStyle.XScale == textStyle2_.XScale;
+					result = record1.XScale == record2.XScale;
 				}
 				if(result)
 				{
-					result = textStyle.PriorSize == textStyle2_.PriorSize;
+					result = record1.PriorSize == record2.PriorSize;
 				}
 
 				if(result)
 				{
-					result = textStyle.FlagBits == textStyle2_.FlagBits;
+					result = record1.FlagBits == record2.FlagBits;
 				}
 				if(result)
 				{
-					result = textStyle.ObliquingAngle == textStyle2_.ObliquingAngle;
+					result = record1.ObliquingAngle == record2.ObliquingAngle;
 				}
 				if(result)
 				{
-					result = textStyle.Font == textStyle2_.Font;
+					result = record1.Font == record2.Font;
 				}
 				if(result)
 				{
-					result = textStyle.BigFontFileName == textStyle2_.BigFontFileName;
+					result = record1.BigFontFileName == record2.BigFontFileName;
 				}
 				if(result)
 				{
 					// The file name is compared only when both styles are shape files. Two styles
 					// that are not shape files match even when their file names differ.
-					result = textStyle.IsShapeFile == textStyle2_.IsShapeFile;
+					result = record1.IsShapeFile == record2.IsShapeFile;
 					if(result)
 					{
-						if(textStyle.IsShapeFile)
+						if(record1.IsShapeFile)
 						{
-							result = textStyle.FileName == textStyle2_.FileName;
+							result = record1.FileName == record2.FileName;
 						}
 					}
 				}
