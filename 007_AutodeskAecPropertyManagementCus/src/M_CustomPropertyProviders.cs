@@ -687,9 +687,8 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             }
             
             PropertySetDescriptorInfo  info     = m_info[i] as PropertySetDescriptorInfo;
-            object                     objDesc  = getValueAt(info);
             
-            return objDesc;
+            return getValueAt(info);
         }
         /// <summary>
         /// A descriptor with no slots is always visible. Otherwise it is visible when any slot is.
@@ -800,9 +799,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 				{
 					es = except.ErrorStatus;
 				}
-				object tempFormatted	= Autodesk.Aec.PropertyData.DatabaseServices.PropertyDataServices.FormatValue(info.FormatId, pair.UnitType, pair.Value, es );
-
-				formattedValue			= tempFormatted.ToString();
+				formattedValue			= Autodesk.Aec.PropertyData.DatabaseServices.PropertyDataServices.FormatValue(info.FormatId, pair.UnitType, pair.Value, es ).ToString();
 				value					= pair.Value;
 			}
 			finally

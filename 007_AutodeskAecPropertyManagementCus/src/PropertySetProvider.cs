@@ -255,11 +255,9 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
         private ArrayList createPropertyDescriptorsFromSets()
         {
             ArrayList propSetDescs = new ArrayList();
-            PropertySetObjectProperties propSetObjProps1 = m_propSetObjProps1;
-            PropertySetObjectProperties propSetObjProps2 = m_propSetObjProps2;
             // Both calls add into the same list, each tagged with its own object index.
-            propSetObjProps1.createPropertyDescriptors(ObjectIndex.Object1, this.ObjectCount, ref propSetDescs);
-            propSetObjProps2.createPropertyDescriptors(ObjectIndex.Object2, this.ObjectCount, ref propSetDescs);
+            m_propSetObjProps1.createPropertyDescriptors(ObjectIndex.Object1, this.ObjectCount, ref propSetDescs);
+            m_propSetObjProps2.createPropertyDescriptors(ObjectIndex.Object2, this.ObjectCount, ref propSetDescs);
 
             // remove all non-visible property descriptors
             ArrayList visiblePropDescs = new ArrayList();

@@ -240,14 +240,12 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 		{
 			string setName = string.Empty;
 			string setDescription = string.Empty;
-			Autodesk.AutoCAD.DatabaseServices.ObjectId current = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
 			bool isVisible = true;
 			bool found = false;
 			foreach (Autodesk.AutoCAD.DatabaseServices.ObjectId propSetId in propSetIds)
 			{
 				found = false;
-				current = propSetId;
-				extractPropertySetInformation(current, ref setName, ref setDescription, ref isVisible);
+				extractPropertySetInformation(propSetId, ref setName, ref setDescription, ref isVisible);
 				foreach (PropertySetsDescriptor item in descriptors)
 				{
 					// Sets from the two objects are paired by definition name; the primary
@@ -255,7 +253,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 					// descriptor with the same name.
 					if (item.Name == setName)
 					{
-						item.add((int)index, current, objProps.TargetObject, isVisible);
+						item.add((int)index, propSetId, objProps.TargetObject, isVisible);
 						found = true;
 						break;
 					}
@@ -265,7 +263,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 					// A name seen for the first time gets a new descriptor sized for ObjectCount
 					// objects.
 					PropertySetsDescriptor propertySetsDescriptor = new PropertySetsDescriptor(setName, setDescription, ObjectCount);
-					propertySetsDescriptor.add((int)index, current, objProps.TargetObject, isVisible);
+					propertySetsDescriptor.add((int)index, propSetId, objProps.TargetObject, isVisible);
 					descriptors.Add(propertySetsDescriptor);
 				}
 			}

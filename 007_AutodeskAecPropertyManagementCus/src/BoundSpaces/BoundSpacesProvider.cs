@@ -300,7 +300,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.BoundSpaces
 			{
 				if (isValid(object1) && isValid(object2))
 				{
-					return new BoundSpacesPropertyProvider (object1, object2, (IPropertyProvider)parent);
+					return new BoundSpacesPropertyProvider (object1, object2, parent);
 				}
 			}
 			return null;

@@ -66,8 +66,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
 
         protected override string getLocalString()
         {
-            ClassDescriptor tmp = CellMergeObjectProperties.CommonClassDescriptor;
-            return tmp.LocalName.LocalText;
+            return CellMergeObjectProperties.CommonClassDescriptor.LocalName.LocalText;
         }
     }
 

@@ -65,8 +65,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
 
         protected override string getLocalString()
         {
-            ClassDescriptor tmp = EdgeProfileOverrideObjectProperties.CommonClassDescriptor;
-            return tmp.LocalName.LocalText;
+            return EdgeProfileOverrideObjectProperties.CommonClassDescriptor.LocalName.LocalText;
         }
     }
 

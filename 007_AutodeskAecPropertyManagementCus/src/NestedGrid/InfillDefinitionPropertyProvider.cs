@@ -62,8 +62,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders.NestedGrid
 
         protected override string getLocalString()
         {
-            ClassDescriptor tmp = InfillDefinitionObjectProperties.CommonClassDescriptor;
-            return tmp.LocalName.LocalText;
+            return InfillDefinitionObjectProperties.CommonClassDescriptor.LocalName.LocalText;
         }
     }
 }
