@@ -29,7 +29,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
             }
             else
             {
-                LocalizableString localstring = new LocalizableString(LocalizableString.CommonResourceDll.APXBase, 21486);
+                LocalizableString localstring = new LocalizableString(LocalizableString.CommonResourceDll.APXBase, (int)NotesAndDocsProperties.Constants.IDS_AECXBASE_OPM_CATEGORY_DOCUMENTATION);
                 localized = localstring.LocalText;
             }
 

@@ -47,7 +47,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 		private void initialize()
 		{
 			base.ClassType = typeof(PropertySet);
-			base.LocalName = new LocalizableString(LocalizableString.CommonResourceDll.PropertyManagement, 19868u);
+			base.LocalName = new LocalizableString(LocalizableString.CommonResourceDll.PropertyManagement, (uint)Constants.AECSD_STR_DISPLAYNAME_PROPERTY_SETS);
 			base.Name = base.LocalName.LocalText;
 		}
 
