@@ -108,7 +108,7 @@ namespace Autodesk.Aec.PropertyManagement.CustomPropertyProviders
 			{
 				for(int col = 0; col < Table.Columns.Count; col++)
 				{
-					// Method 1: Get contents of each cell and compare strings
+					// Get contents of each cell and compare strings
 					//
 					Cell cell = Table.Cells[row, col];
 					Cell rhsCell = rhs.Table.Cells[row, col];
