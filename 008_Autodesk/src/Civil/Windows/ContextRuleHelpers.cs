@@ -183,7 +183,7 @@ namespace Autodesk.Civil.Windows
       static private ICustomTypeDescriptor ParentAssembly(object subassembly)
       {
           ICustomTypeDescriptor parAssembly = null;
-          ICustomTypeDescriptor subAssembly = subassembly as ICustomTypeDescriptor;
+          ICustomTypeDescriptor subassemblyDescriptor = subassembly as ICustomTypeDescriptor;
           ObjectId id = (subassembly as IDataItem).ObjectId;
           if (id != ObjectId.Null)
           {
@@ -191,7 +191,7 @@ namespace Autodesk.Civil.Windows
               {
                   // The parent is returned only when the property value itself is a type
                   // descriptor; any other value gives null.
-                  parAssembly = subAssembly.GetProperties()["AssemblyId"].GetValue(subassembly) as ICustomTypeDescriptor;
+                  parAssembly = subassemblyDescriptor.GetProperties()["AssemblyId"].GetValue(subassembly) as ICustomTypeDescriptor;
               }
           }
           return parAssembly;
@@ -200,7 +200,7 @@ namespace Autodesk.Civil.Windows
       static public bool IsFromPolyline(object subassembly)
       {
           bool bTrue = false;
-          ICustomTypeDescriptor subAssembly = subassembly as ICustomTypeDescriptor;
+          ICustomTypeDescriptor subassemblyDescriptor = subassembly as ICustomTypeDescriptor;
           ObjectId id = (subassembly as IDataItem).ObjectId;
           if (id != ObjectId.Null)
           {
@@ -210,7 +210,7 @@ namespace Autodesk.Civil.Windows
                   // count as not from polyline.
                   try
                   {
-                      SubassemblyGenerator subassemblyGenerator = subAssembly.GetProperties()["GeometryGenerator"].GetValue(subassembly) as SubassemblyGenerator;
+                      SubassemblyGenerator subassemblyGenerator = subassemblyDescriptor.GetProperties()["GeometryGenerator"].GetValue(subassembly) as SubassemblyGenerator;
                       if (subassemblyGenerator != null)
                           bTrue = subassemblyGenerator.GeometryGenerateMode == SubassemblyGeometryGenerateMode.Default;
                   }
