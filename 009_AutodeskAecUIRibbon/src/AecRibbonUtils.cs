@@ -78,10 +78,9 @@ namespace Autodesk.Aec.UI.Ribbon
             // how it runs, so no cancel prefix is added to it.
             if (bCancelCurrentCmd && sMacro[0] != '\'' && sMacro[0] != '*' && sMacro[0] != ((char)(3)))
             {
-                int i;
                 // Two Ctrl+C characters are prefixed only when the macro contains no "^C" of its
                 // own, so an existing cancel is not doubled.
-                if ((i = sMacro.IndexOf("^C")) < 0)
+                if (sMacro.IndexOf("^C") < 0)
                     sExecute = string.Format("{0}{1}{2}", Convert.ToChar(3),
                                              Convert.ToChar(3), sExecute);
             }
