@@ -180,7 +180,7 @@ namespace Autodesk.Aec.UI.Ribbon.Data
             // tabs nothing is raised. Tab ids must match the ribbon definitions exactly.
             if (e.DisplayedTabs.Count == 1 && PropertyChanged != null)
             {
-                // 55884: Using a combination of bindings and refreshes to keep the properties of
+                // Using a combination of bindings and refreshes to keep the properties of
                 // the ribbon item consistent with the current drawing. The ribbon doesn't offer
                 // the same clean way to do databinding as for example Winforms.
                 switch (e.DisplayedTabs[0].Id)
@@ -264,7 +264,7 @@ namespace Autodesk.Aec.UI.Ribbon.Data
         /// </summary>
         public UtilityWrapper()
         {
-            // 55884: Using a combination of bindings and refreshes to keep the properties of
+            // Using a combination of bindings and refreshes to keep the properties of
             // the ribbon item consistent with the current drawing. The ribbon doesn't offer
             // the same clean way to do databinding as for example Winforms.
             RibbonPaletteSet ribpalset = RibbonServices.RibbonPaletteSet;
