@@ -378,14 +378,11 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
 
         private void UpdateTimerStatus()
         {
-            // The timer runs only while some job is Rendering. This is read under the same lock
-            // as Add and Remove.
-            lock (mRenderJobs)
-            {
-                mStatusPullTimer.Enabled = mRenderJobs.FirstOrDefault(
-                        j => j.Status == RenderJobStatus.Rendering)
-                    != null;
-            }
+            // The timer runs only while some job is Rendering. RenderJobs is copied under the same
+            // lock as Add and Remove.
+            mStatusPullTimer.Enabled = RenderJobs.FirstOrDefault(
+                    j => j.Status == RenderJobStatus.Rendering)
+                != null;
         }
 
         private void OnRenderJobStatusChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -421,14 +418,9 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
             {
                 if (VerifyUserLoggedIn())
                 {
-                    // ToList makes a snapshot, because a poll can remove jobs from mRenderJobs while
-                    // the loop runs.
-                    List<RenderJob> jobs;
-                    lock (mRenderJobs)
-                    {
-                        jobs = mRenderJobs.Where(j => j.Status == RenderJobStatus.Rendering).ToList();
-                    }
-                    foreach (RenderJob job in jobs)
+                    // RenderJobs is a copy, because a poll can remove jobs from mRenderJobs while the
+                    // loop runs.
+                    foreach (RenderJob job in RenderJobs.Where(j => j.Status == RenderJobStatus.Rendering))
                     {
                         PullRenderJobStatus(job);
                     }
@@ -449,14 +441,9 @@ namespace Autodesk.AutoCAD.WebServices.CloudRender
             {
                 // Terminate all render jobs and all following UI render functions
                 // if the user is not logged in.
-                List<RenderJob> jobs;
-                lock (mRenderJobs)
-                {
-                    jobs = mRenderJobs.Where(r => r.Status == RenderJobStatus.Converting
-                        || r.Status == RenderJobStatus.Rendering
-                        || r.Status == RenderJobStatus.Uploading).ToList();
-                }
-                foreach (RenderJob job in jobs)
+                foreach (RenderJob job in RenderJobs.Where(r => r.Status == RenderJobStatus.Converting 
+                    || r.Status == RenderJobStatus.Rendering 
+                    || r.Status == RenderJobStatus.Uploading))
                 {
                     // The status is set before removal, so listeners see UserLoggedOut through the
                     // status event and then the removed event.
