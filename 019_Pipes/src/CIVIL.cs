@@ -198,7 +198,7 @@ namespace Pipes
                 ProfileViewStyle profileViewStyle = tr.GetObject(pview.StyleId, OpenMode.ForRead) as ProfileViewStyle;
 
                 var surfaceProfile = tr.GetObject(align.surfaceProfileId, OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Profile;
-                var profileRasante = tr.GetObject(align.rasanteId, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Profile;
+                var profileRasante = tr.GetObject(align.rasanteId, OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Profile;
 
                 GraphStyle graphStyle = profileViewStyle.GraphStyle;
                 var VerticalExaggeration = graphStyle.VerticalExaggeration;
@@ -259,8 +259,9 @@ namespace Pipes
                     {
                         pm.MeterProgress();
 
-                        // An exception while laying one piece drops only that piece. The station
-                        // still advances below and the loop goes on.
+                        // An exception while laying one piece drops only that piece, and its message
+                        // is written to the command line. The station still advances below and the
+                        // loop goes on.
                         try
                         {
                             var pipeSize = findPipeByDiameter(structInfo.Diameter);
@@ -407,20 +408,20 @@ namespace Pipes
 
 
                         }
-                        catch (System.Exception)
+                        catch (System.Exception ex)
                         {
-
+                            ed.WriteMessage("\n" + ex.Message);
                         }
                         // Pieces start every lengthTube from PkStart. The row stops once the next
-                        // start passes the alignment end or the next piece would pass PkEnd.
-                        // Example: PkStart 0, PkEnd 20, length 6 gives pieces starting at 0, 6 and
-                        // 12.
+                        // start passes the alignment end or reaches PkEnd. Example: PkStart 0,
+                        // PkEnd 20, length 6 gives pieces starting at 0, 6, 12 and 18, the last one
+                        // ending at 20.
                         startPoint += lengthTube;
                         if (startPoint > civilAlignment.EndingStation)
                         {
                             final = true;
                         }
-                        else if (startPoint + lengthTube > structInfo.PkEnd)
+                        else if (startPoint >= structInfo.PkEnd)
                         {
                             final = true;
                         }
