@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -59,18 +60,30 @@ public class Part002Tests : IDisposable
     [Fact]
     public void Reader_Pts_GivesCountExtentsElevationsAndEachPoint()
     {
-        // A negative intensity is shifted up by 2047.
+        // A negative intensity is shifted up by 2047. Dot decimals read the same under a comma-decimal culture.
         string reference = Reference("scan.pts",
             "3\n1.5 2.0 10.0 120 255 128 0\n-3.0 4.0 12.5 -100 10 20 30\n7.0 -1.0 9.0 300 0 0 255\n");
         using (var reader = new BelretecLeicaReader())
         {
-            Assert.True(reader.Open(reference));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { Assert.True(reader.Open(reference)); }
+            finally { CultureInfo.CurrentCulture = culture; }
+            // The reference file is closed once read.
+            using (new FileStream(reference, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
             Assert.Equal(3UL, reader.NumOfPoints);
             Extent xy = reader.XYExtent;
             Assert.Equal(new[] { -3.0, -1.0, 7.0, 4.0 }, new[] { xy.MinX, xy.MinY, xy.MaxX, xy.MaxY });
             Assert.Equal(new[] { 9.0, 12.5 }, new[] { reader.MinElevation, reader.MaxElevation });
             Assert.Equal(new[] { "1.5 2 10 120 255 128 0", "-3 4 12.5 1947 10 20 30", "7 -1 9 300 0 0 255" }, Points(reader));
             reader.Close();
+        }
+        // A scan shorter than its header's count: a second pass starts again at the first point.
+        using (var reader = new BelretecLeicaReader())
+        {
+            Assert.True(reader.Open(Reference("short.pts", "3\n1 2 3\n4 5 6\n")));
+            Assert.Equal(2UL, reader.NumOfPoints);
+            Assert.Equal(new[] { "1 2 3 1 0 0 0", "4 5 6 1 0 0 0" }, Points(reader));
         }
     }
 

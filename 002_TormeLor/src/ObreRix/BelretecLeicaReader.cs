@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using AmberCore.IsdCodecAPI.Common;
 using Autodesk.AutoCAD.Geometry;
 using System.IO;
+using System.Globalization;
 
 namespace ObreRix
 {
@@ -54,8 +55,10 @@ namespace ObreRix
             try
             {
                 // The path passed in names a reference file whose first line holds the real point
-                // file path; that first reader is never closed here.
-                string pointFilePath = new StreamReader(path).ReadLine();
+                // file path.
+                string pointFilePath;
+                using (StreamReader referenceReader = new StreamReader(path))
+                    pointFilePath = referenceReader.ReadLine();
                 m_sr = new StreamReader(pointFilePath);
 
                 // An empty point file leaves the reader closed, so Open returns false without
@@ -122,9 +125,11 @@ namespace ObreRix
             get
             {
                 // Rewinding needs DiscardBufferedData as well, or ReadLine would keep returning
-                // buffered text from the old position.
+                // buffered text from the old position; the scan state starts over with the file.
                 m_sr.BaseStream.Seek(0, SeekOrigin.Begin);
                 m_sr.DiscardBufferedData();
+                m_idxCurPoint = -1;
+                m_nCurScanPoints = 0;
 
                 return NextPoint;
             }
@@ -172,9 +177,9 @@ namespace ObreRix
                         try
                         {
                             // x, y, z
-                            double x = double.Parse(m_tokens[0]);
-                            double y = double.Parse(m_tokens[1]);
-                            double z = double.Parse(m_tokens[2]);
+                            double x = double.Parse(m_tokens[0], CultureInfo.InvariantCulture);
+                            double y = double.Parse(m_tokens[1], CultureInfo.InvariantCulture);
+                            double z = double.Parse(m_tokens[2], CultureInfo.InvariantCulture);
 
                             Vector3d v = new Vector3d(x, y, z);
                             // Points at exactly the origin are skipped but still counted against
@@ -192,7 +197,7 @@ namespace ObreRix
                                 switch (m_fileType)
                                 {
                                     case FileType.kPTS:
-                                        intensity = float.Parse(m_tokens[3]);
+                                        intensity = float.Parse(m_tokens[3], CultureInfo.InvariantCulture);
                                         if (intensity < 0.0f)
                                         {
                                             // Negative PTS intensities are shifted up by 2047, so
@@ -201,7 +206,7 @@ namespace ObreRix
                                         }
                                         break;
                                     case FileType.kPTX:
-                                        intensity = float.Parse(m_tokens[3]);
+                                        intensity = float.Parse(m_tokens[3], CultureInfo.InvariantCulture);
                                         break;
                                 }
                             }
@@ -367,7 +372,7 @@ namespace ObreRix
 
                     for (int j = 0; j < num; j ++)
                     {
-                        m_ptxTransf[i, j] = double.Parse(m_tokens[j]);
+                        m_ptxTransf[i, j] = double.Parse(m_tokens[j], CultureInfo.InvariantCulture);
                     }
                 }
             }
