@@ -56,8 +56,8 @@ public class Part015Tests
         var pairs = new List<KeyValuePair<BelretecHydroProperties, double>>
             { Entry(2, 77, 0, 0, 3), Entry(3, 61, 0, 0, 1) };
         Assert.True(calc.RunoffByWtCurveNumber_AssumedInitial(3, pairs, ref q, ref emsg));
-        // 0.75*77 = 57.75 and 0.25*78 (61 wet) = 19.5, each truncated: 57 + 19.
-        Assert.Equal(Scs(3, 76), q, 9);
+        // 0.75*77 = 57.75 and 0.25*78 (61 wet) = 19.5, summed whole: 77.25.
+        Assert.Equal(Scs(3, 77.25), q, 9);
         // An entry's impervious area raises its curve number before weighting: 70 at 30% gives 78.
         pairs = new List<KeyValuePair<BelretecHydroProperties, double>> { Entry(2, 70, 0.3, 0, 2) };
         Assert.True(calc.RunoffByWtCurveNumber_AssumedInitial(3, pairs, ref q, ref emsg));

@@ -428,7 +428,7 @@ namespace ZenroVia
                 // total.
                 totalArea += Entry.Value;
             }
-            UInt32 CompositeCurveNumber = 0;
+            double CompositeCurveNumber = 0;
             bool bSuccess = false;
             foreach (KeyValuePair<BelretecHydroProperties, double> Entry in PropertyAreaPairs) 
             {
@@ -453,10 +453,9 @@ namespace ZenroVia
                             {
                                 bSuccess = true;
                                 double product = (area / totalArea) * partialCurveNumber;
-                                // Each weighted term is truncated before it is summed. For
-                                // example, the parts 0.5*77 = 38.5 and 0.5*61 = 30.5 give 68, not
-                                // 69.
-                                CompositeCurveNumber += (UInt32)product;
+                                // The weighted terms are summed whole. For example, the parts
+                                // 0.5*77 = 38.5 and 0.5*61 = 30.5 give 69.
+                                CompositeCurveNumber += product;
                             }
                             else
                             {
