@@ -4,6 +4,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
+using Autodesk.AutoCAD.ADMigrator;
 using Xunit;
 
 // The compare program (016) and its comparers (010), run through CPCompare's Main.
@@ -187,5 +188,16 @@ public class Part016Tests : IDisposable
             Assert.Contains("CPCompare c:\\temp\\baseFile.pgp c:\\temp\\refFile.pgp out.xml[optional]", console);
         }
         Assert.False(File.Exists(Path.Combine(dir, "o.xml")));
+    }
+
+    [Fact]
+    public void NullCollectionOrListMembersCompareAsEmpty()
+    {
+        Func<ObjectProps, ObjectProps, bool> same =
+            (b, r) => CompareObjectGenerator.GetCompareObject(b, r).Compare().IsSame();
+        var items = new System.Collections.Queue(new object[] { "a" });
+        Assert.False(same(new CollectionProperty(null), new CollectionProperty(items)));
+        Assert.True(same(new CollectionProperty(null), new CollectionProperty(null)));
+        Assert.False(same(new ListProperty(new System.Collections.ArrayList { "a" }), new ListProperty(null)));
     }
 }

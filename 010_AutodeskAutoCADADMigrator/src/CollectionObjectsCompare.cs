@@ -129,13 +129,13 @@ namespace Autodesk.AutoCAD.ADMigrator
         }
 
         /// <summary>
-        /// Both collections must be non-null ICollection instances; a null or non-collection value
-        /// fails at the Count check.
+        /// A null collection counts as an empty one, so the other side's items are listed as added
+        /// or removed.
         /// </summary>
         public ICompareResult Compare()
         {
-            ICollection baseCollection = this.m_baseArray.TheObject as ICollection;
-            ICollection refCollection = this.m_refArray.TheObject as ICollection;
+            ICollection baseCollection = this.m_baseArray.TheObject as ICollection ?? new object[0];
+            ICollection refCollection = this.m_refArray.TheObject as ICollection ?? new object[0];
 
             // The count difference is recorded but does not stop the matching, so added and
             // removed items are still listed.

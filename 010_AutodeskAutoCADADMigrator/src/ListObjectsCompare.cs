@@ -95,8 +95,9 @@ namespace Autodesk.AutoCAD.ADMigrator
 
         public ICompareResult Compare()
         {
-            IList baseList = this.m_baseArray.TheObject as IList;
-            IList refList = this.m_refArray.TheObject as IList;
+            // A null list counts as an empty one.
+            IList baseList = this.m_baseArray.TheObject as IList ?? new object[0];
+            IList refList = this.m_refArray.TheObject as IList ?? new object[0];
             List<object> baseFilteredList = getUnIgnorableObjects(baseList);
             List<object> refFilteredList = getUnIgnorableObjects(refList);
             // When the filtered counts differ, no items are compared, so only the counts are
