@@ -491,7 +491,7 @@ namespace ZenroVia
             if (bSuccess)
             {
                 // A composite of 0 would divide by zero here, giving an infinite retention.
-                double maxRetention = (1000 / (double)(CompositeCurveNumber)) - 10;
+                double maxRetention = (1000 / CompositeCurveNumber) - 10;
                 bOutputGenerated = RunoffBySCS_AssumedInitial(RainfallInches, maxRetention, ref RunoffInches, ref Emsg);
             }
             return bOutputGenerated;
